@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class EnemyBestiary : MonoBehaviour
+{
+    public string stateName;
+    public bool trophy;
+    public bool button;
+    public Text buttonText;
+
+    public string stateText;
+    public string EngStateText;
+
+    public bool IsOpen;
+    private bool isLoaded;
+    void Start()
+    {
+        if (!isLoaded)
+        {
+            loadBedstiary();
+        }
+    }
+    public void loadBedstiary()
+    {
+        if (PlayerPrefs.HasKey(stateName) && trophy)
+        {
+            if (Application.systemLanguage == SystemLanguage.Russian)
+            {
+                GetComponent<Text>().text = "" + stateText;
+            }
+            if (Application.systemLanguage != SystemLanguage.Russian)
+            {
+                GetComponent<Text>().text = "" + EngStateText;
+            }
+            IsOpen = true;
+        }
+        if (PlayerPrefs.HasKey(stateName) && button)
+        {
+            GetComponent<Button>().interactable = true;
+            IsOpen = true;
+            if (Application.systemLanguage == SystemLanguage.Russian)
+            {
+                buttonText.text = "" + stateText;
+            }
+            if (Application.systemLanguage != SystemLanguage.Russian)
+            {
+                buttonText.text = "" + EngStateText;
+            }
+        }
+        isLoaded = true;
+    }
+}
