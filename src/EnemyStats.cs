@@ -73,6 +73,14 @@ public class EnemyStats : MonoBehaviour {
     public bool dmgCd;
     bool oneNG;
 
+    //read and cleared by EliteWarCont
+    public float percentToHeroDamage;
+    public bool shock, lighting, burning, slow;
+    public float shockTimer, shockDmginTime, lightingTimer, lightingDmgDelay, burningTimer, burningDmginTime, slowTimer;
+    public System.Collections.Generic.List<float> shockList = new System.Collections.Generic.List<float>();
+    public GameObject shockEffects, lightingEffect, burningEffect, slowEffect;
+    public float EnemySpeed, originalSpeed;
+
     // Use this for initialization
     void Start() {
         heroCont = hero.GetComponent<HeroController>();
@@ -175,7 +183,7 @@ public class EnemyStats : MonoBehaviour {
         //НАНЕСЕНИЕ УРОНА ОРУЖИЕМ || ДАМАГ С ЛУЧАЕМ
         if (col.tag == "Weapon" && !dmgCd) {
             //IMPACT
-            if (heroCont.type == HeroController.AttackType.Impact) {
+            if (heroCont.type == HeroController.AttackType.Punch) {
                 weapPos = col.transform;
                 damage(heroStat.damage, 0);
             }
@@ -209,7 +217,7 @@ public class EnemyStats : MonoBehaviour {
                 }
             }
             //SPELL DAMAGE
-            if (col.GetComponent<SpellDamage>().damageType == SpellDamage.DamageType.Impact && !col.GetComponent<SpellDamage>().destroyed && health > 0) {
+            if (col.GetComponent<SpellDamage>().damageType == SpellDamage.DamageType.Pure && !col.GetComponent<SpellDamage>().destroyed && health > 0) {
                 if (!col.GetComponent<SpellDamage>().damagePosition) {
                     weapPos = col.transform;
                     missileDamage(col.GetComponent<SpellDamage>().damage, 0, false, dst, col.GetComponent<SpellDamage>());

@@ -1383,8 +1383,8 @@ public class SavePoint : MonoBehaviour
 		PlayerPrefs.SetInt("Prolog", 1);
 		HS.saveStats();
 		HS.healthChange(HS.maxHealth);
-		HS.staminaChange(HS.maxStamina);
-		HS.DebuffOff();
+		HS.staminaChange(HS.maxStamina, false, 0);
+		HS.DebuffOff(false);
 		n = 1;
 		deleteEnemies();
 		if (withConfirm == true)

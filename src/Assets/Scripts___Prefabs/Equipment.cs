@@ -1437,6 +1437,7 @@ public class Equipment : MonoBehaviour
 	public enum weapType
 	{
 		Sword,	//меч обычный
+		Sword1h = Sword,
 		Hammer,	//молот обычный
 		Dagger,	//кинжал обычный
 		Spear,	//копье обычное

@@ -1,0 +1,19 @@
+// Stand-in for the Unity engine: Time. One frame is one fixed step of 0.02 s.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float timeScale = 1;
+        public static float time;
+
+        public static float deltaTime
+        {
+            get { return Runtime.Step * timeScale; }
+        }
+
+        public static float fixedDeltaTime
+        {
+            get { return Runtime.Step; }
+        }
+    }
+}
