@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -10,8 +8,7 @@ public class MenuTests
 {
     public MenuTests()
     {
-        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
-        PlayerPrefs.Reload();
+        Game.Fresh();
     }
 
     [Fact]
@@ -38,5 +35,27 @@ public class MenuTests
         Assert.False(PlayerPrefs.HasKey("level"));
         Assert.False(PlayerPrefs.HasKey("exp"));
         Assert.False(PlayerPrefs.HasKey("sceneNumber"));
+    }
+}
+
+public class HostTests
+{
+    [Fact]
+    public void StartsAtTheMenuAndContinuesIntoTheFirstLocation()
+    {
+        Game.Fresh();
+        Game.Load(Scenes.Menu);
+        Assert.True(Program.Click("Normal"));
+        Assert.True(Program.Click("Continue"));
+        Program.Wait(0.5f);
+        Assert.Equal(Scenes.FirstLocation, Runtime.sceneIndex);
+        Assert.Equal(2, PlayerPrefs.GetInt("Diff"));
+
+        Location l = Location.current;
+        float x = l.hero.transform.position.x;
+        Program.Hold(KeyCode.RightArrow, 0.5f);
+        Assert.True(l.hero.transform.position.x > x + 3);
+        Assert.True(l.controller.OnGround);
+        Assert.Empty(Runtime.errors);
     }
 }

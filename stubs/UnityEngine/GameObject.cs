@@ -87,6 +87,14 @@ namespace UnityEngine
                 if (!c.destroyed && c is T found) return found;
             return default(T);
         }
+
+        public T[] GetComponents<T>()
+        {
+            var found = new List<T>();
+            foreach (Component c in components)
+                if (!c.destroyed && c is T t) found.Add(t);
+            return found.ToArray();
+        }
     }
 
     public class Component : Object

@@ -1,0 +1,291 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+// Scene 1, the first location, built in code in the plainest form that lets the scripts run:
+// the camera, the hero, the game canvas with its panels, the catalogue of equipment, runes and
+// items that SavePoint and Equipment index, and one room with ground, a save point, a sword to
+// pick up, a ghoul with its aggro trigger, and a way out to the menu.
+public class Location
+{
+    public static Location current;
+
+    public GameObject cam, hero, canvas, worldCanvas, room, roomObjects, ground, catalogue;
+    public HeroController controller;
+    public HeroStats stats;
+    public HeroMagic magic;
+    public CanvScript canv;
+    public SavePoint savePoint;
+    public GetEquip sword;
+    public GameObject ghoul;
+    public GameObject exit;
+    public GameObject weapon;
+    public GameObject[] equipment = new GameObject[84];
+    public GameObject[] runes = new GameObject[16];
+    public GameObject[] items = new GameObject[28];
+
+    public static readonly Equipment.weapType[] EquipmentKinds =
+    {
+        Equipment.weapType.Sword, Equipment.weapType.Hammer, Equipment.weapType.Dagger, Equipment.weapType.Spear,
+        Equipment.weapType.pistol, Equipment.weapType.helmet, Equipment.weapType.armor, Equipment.weapType.boots
+    };
+
+    // The runes, in SavePoint's order: each weapon with its four elements.
+    public static readonly string[] RuneNames =
+    {
+        "FireSwordRune", "iceSwordRune", "lightningSwordRune", "PoisSwordRune",
+        "fireHammerRune", "iceHammerRune", "lightningHammerRune", "earthHammerRune",
+        "fireDaggerRune", "iceDaggerRune", "lightningDaggerRune", "bloodDaggerRune",
+        "fireSpearRune", "iceSpearRune", "lightningSpearRune", "LaserSpearRune"
+    };
+
+    // The hero's equipment slots, empty until a piece is put on.
+    public static readonly string[] Slots =
+    {
+        "Weapon_1", "Runes_1", "Helmet_1", "Armor_1", "Boots_1", "Weapon_2", "Runes_2", "Helmet_2", "Armor_2", "Boots_2"
+    };
+
+    // What a piece of equipment may carry and Equipment tests for.
+    public static readonly string[] EquipmentParts =
+    {
+        "slashObj", "fireAttack", "iceAttack", "LightningAttack", "otherAttack", "Object_1", "Object_2", "Object_3", "Object_4", "Object_5", "Object_6"
+    };
+
+    public static Location Make()
+    {
+        var l = new Location();
+        current = l;
+        l.MakeCamera();
+        l.MakeHero();
+        l.MakeCanvas();
+        l.MakeCatalogue();
+        l.MakeRoom();
+        l.Finish();
+        return l;
+    }
+
+    void MakeCamera()
+    {
+        cam = Build.Obj("Main Camera", null, 0, 2);
+        cam.transform.position = new Vector3(0, 2, -10);
+        Build.Add<Camera>(cam);
+        Build.Add<Animator>(cam);
+        Build.Add<AudioSource>(cam).clip = new AudioClip("locationMusic");
+    }
+
+    void MakeHero()
+    {
+        hero = Build.Obj("Hero", null, 0, 1);
+        hero.tag = "Hero";
+        var rb = Build.Add<Rigidbody2D>(hero);
+        rb.gravityScale = 10;
+        var body = Build.Add<CapsuleCollider2D>(hero);
+        body.size = new Vector2(1, 2);
+        Build.Add<Animator>(hero);
+        controller = Build.Add<HeroController>(hero);
+        stats = Build.Add<HeroStats>(hero);
+        magic = Build.Add<HeroMagic>(hero);
+        Build.Add<StatusBarScript>(hero);
+
+        controller.cam = cam;
+        controller.camFollowObject = Build.Obj("CamFollow", null, 0, 2);
+        controller.camFollowTransform = Build.Obj("CamFollowPoint", hero, 0, 2).transform;
+        controller.camFollow = controller.camFollowX = controller.camFollowY = true;
+        controller.speed = 15;
+        controller.JumpAccelerationTimer = 0.2f;
+        controller.attackSpeed = 1;
+        controller.damageTakenCooldownDuration = 1;
+        controller.ControlOn = true;
+        controller.coll = Build.Obj("HeroCollider", hero);
+        stats.centerHero = Build.Obj("CenterHero", hero, 0, 1).transform;
+
+        var groundCheck = Build.Obj("GroundCheck", hero, 0, 0);
+        Build.Box(groundCheck, 0.8f, 0.2f, true);
+        Build.Add<GroundCheck>(groundCheck).hero = hero;
+
+        weapon = Build.Obj("Weapon", hero, 1.5f, 1);
+        weapon.tag = "Weapon";
+        Build.Box(weapon, 2, 1.5f, true);
+        Build.Add<LinkToObjects>(weapon).Obj_1 = Build.Obj("WeaponPoint", weapon, 2, 1);
+        weapon.SetActive(false);
+
+        worldCanvas = Build.Obj("WorldCanvas");
+        Build.Add<LinkToObjects>(worldCanvas).Obj_1 = Build.Obj("WorldTexts", worldCanvas);
+        controller.worldCanvas = worldCanvas;
+        controller.DamageText = Prefab<Text>("DamageText");
+        foreach (var name in new[] { "PoisonText", "BurningText", "IceText", "LightningText", "LaserText", "EarthText", "PlusDamageText", "PlusRuneText", "PlusPhysArmText", "PlusMagArmText" })
+            typeof(HeroController).GetField(name).SetValue(controller, Prefab<Text>(name));
+
+        stats.level = 1;
+        stats.maxExp = 150;
+        stats.health = stats.maxHealth = stats.MainHealth = 100;
+        stats.stamina = stats.maxStamina = stats.MainStamina = 100;
+        stats.damage = stats.MainDamage = 20;
+        stats.runes = stats.MainRunes = 10;
+        stats.dmgEffect = Build.Prefab("DmgEffect");
+    }
+
+    // A UI element kept as a prefab (texts that the scripts instantiate).
+    static T Prefab<T>(string name) where T : Component, new()
+    {
+        T t = Build.Ui<T>(name, null);
+        Runtime.MakePrefab(t.gameObject);
+        return t;
+    }
+
+    void MakeCanvas()
+    {
+        canvas = new GameObject("Canvas", typeof(RectTransform));
+        Build.Add<Canvas>(canvas);
+        Build.Add<AudioSource>(canvas);
+        canv = Build.Add<CanvScript>(canvas);
+        Build.Add<updEquip>(canvas);
+        canv.cam = cam;
+        canv.Hero = hero;
+        canv.heroMenuObject = Build.Ui<Image>("HeroMenu", canvas).gameObject;
+        canv.ControlObject = Build.Ui<Image>("Control", canvas).gameObject;
+        canv.mapObject = Build.Ui<Image>("Map", canvas).gameObject;
+        canv.gameOverObj = Build.Ui<Image>("GameOver", canvas, false).gameObject;
+        canv.itemIndicator = Build.Ui<Image>("ItemIndicator", canvas, false);
+        canv.subMenu = new GameObject[70];
+        for (int i = 0; i < 70; i++) canv.subMenu[i] = Build.Ui<Image>("SubMenu" + i, canv.heroMenuObject, false).gameObject;
+        canv.equipmentScripts = Build.Obj("EquipmentScripts", canvas);
+        canv.itemScripts = Build.Obj("ItemScripts", canvas);
+        canv.staminaLowObj = Build.Ui<Image>("StaminaLow", canvas, false).gameObject;
+        canv.staminaLowSpawnParent = Build.Ui<Image>("StaminaLowSpawn", canvas).gameObject;
+        canv.soundOnButton = Build.Button("SoundOn", canv.heroMenuObject, () => canv.SoundChange(false)).gameObject;
+        canv.soundOffButton = Build.Button("SoundOff", canv.heroMenuObject, () => canv.SoundChange(true), false).gameObject;
+        canv.musicOnButton = Build.Button("MusicOn", canv.heroMenuObject, () => canv.MusicChange(false)).gameObject;
+        canv.musicOffButton = Build.Button("MusicOff", canv.heroMenuObject, () => canv.MusicChange(true), false).gameObject;
+        canv.equip_1 = Build.Button("Equip1", canv.heroMenuObject, () => canv.switchEquip(true));
+        canv.equip_2 = Build.Button("Equip2", canv.heroMenuObject, () => canv.switchEquip(false));
+        Build.Button("Continue", canv.heroMenuObject, () => { canv.heroMenuObject.SetActive(false); canv.ControlObject.SetActive(true); canv.time(1); });
+        Build.Button("MainMenu", canv.heroMenuObject, () => canv.loadScen(0));
+        Build.Button("Restart", canv.gameOverObj, canv.loadLastScene);
+        Build.Button("Quit", canv.heroMenuObject, canv.q);
+        Build.Button("MoreGames", canv.heroMenuObject, canv.moreGames);
+        Build.Button("YouTube", canv.heroMenuObject, canv.youtube);
+        Build.Button("VK", canv.heroMenuObject, canv.vk);
+        stats.upButtons = new Button[6];
+        for (int i = 0; i < 6; i++)
+        {
+            int stat = i + 1;
+            stats.upButtons[i] = Build.Button("Up" + stat, canv.heroMenuObject, () => stats.Increase(stat));
+        }
+        canv.KickDownSkill_Button = Build.Ui<Button>("KickDownSkill", canv.heroMenuObject);
+        canv.DoubleJumpSkill_Button = Build.Ui<Button>("DoubleJumpSkill", canv.heroMenuObject);
+        canv.FrostResistanceSkill_Button = Build.Ui<Button>("FrostResistanceSkill", canv.heroMenuObject);
+        canv.HighJumpSkill_Button = Build.Ui<Button>("HighJumpSkill", canv.heroMenuObject);
+        foreach (var b in new[] { canv.KickDownSkill_Button, canv.DoubleJumpSkill_Button, canv.FrostResistanceSkill_Button, canv.HighJumpSkill_Button })
+            b.interactable = false;
+        stats.canvas = canvas;
+    }
+
+    void MakeCatalogue()
+    {
+        catalogue = Build.Obj("Catalogue", canv.equipmentScripts);
+        for (int i = 0; i < equipment.Length; i++)
+        {
+            var e = Build.Add<Equipment>(equipment[i] = Build.Obj("Equipment" + i, catalogue));
+            e.hero = hero;
+            e.equipNumber = i + 1;
+            e.WeaponType = EquipmentKinds[i % EquipmentKinds.Length];
+            e.SlotName = e.WeaponType == Equipment.weapType.helmet ? 3 : e.WeaponType == Equipment.weapType.armor ? 4 : e.WeaponType == Equipment.weapType.boots ? 5 : 0;
+            e.equipName = e.nameENG = e.nameRU = e.WeaponType + " " + (i + 1);
+            e.damage = e.SlotName == 0 ? 10 : 0;
+            e.physArmor = e.SlotName >= 3 ? 5 : 0;
+            e.attackSpeed = 1;
+            e.staminaCost = 10;
+        }
+        for (int i = 0; i < runes.Length; i++)
+        {
+            var e = Build.Add<Equipment>(runes[i] = Build.Obj(RuneNames[i], catalogue));
+            e.hero = hero;
+            e.equipNumber = 100 + i;
+            e.SlotName = 2;
+            e.WeaponType = new[] { Equipment.weapType.SwordRune, Equipment.weapType.HammerRune, Equipment.weapType.DaggerRune, Equipment.weapType.SpearRune }[i / 4];
+            e.RuneType = new[] { Equipment.runeType.FireRune, Equipment.runeType.IceRune, Equipment.runeType.LightningRune, Equipment.runeType.UniqueRune }[i % 4];
+            e.runeMultiplier = 100;
+            e.equipName = e.nameENG = e.nameRU = RuneNames[i];
+            var r = Build.Add<runeScript>(runes[i]);
+            r.Skill_1_StaminaCost = 20; r.Skill_2_StaminaCost = 30; r.Skill_3_StaminaCost = 40;
+            r.Skill_1_Cooldown = 3; r.Skill_2_Cooldown = 5; r.Skill_3_Cooldown = 8;
+            r.Skill_1_Damage = 30; r.Skill_2_Damage = 45; r.Skill_3_Damage = 60;
+            typeof(HeroMagic).GetField(RuneNames[i]).SetValue(magic, runes[i]);
+        }
+        var itemKinds = (ItemScript.ItemType[])Enum.GetValues(typeof(ItemScript.ItemType));
+        for (int i = 0; i < items.Length; i++)
+        {
+            var it = Build.Add<ItemScript>(items[i] = Build.Obj("Item" + i, canv.itemScripts));
+            it.hero = hero;
+            it.itemType = itemKinds[i % (itemKinds.Length - 1)];
+            it.itemName = it.nameENG = it.nameRU = it.itemType + " " + i;
+            it.maxNumber = 5;
+            it.buff_1 = 25;
+            it.buff_2 = 25;
+            it.buffTime = 10;
+        }
+        var upd = canvas.GetComponent<updEquip>();
+        upd.Equip = equipment;
+        upd.Items = items;
+        upd.UpgRunes = new GameObject[0];
+        upd.CreateRunes = new GameObject[0];
+    }
+
+    void MakeRoom()
+    {
+        room = Build.Obj("Room");
+        roomObjects = Build.Obj("RoomObjects", room);
+        Build.Add<LinkToObjects>(room).Obj_1 = roomObjects;
+        stats.nextRoomObjects = room;
+
+        ground = Build.Obj("Ground", roomObjects, 0, -1);
+        ground.tag = "Ground";
+        Build.Box(ground, 200, 2);
+
+        var sp = Build.Obj("SavePoint", roomObjects, -10, 1);
+        Build.Box(sp, 2, 3, true);
+        savePoint = Build.Add<SavePoint>(sp);
+        savePoint.hero = hero;
+        savePoint.Equipment = equipment;
+        savePoint.Runes = runes;
+        savePoint.items = items;
+        savePoint.maps = new GameObject[0];
+        savePoint.pointNumber = 1;
+        savePoint.sceneNumber = 1;
+        savePoint.savePosition = Build.Obj("SavePosition", sp, -10, 1).transform;
+        savePoint.confirmSave = Build.Ui<Image>("ConfirmSave", canvas, false).gameObject;
+        Build.Button("Save", savePoint.confirmSave, () => savePoint.save(false));
+
+        var swordObj = Build.Obj("Sword", roomObjects, 8, 0.5f);
+        Build.Box(swordObj, 1, 1, true);
+        sword = Build.Add<GetEquip>(swordObj);
+        sword.itemScript = equipment[0];
+        sword.equip = true;
+
+        ghoul = Enemies.Ghoul(this, 25, 1);
+        savePoint.enemy_1 = ghoul;
+
+        exit = Build.Obj("ExitToMenu", roomObjects, 60, 1);
+        Build.Box(exit, 2, 6, true);
+        var trans = Build.Add<transLocation>(exit);
+        trans.sceneNumber = 0;
+        trans.Control = canv.ControlObject;
+    }
+
+    void Finish()
+    {
+        foreach (var c in new Component[] { controller, magic, hero.GetComponent<StatusBarScript>(), canv, sword, exit.GetComponent<transLocation>() })
+            Build.Fill(c);
+        Build.Fill(stats, Slots);
+        Build.FillAssets(savePoint);
+        foreach (GameObject e in equipment) Build.Fill(e.GetComponent<Equipment>(), EquipmentParts);
+        foreach (GameObject r in runes)
+        {
+            Build.Fill(r.GetComponent<Equipment>(), EquipmentParts);
+            Build.Fill(r.GetComponent<runeScript>());
+        }
+        foreach (GameObject i in items) Build.Fill(i.GetComponent<ItemScript>());
+    }
+}
