@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // Enemies placed in a room, each with what its scripts read.
-public static class Enemies
+public static partial class Enemies
 {
     // The parts that every enemy kind shares: the body, EnemyStats, an aggro trigger.
     public static GameObject Body(Location l, string name, float x, float y, float health, float exp)

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 // the camera, the hero, the game canvas with its panels, the catalogue of equipment, runes and
 // items that SavePoint and Equipment index, and one room with ground, a save point, a sword to
 // pick up, a ghoul with its aggro trigger, and a way out to the menu.
-public class Location
+public partial class Location
 {
     public static Location current;
 
@@ -94,7 +94,7 @@ public class Location
         controller.camFollow = controller.camFollowX = controller.camFollowY = true;
         controller.speed = 15;
         controller.JumpAccelerationTimer = 0.2f;
-        controller.attackSpeed = 1;
+        controller.attackSpeed = 4;
         controller.damageTakenCooldownDuration = 1;
         controller.ControlOn = true;
         controller.coll = Build.Obj("HeroCollider", hero);
@@ -109,6 +109,9 @@ public class Location
         Build.Box(weapon, 2, 1.5f, true);
         Build.Add<LinkToObjects>(weapon).Obj_1 = Build.Obj("WeaponPoint", weapon, 2, 1);
         weapon.SetActive(false);
+        var swing = Build.Add<HeroWeaponSwing>(hero);
+        swing.controller = controller;
+        swing.weapon = weapon;
 
         worldCanvas = Build.Obj("WorldCanvas");
         Build.Add<LinkToObjects>(worldCanvas).Obj_1 = Build.Obj("WorldTexts", worldCanvas);
