@@ -463,10 +463,6 @@ public class HeroStats : MonoBehaviour
     #region Изменение выносливости
     public void staminaChange(float change, bool stopRestore, float plusTime)
     {
-        if (change < 0)
-        {
-            change = -change;
-        }
         stamina += change;
         staminaSlider.maxValue = maxStamina;
         staminaSlider.value = stamina;
