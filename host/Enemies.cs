@@ -19,6 +19,8 @@ public static partial class Enemies
         es.Exp_NG_Multiplier = 1;
         es.enemyKey = name;
         es.DamagePosition = Build.Obj(name + "DamagePos", e, x, y + 1).transform;
+        Bars(es, e, x, y);
+        Bestiary(l, es, name);
         return e;
     }
 
@@ -31,11 +33,22 @@ public static partial class Enemies
         g.MaxCooldownDuration = 2;
         g.dmgTakenDuration = 0.3f;
         g.dmgChance = 50;
-        var agr = Build.Obj("GhoulAgr", l.roomObjects, x, y);
-        Build.Box(agr, 24, 8, true);
-        Build.Add<GhoulAgr>(agr).enemy = e;
-        Build.Fill(e.GetComponent<EnemyStats>(), "CommonEnemy", "bestiaryButton", "currentHealthBar", "trophyText_1", "trophyText_2");
+        Agr<GhoulAgr>(l, e, 24, 8);
+        Ground<GhoulGround>(e);
+        // The claws hit in the lunge of attack 1 and in the leap of attack 2; struck into the
+        // ground, attack 1 raises dust (GhoulWeaponDust).
+        var claws = Blow(l, e, "Claws", 20, 2.5f, 2.2f);
+        AnimClip(e, "Attack", claws, 0.95f, 1.7f);
+        AnimClip(e, "Attack_2", claws, 1.2f, 1.8f);
+        var dust = Build.Add<GhoulWeaponDust>(claws.gameObject);
+        dust.ghoul = e;
+        dust.weapDust = Missile("GhoulDust", 10, 0, 3, 1, 0.5f);
+        dust.spawnPos = Build.Obj("GhoulDustPos", claws.gameObject, x + 2, y - 0.5f).transform;
+        dust.sound = new AudioClip("ghoulDust");
+        Trophies(l, g, 0, 1, 30);
+        Build.Fill(e.GetComponent<EnemyStats>(), "CommonEnemy", "currentHealthBar");
         Build.Fill(g);
+        Waking(l, e);
         return e;
     }
 }

@@ -59,9 +59,14 @@ public partial class Location
         l.MakeCamera();
         l.MakeHero();
         l.MakeCanvas();
+        l.MakeHeroParts();
         l.MakeCatalogue();
         l.MakeRoom();
+        l.MakeItemBox();
+        l.MakeSkills();
+        l.MakeStory();
         l.Finish();
+        l.MakeWorld();
         return l;
     }
 
@@ -161,8 +166,8 @@ public partial class Location
         canv.soundOffButton = Build.Button("SoundOff", canv.heroMenuObject, () => canv.SoundChange(true), false).gameObject;
         canv.musicOnButton = Build.Button("MusicOn", canv.heroMenuObject, () => canv.MusicChange(false)).gameObject;
         canv.musicOffButton = Build.Button("MusicOff", canv.heroMenuObject, () => canv.MusicChange(true), false).gameObject;
-        canv.equip_1 = Build.Button("Equip1", canv.heroMenuObject, () => canv.switchEquip(true));
-        canv.equip_2 = Build.Button("Equip2", canv.heroMenuObject, () => canv.switchEquip(false));
+        canv.equip_1 = Build.Button("Equip1", canv.heroMenuObject, () => canv.switchEquip(false));
+        canv.equip_2 = Build.Button("Equip2", canv.heroMenuObject, () => canv.switchEquip(true), false);
         Build.Button("Continue", canv.heroMenuObject, () => { canv.heroMenuObject.SetActive(false); canv.ControlObject.SetActive(true); canv.time(1); });
         Build.Button("MainMenu", canv.heroMenuObject, () => canv.loadScen(0));
         Build.Button("Restart", canv.gameOverObj, canv.loadLastScene);
@@ -183,57 +188,6 @@ public partial class Location
         foreach (var b in new[] { canv.KickDownSkill_Button, canv.DoubleJumpSkill_Button, canv.FrostResistanceSkill_Button, canv.HighJumpSkill_Button })
             b.interactable = false;
         stats.canvas = canvas;
-    }
-
-    void MakeCatalogue()
-    {
-        catalogue = Build.Obj("Catalogue", canv.equipmentScripts);
-        for (int i = 0; i < equipment.Length; i++)
-        {
-            var e = Build.Add<Equipment>(equipment[i] = Build.Obj("Equipment" + i, catalogue));
-            e.hero = hero;
-            e.equipNumber = i + 1;
-            e.WeaponType = EquipmentKinds[i % EquipmentKinds.Length];
-            e.SlotName = e.WeaponType == Equipment.weapType.helmet ? 3 : e.WeaponType == Equipment.weapType.armor ? 4 : e.WeaponType == Equipment.weapType.boots ? 5 : 0;
-            e.equipName = e.nameENG = e.nameRU = e.WeaponType + " " + (i + 1);
-            e.damage = e.SlotName == 0 ? 10 : 0;
-            e.physArmor = e.SlotName >= 3 ? 5 : 0;
-            e.attackSpeed = 1;
-            e.staminaCost = 10;
-        }
-        for (int i = 0; i < runes.Length; i++)
-        {
-            var e = Build.Add<Equipment>(runes[i] = Build.Obj(RuneNames[i], catalogue));
-            e.hero = hero;
-            e.equipNumber = 100 + i;
-            e.SlotName = 2;
-            e.WeaponType = new[] { Equipment.weapType.SwordRune, Equipment.weapType.HammerRune, Equipment.weapType.DaggerRune, Equipment.weapType.SpearRune }[i / 4];
-            e.RuneType = new[] { Equipment.runeType.FireRune, Equipment.runeType.IceRune, Equipment.runeType.LightningRune, Equipment.runeType.UniqueRune }[i % 4];
-            e.runeMultiplier = 100;
-            e.equipName = e.nameENG = e.nameRU = RuneNames[i];
-            var r = Build.Add<runeScript>(runes[i]);
-            r.Skill_1_StaminaCost = 20; r.Skill_2_StaminaCost = 30; r.Skill_3_StaminaCost = 40;
-            r.Skill_1_Cooldown = 3; r.Skill_2_Cooldown = 5; r.Skill_3_Cooldown = 8;
-            r.Skill_1_Damage = 30; r.Skill_2_Damage = 45; r.Skill_3_Damage = 60;
-            typeof(HeroMagic).GetField(RuneNames[i]).SetValue(magic, runes[i]);
-        }
-        var itemKinds = (ItemScript.ItemType[])Enum.GetValues(typeof(ItemScript.ItemType));
-        for (int i = 0; i < items.Length; i++)
-        {
-            var it = Build.Add<ItemScript>(items[i] = Build.Obj("Item" + i, canv.itemScripts));
-            it.hero = hero;
-            it.itemType = itemKinds[i % (itemKinds.Length - 1)];
-            it.itemName = it.nameENG = it.nameRU = it.itemType + " " + i;
-            it.maxNumber = 5;
-            it.buff_1 = 25;
-            it.buff_2 = 25;
-            it.buffTime = 10;
-        }
-        var upd = canvas.GetComponent<updEquip>();
-        upd.Equip = equipment;
-        upd.Items = items;
-        upd.UpgRunes = new GameObject[0];
-        upd.CreateRunes = new GameObject[0];
     }
 
     void MakeRoom()
@@ -259,7 +213,6 @@ public partial class Location
         savePoint.sceneNumber = 1;
         savePoint.savePosition = Build.Obj("SavePosition", sp, -10, 1).transform;
         savePoint.confirmSave = Build.Ui<Image>("ConfirmSave", canvas, false).gameObject;
-        Build.Button("Save", savePoint.confirmSave, () => savePoint.save(false));
 
         var swordObj = Build.Obj("Sword", roomObjects, 8, 0.5f);
         Build.Box(swordObj, 1, 1, true);
@@ -289,6 +242,6 @@ public partial class Location
             Build.Fill(r.GetComponent<Equipment>(), EquipmentParts);
             Build.Fill(r.GetComponent<runeScript>());
         }
-        foreach (GameObject i in items) Build.Fill(i.GetComponent<ItemScript>());
+        foreach (GameObject i in items) Build.Fill(i.GetComponent<ItemScript>(), "UseButton");
     }
 }

@@ -32,6 +32,7 @@ public static class Program
                 Console.WriteLine("? " + e.Message);
             }
         }
+        PlayerPrefs.Save(); // as Unity writes the prefs when the game quits
         return 0;
     }
 

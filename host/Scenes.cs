@@ -11,5 +11,6 @@ public static class Scenes
     {
         Runtime.RegisterScene(Menu, MainMenu.Make);
         Runtime.RegisterScene(FirstLocation, () => Location.Make());
+        Runtime.RegisterScene(BossRush, () => Location.MakeBossRush());
     }
 }

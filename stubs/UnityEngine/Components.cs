@@ -35,9 +35,22 @@ namespace UnityEngine
         public static readonly List<(GameObject source, AudioClip clip)> played = new List<(GameObject, AudioClip)>();
 
         [NonSerialized] internal bool awoken;
+        [NonSerialized] bool playing;
         public AudioClip clip;
-        public bool mute;
+        bool muted;
         public bool playOnAwake = true;
+
+        // Unmuting a source that plays its clip makes the clip heard again.
+        public bool mute
+        {
+            get { return muted; }
+            set
+            {
+                bool was = muted;
+                muted = value;
+                if (was && !value && playing) PlayOneShot(clip);
+            }
+        }
 
         // Enabling a source that plays on awake plays its clip, as Unity does.
         internal override void OnEnabled()
@@ -47,6 +60,7 @@ namespace UnityEngine
 
         public void Play()
         {
+            playing = true;
             PlayOneShot(clip);
         }
 

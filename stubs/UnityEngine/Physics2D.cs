@@ -129,6 +129,8 @@ namespace UnityEngine
     static class Physics
     {
         static readonly Vector2 gravity = new Vector2(0, -9.81f);
+        // Unity's default friction: a body resting on a solid slows along it by this part of its weight.
+        const float friction = 0.4f;
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
@@ -181,7 +183,7 @@ namespace UnityEngine
                 {
                     if (own.isTrigger || own.body != rb) continue;
                     foreach (Collider2D wall in solidStatic)
-                        if (PushOut(rb, own, wall))
+                        if (PushOut(rb, own, wall, dt))
                         {
                             newContacts.Add((own, wall));
                             if (!contacts.Contains((own, wall))) collisions.Add((own, wall));
@@ -219,7 +221,7 @@ namespace UnityEngine
         }
 
         // Pushes the body out of a static solid collider along the shallower axis.
-        static bool PushOut(Rigidbody2D rb, Collider2D own, Collider2D wall)
+        static bool PushOut(Rigidbody2D rb, Collider2D own, Collider2D wall, float dt)
         {
             Vector2 ca, ha, cb, hb;
             own.Bounds(out ca, out ha);
@@ -233,6 +235,8 @@ namespace UnityEngine
                 float sign = ca.y >= cb.y ? 1 : -1;
                 rb.transform.position = rb.transform.position + new Vector3(0, sign * dy, 0);
                 if (rb.velocity.y * sign < 0) rb.velocity = new Vector2(rb.velocity.x, 0);
+                float slow = sign > 0 ? friction * -gravity.y * rb.gravityScale * dt : 0;
+                if (slow > 0) rb.velocity = new Vector2(Math.Abs(rb.velocity.x) <= slow ? 0 : rb.velocity.x - Math.Sign(rb.velocity.x) * slow, rb.velocity.y);
             }
             else
             {

@@ -15,5 +15,11 @@ namespace UnityEngine
         {
             get { return Runtime.Step; }
         }
+
+        // The frame's time, whatever the time scale.
+        public static float unscaledDeltaTime
+        {
+            get { return Runtime.Step; }
+        }
     }
 }

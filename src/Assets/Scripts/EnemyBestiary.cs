@@ -24,11 +24,11 @@ public class EnemyBestiary : MonoBehaviour
     {
         if (PlayerPrefs.HasKey(stateName) && trophy)
         {
-            if (Application.systemLanguage == SystemLanguage.Russian)
+            if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
             {
                 GetComponent<Text>().text = "" + stateText;
             }
-            if (Application.systemLanguage != SystemLanguage.Russian)
+            if (Application.systemLanguage != SystemLanguage.Russian && Application.systemLanguage != SystemLanguage.Ukrainian && Application.systemLanguage != SystemLanguage.Belarusian)
             {
                 GetComponent<Text>().text = "" + EngStateText;
             }
@@ -38,11 +38,11 @@ public class EnemyBestiary : MonoBehaviour
         {
             GetComponent<Button>().interactable = true;
             IsOpen = true;
-            if (Application.systemLanguage == SystemLanguage.Russian)
+            if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
             {
                 buttonText.text = "" + stateText;
             }
-            if (Application.systemLanguage != SystemLanguage.Russian)
+            if (Application.systemLanguage != SystemLanguage.Russian && Application.systemLanguage != SystemLanguage.Ukrainian && Application.systemLanguage != SystemLanguage.Belarusian)
             {
                 buttonText.text = "" + EngStateText;
             }

@@ -411,11 +411,6 @@ public class HeroStats : MonoBehaviour
     #region Изменение здоровья
     public void healthChange(float change)
     {
-        if (change < 0)
-        {
-            change = -change;
-        }
-
         health += change;
 
         if (health >= 0 && health <= maxHealth)
@@ -504,10 +499,6 @@ public class HeroStats : MonoBehaviour
         {
             mainHP = -mainHP;
         }
-        if (plusHP < 0)
-        {
-            plusHP = -plusHP;
-        }
         MainHealth += mainHP;
         PlusHealth += plusHP;
         maxHealth = MainHealth + PlusHealth;
@@ -521,10 +512,6 @@ public class HeroStats : MonoBehaviour
         if (mainSTM < 0)
         {
             mainSTM = -mainSTM;
-        }
-        if (plusSTM < 0)
-        {
-            plusSTM = -plusSTM;
         }
         MainStamina += mainSTM;
         PlusStamina += plusSTM;

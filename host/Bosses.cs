@@ -1,0 +1,543 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+// The bosses, each in its arena in the room, with what its scripts read: its agr trigger (or
+// the talk whose end starts the fight), its ground check, the shots and blows of its attacks
+// (prefabs tagged EnemyDamage), the gate and the ways on that its fight closes and its death
+// opens, its health bar, the boss music and the trigger that brings the location's music back.
+// In the boss rush (bossRush true) the same arenas are built without the agr triggers: there
+// BossRushScr starts each fight (BR_AGR).
+public static partial class Enemies
+{
+    // The parts that the bosses' builders share.
+    static class Boss
+    {
+        // The arena: its root, at the spot where the hero comes in, is the boss's plot object
+        // (SavePoint saves it once the boss is dead; later loads find it off) and holds the floor,
+        // the boss on its body and the room of its fight (bossRoom: its walls, tagged Finish, keep
+        // boss and hero in until the death clears it; the shots go there, under bossRoomParent's
+        // parent). Outside it stays what the way needs once the boss is dead: the ways on
+        // (trans_1, trans_2), the gate (its animator closes and opens them; `shut` when the fight
+        // shows it), and the trigger of the music after the fight. The root links the boss (Obj_1)
+        // and the hero's spot (Obj_2), as BossRushScr reads them.
+        internal static GameObject Arena<T>(Location l, string name, float x, float health, float exp, string gate, bool shut, bool bossRush, out T cont)
+            where T : MonoBehaviour, new()
+        {
+            var root = Build.Obj(name + "Arena", l.roomObjects, x - 20, 1);
+            Build.Add<PlotObject>(root).plotName = name;
+            var floor = Build.Obj(name + "Floor", root, x, -1);
+            floor.tag = "Ground";
+            Build.Box(floor, 160, 2);
+            var e = Body(l, name, x, 1, health, exp);
+            e.transform.SetParent(root.transform);
+            cont = Build.Add<T>(e);
+            var es = e.GetComponent<EnemyStats>();
+            es.currentHealthBar = Build.Ui<Slider>(name + "HealthBar", l.canvas, false).gameObject;
+            var link = Build.Add<LinkToObjects>(root);
+            link.Obj_1 = e;
+            link.Obj_2 = Build.Obj(name + "HeroSpot", root, x - 20, 1);
+
+            var room = Build.Obj(name + "Room", root, x, 1);
+            foreach (float end in new[] { x - 55, x + 55 })
+            {
+                var wall = Build.Obj(name + "Wall", room, end, 5);
+                wall.tag = "Finish";
+                Build.Box(wall, 2, 12);
+                Build.Box(wall, 4, 12, true);
+            }
+            Try(cont, "bossRoom", room);
+            Try(cont, "bossRoomParent", Build.Obj(name + "Shots", room, x, 1));
+            Try(cont, "plotObject", root);
+            Try(cont, "healthBarObj", es.currentHealthBar);
+            Try(cont, "trans_1", Build.Obj(name + "Way1", l.roomObjects, x - 60, 1));
+            Try(cont, "trans_2", Build.Obj(name + "Way2", l.roomObjects, x + 60, 1));
+            if (gate != null)
+            {
+                var g = Build.Obj(name + "Gate", l.roomObjects, x + 50, 1);
+                Build.Add<Animator>(g).enabled = false;
+                g.SetActive(!shut);
+                Try(cont, gate, g);
+            }
+            var music = Build.Obj(name + "AfterMusic", l.roomObjects, x + 50, 1);
+            Build.Box(music, 4, 10, true);
+            var after = Build.Add<AfterBossMusic>(music);
+            after.cam = l.cam.GetComponent<AudioSource>();
+            after.LocMusic = new AudioClip("locationMusic");
+            music.SetActive(false);
+            Try(cont, "afterBossMusicTrigger", music);
+            Try(cont, "BossMusic", new AudioClip(name + "Music"));
+            for (int i = 1; i <= 3; i++)
+            {
+                var summon = Build.Obj(name + "Summon" + i, l.roomObjects, x - 30 + 15 * i, 1);
+                summon.SetActive(false);
+                Try(cont, "enemy_" + i, summon);
+            }
+            Try(cont, "bossRush", bossRush);
+            Try(cont, "BossRush", bossRush);
+            return e;
+        }
+
+        // What is left empty gets blank parts (Build.Fill); the boss rush script is handed on by BR_AGR.
+        internal static void Finish(GameObject e, MonoBehaviour cont)
+        {
+            Build.Fill(e.GetComponent<EnemyStats>(), "CommonEnemy");
+            Build.Fill(cont, "bossRushScript", "BossRushScript");
+        }
+
+        // The boss's agr trigger, in its arena.
+        internal static void Agr<T>(Location l, GameObject e, bool bossRush, float w = 30) where T : MonoBehaviour, new()
+        {
+            if (!bossRush) Enemies.Agr<T>(l, e, w, 12).transform.SetParent(e.transform.parent);
+        }
+
+        // The talk before a boss that no trigger starts: dialogueTrigger shows the dialogue, whose
+        // last button gives the hero control back and starts the fight.
+        internal static void Talk(Location l, GameObject e, bool bossRush, Action start)
+        {
+            if (bossRush) return;
+            var dialogue = Build.Ui<Image>(e.name + "Dialogue", l.canvas, false).gameObject;
+            Build.Button(e.name + "Fight", dialogue, () =>
+            {
+                dialogue.SetActive(false);
+                l.canv.ControlObject.SetActive(true);
+                l.controller.contOn(true);
+                start();
+            });
+            var talk = Build.Obj(e.name + "Talk", e.transform.parent.gameObject, e.transform.position.x - 12, 1);
+            Build.Box(talk, 2, 8, true);
+            Build.Add<dialogueTrigger>(talk).dialogueObject = dialogue;
+        }
+
+        // A spot on the boss (a hand, where its shots come from).
+        internal static Transform Spot(GameObject e, string name, float dx, float dy)
+        {
+            return Build.Obj(e.name + name, e, e.transform.position.x + dx, e.transform.position.y + dy).transform;
+        }
+
+        // A blow's collider on the boss (tagged EnemyDamage), off until the attack's clip switches it on.
+        internal static EnemyDamage Blow(Location l, GameObject e, string name, float damage, float w, float h, float ox)
+        {
+            var box = Build.Obj(e.name + name, e, e.transform.position.x + ox, e.transform.position.y);
+            box.tag = "EnemyDamage";
+            Build.Box(box, w, h, true).enabled = false;
+            var d = Hurt(box, damage);
+            d.hero = l.hero;
+            return d;
+        }
+
+        // A shot thrown up that falls (a body).
+        internal static GameObject Thrown(string name, float damage)
+        {
+            var m = Missile(name, damage, 0, 1.5f, 1.5f, 4);
+            Build.Add<Rigidbody2D>(m).gravityScale = 4;
+            return m;
+        }
+
+        // A prefab whose parts hurt (LinkToObjects Obj_1..Obj_n, each tagged EnemyDamage).
+        internal static GameObject Linked(string name, float damage, int parts)
+        {
+            var m = Build.Prefab(name);
+            var link = Build.Add<LinkToObjects>(m);
+            for (int i = 1; i <= parts; i++)
+            {
+                var part = Build.Obj(name + i, m, 1.5f * (i - 1), 0);
+                part.tag = "EnemyDamage";
+                Build.Box(part, 1.5f, 1.5f, true);
+                Hurt(part, damage);
+                Set(link, "Obj_" + i, part);
+            }
+            Runtime.MakePrefab(m);
+            var end = Build.Add<ObjDestroy>(m);
+            end.timeToDestroy = 3;
+            end.TimerOn = true;
+            return m;
+        }
+
+        // The sound events a shot's clip calls (playSoundEvent) and the sound it keeps making (SoundCycle).
+        internal static GameObject Sounding(GameObject m, bool cycle = false)
+        {
+            Build.FillAssets(Build.Add<playSoundEvent>(m));
+            if (cycle)
+            {
+                var s = Build.Add<SoundCycle>(m);
+                s.cycleTime = 0.3f;
+                Build.FillAssets(s);
+            }
+            return m;
+        }
+
+        // What lands and strikes where it falls (IceSpiritSpike): the spike it leaves.
+        internal static GameObject Striking(string name, float damage, float speed)
+        {
+            var m = Thrown(name, damage);
+            var s = Build.Add<IceSpiritSpike>(m);
+            s.speed = speed;
+            s.Spike = Sounding(Linked(name + "Spike", damage, 1));
+            s.iceEffect = Build.Prefab(name + "Effect");
+            s.instSound = new AudioClip(name + "Sound");
+            return m;
+        }
+
+        // What runs along the ground leaving thorns or flames (ThornSpawner).
+        internal static GameObject Spawner(string name, GameObject thorn, float speed, int count)
+        {
+            var m = Build.Prefab(name);
+            var s = Build.Add<ThornSpawner>(m);
+            s.thorn = thorn;
+            s.speed = speed;
+            s.thornSpawnCycle = 0.15f;
+            s.limitNumbers = true;
+            s.numberLimit = count;
+            Build.FillAssets(s);
+            return m;
+        }
+
+        internal static GameObject Animated(GameObject go, bool on = true)
+        {
+            Build.Add<Animator>(go).enabled = on;
+            return go;
+        }
+
+        internal static void Try(object o, string field, object value)
+        {
+            var f = o.GetType().GetField(field);
+            if (f != null) f.SetValue(o, value);
+        }
+
+        // The boss's resistances: the part of each damage type that it takes, in per cent.
+        internal static void Resists(GameObject e, params (string type, float part)[] parts)
+        {
+            var es = e.GetComponent<EnemyStats>();
+            foreach (var p in parts) Set(es, p.type + "_damage", p.part);
+        }
+
+        internal static void Cooldown(MonoBehaviour cont, float speed, float min, float max)
+        {
+            Try(cont, "speed", speed);
+            Try(cont, "minCooldownDuration", min);
+            Try(cont, "maxCooldownDuration", max);
+            Try(cont, "dmgTakenDuration", 0.4f);
+            Try(cont, "dmgTakenPush", 10f);
+            Try(cont, "dmgChance", 30f);
+        }
+
+        // A spawner of missiles on the arena's wall (DamageDecor), off until its stage.
+        internal static GameObject Decor(Location l, GameObject room, string name, float x)
+        {
+            var d = Animated(Build.Obj(name, room, x, 10));
+            var decor = Build.Add<DamageDecor>(d);
+            decor.hero = l.hero;
+            decor.AnimDuration = 0.5f;
+            decor.minCycle = 1;
+            decor.maxCycle = 2;
+            decor.missile = Missile(name + "Missile", 15, 30, 1, 1);
+            decor.spawn = d.transform;
+            Build.FillAssets(decor);
+            d.SetActive(false);
+            return d;
+        }
+    }
+
+    // The swamp monster: fists that splash water, thorns running from a punch, fireballs.
+    public static GameObject SwampMon(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<SwampMonCont>(l, "SwampMon", x, 1500, 400, "stones", false, bossRush, out var s);
+        Boss.Cooldown(s, 6, 1.5f, 3);
+        Boss.Resists(e, ("FIRE", 50), ("ICE", 150));
+        s.rightFist = Boss.Spot(e, "RightFist", 3, 0);
+        s.leftFist = Boss.Spot(e, "LeftFist", -3, 0);
+        s.waterSplashYspawn = Boss.Spot(e, "SplashLevel", 0, 0);
+        s.missileSpawn = Boss.Spot(e, "MissileSpawn", 0, 3);
+        s.waterSplash = Build.Prefab("SwampMonWaterSplash");
+        s.damageWaterSplash = Missile("SwampMonSplash", 25, 0, 4, 3, 0.5f);
+        s.spikeSpawner = Boss.Spawner("SwampMonThorns", Missile("SwampMonThorn", 15, 0, 1.5f, 3, 0.6f), 25, 6);
+        s.missile = Boss.Sounding(Missile("SwampMonFireball", 20, 30, 1, 1), true);
+        Boss.Agr<SwampMonAgr>(l, e, bossRush);
+        Boss.Finish(e, s);
+        return e;
+    }
+
+    // The champion: an axe that strikes lightning, a charge, missiles; half-way the second stage.
+    public static GameObject Champ(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<ChampCont>(l, "Champ", x, 1800, 500, "lattice", false, bossRush, out var c);
+        Boss.Cooldown(c, 8, 1.2f, 2.5f);
+        Boss.Resists(e, ("LIGHTNING", 25), ("OTHER", 150));
+        c.trophyObj = Build.Obj("ChampTrophy", l.roomObjects, x, 1);
+        var trophy = Build.Add<GetEquip>(c.trophyObj);
+        trophy.itemScript = l.equipment[1];
+        trophy.equip = true;
+        c.lghtExpSpawnCycle = 0.1f;
+        c.lghtExp = Boss.Sounding(Missile("ChampLightning", 15, 0, 2, 3, 0.4f), true);
+        c.axeExp = Missile("ChampAxeBlast", 30, 0, 6, 4, 0.4f);
+        c.missile = Missile("ChampMissile", 15, 35, 1, 1);
+        c.bigMissile = Boss.Linked("ChampBigMissile", 30, 1);
+        c.lghtExpSpawn = Boss.Spot(e, "LightningSpawn", 0, -0.5f);
+        c.axeExpSpawn = Boss.Spot(e, "AxeSpawn", 3, 0);
+        c.missileSpawn = Boss.Spot(e, "MissileSpawn", 1, 2);
+        c.bigMissileSpawn = Boss.Spot(e, "BigMissileSpawn", 1, 2);
+        Boss.Blow(l, e, "Axe", 30, 4, 2, 2);
+        e.GetComponent<CapsuleCollider2D>().enabled = false;
+        e.GetComponent<Rigidbody2D>().gravityScale = 0;
+        Ground<ChampGround>(e, 1.5f);
+        Boss.Agr<ChampAgr>(l, e, bossRush);
+        Boss.Finish(e, c);
+        return e;
+    }
+
+    // The illusion: three stages (fire, ice, lightning), each a third of its health, each with
+    // its spawner of missiles and its cast that the hero must break before it ends; it floats,
+    // going from place to place (TP).
+    public static GameObject Illusion(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<IllusionCont>(l, "Illusion", x, 900, 450, "Lattice", false, bossRush, out var i);
+        Boss.Resists(e, ("LASER", 150), ("BLOOD", 50));
+        GameObject room = i.bossRoom, root = e.transform.parent.gameObject;
+        i.centerArea = Build.Obj("IllusionCenter", root, x, 1).transform;
+        i.WhiteBack = Boss.Animated(Build.Ui<Image>("IllusionWhiteBack", l.canvas).gameObject);
+        i.WhiteBlack_2 = Build.Ui<Image>("IllusionWhiteBack2", l.canvas, false).gameObject;
+        i.FireObj = Build.Obj("IllusionFire", room, x, 1);
+        i.IceObj = Build.Obj("IllusionIce", room, x, 1);
+        i.LightningObj = Build.Obj("IllusionLightning", room, x, 1);
+        i.fireMissileSpawner = Boss.Decor(l, room, "IllusionFireSpawner", x);
+        i.iceMissileSpawner = Boss.Decor(l, room, "IllusionIceSpawner", x);
+        i.LightningMissileSpawner = Boss.Decor(l, room, "IllusionLightningSpawner", x);
+        foreach (var o in new[] { i.FireObj, i.IceObj, i.LightningObj }) o.SetActive(false);
+        i.castObj = Boss.Animated(Build.Obj("IllusionCast", room, x, 8));
+        var cast = Build.Add<PlotObject>(i.castObj);
+        cast.plotName = "IllusionCast";
+        cast.EnabledFalseIfTrue = false;
+        i.deadZ = Build.Obj("IllusionDeadZone", room, x, 5);
+        i.deadZ.tag = "EnemyDamage";
+        Build.Box(i.deadZ, 110, 10, true);
+        Hurt(i.deadZ, 60).hero = l.hero;
+        i.deadZ.SetActive(false);
+        e.GetComponent<Rigidbody2D>().gravityScale = 0;
+        i.Decor = new GameObject[17];
+        for (int d = 0; d < 17; d++)
+        {
+            i.Decor[d] = Build.Obj("IllusionDecor" + d, room, x - 40 + 5 * d, 6);
+            if (d == 14) Build.Add<Image>(i.Decor[d]);
+            else Build.Add<SpriteRenderer>(i.Decor[d]);
+        }
+        Boss.Talk(l, e, bossRush, i.AGR);
+        Boss.Finish(e, i);
+        return e;
+    }
+
+    // The stone guards: the golem that fights and the mage over it that heals it (attack 3).
+    public static GameObject StoneGuards(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<StoneGuardsCont>(l, "StoneGuards", x, 2000, 550, "stones", true, bossRush, out var g);
+        Boss.Cooldown(g, 7, 2, 3.5f);
+        Boss.Resists(e, ("SWORD", 60), ("HAMMER", 150), ("POISON", 0));
+        var root = e.transform.parent.gameObject;
+        g.GolemMage = Boss.Animated(Build.Obj("GolemMage", root, x, 8));
+        g.defaultMagePose = Build.Obj("GolemMagePose", root, x, 8).transform;
+        g.magePos = Build.Obj("GolemMageTarget", root, x, 8).transform;
+        Boss.Blow(l, e, "Fist", 30, 4, 2, 2);
+        Boss.Agr<StoneGuardsAgr>(l, e, bossRush);
+        Boss.Finish(e, g);
+        return e;
+    }
+
+    // Geldar: three stages of a third of its health each, its death in each played out by its
+    // animator (st, st_2, st_3 start the stages); stones, a running spike, homing missiles.
+    public static GameObject Geldar(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<GeldarCont>(l, "Geldar", x, 2400, 600, "stones", true, bossRush, out var g);
+        Boss.Cooldown(g, 9, 1.5f, 3);
+        Boss.Resists(e, ("HAMMER", 80), ("FIRE", 120));
+        g.healthBarObj_1 = e.GetComponent<EnemyStats>().currentHealthBar;
+        g.healthBarObj_2 = Build.Ui<Slider>("GeldarHealthBar2", l.canvas, false).gameObject;
+        g.healthBarObj_3 = Build.Ui<Slider>("GeldarHealthBar3", l.canvas, false).gameObject;
+        g.stone_1 = Boss.Thrown("GeldarStone1", 15);
+        g.stone_2 = Boss.Thrown("GeldarStone2", 15);
+        g.stone_3 = Boss.Thrown("GeldarStone3", 15);
+        g.stone_4 = Boss.Thrown("GeldarStone4", 15);
+        g.stonesSpawn = Boss.Spot(e, "StonesSpawn", 2, 1);
+        g.spike = Boss.Sounding(Missile("GeldarSpike", 25, 0, 2, 3, 0.5f));
+        g.spike.GetComponent<ObjDestroy>().TimerOn = false;
+        g.spike.AddComponent<geldarSpike>().speed = 18;
+        Boss.Animated(g.spike, false);
+        g.spikeSpawn = Boss.Spot(e, "SpikeSpawn", 3, 0);
+        g.missile_2 = Build.Prefab("GeldarHoming");
+        var homing = Build.Obj("GeldarHomingMissile", g.missile_2);
+        homing.tag = "EnemyDamage";
+        Build.Box(homing, 1, 1, true);
+        Hurt(homing, 15);
+        var fly = Build.Add<iceFearMissile>(homing);
+        fly.moveObject = Build.Obj("GeldarHomingCourse", g.missile_2).transform;
+        fly.speed = 20;
+        fly.speedRot = 2;
+        Build.Add<LinkToObjects>(g.missile_2).Obj_1 = homing;
+        Runtime.MakePrefab(g.missile_2);
+        g.missile_3 = Boss.Sounding(Missile("GeldarMissile", 15, 30, 1, 1));
+        for (int n = 1; n <= 5; n++) Set(g, "missile_2_Spawn_" + n, Boss.Spot(e, "HomingSpawn" + n, -4 + 2 * n, 6));
+        for (int n = 1; n <= 9; n++)
+        {
+            Transform spawn = Boss.Spot(e, "MissileSpawn" + n, -10 + 2 * n, 10);
+            Build.Add<LinkToObjects>(spawn.gameObject).Obj_1 = Build.Obj("MissileAim" + n, spawn.gameObject, spawn.position.x, spawn.position.y);
+            Set(g, "missile_3_Spawn_" + n, spawn);
+        }
+        Boss.Agr<GeldarAgr>(l, e, bossRush);
+        Boss.Finish(e, g);
+        return e;
+    }
+
+    // The wild hunter: a gun (bullets, a spread of bombs, a hail of bullets) and a roll.
+    public static GameObject WildHunger(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<WildHungerCont>(l, "WildHunger", x, 2000, 550, "stones", true, bossRush, out var w);
+        Boss.Cooldown(w, 10, 1, 2);
+        Boss.Resists(e, ("BLOOD", 150), ("POISON", 50));
+        w.bomb = Boss.Animated(Boss.Sounding(Boss.Linked("WildHungerBomb", 20, 1)));
+        Build.Add<Rigidbody2D>(w.bomb).gravityScale = 3;
+        w.bullet = Missile("WildHungerBullet", 20, 60, 1, 0.5f);
+        w.shotEffect = Build.Prefab("WildHungerShot");
+        w.bulletSpawn = Boss.Spot(e, "BulletSpawn", 2, 0.5f);
+        w.bullets = Boss.Sounding(Missile("WildHungerBullets", 20, 40, 3, 3));
+        Boss.Agr<WildHunterAgr>(l, e, bossRush);
+        Boss.Finish(e, w);
+        return e;
+    }
+
+    // The maneater: a statue that wakes (its animator and body off until then), two blows,
+    // a leap that smashes the ground, a flame running on it; half-way its second stage.
+    public static GameObject Maneater(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<ManeaterCont>(l, "Maneater", x, 1600, 450, "stones", false, bossRush, out var m);
+        Boss.Cooldown(m, 9, 1.2f, 2.5f);
+        Boss.Resists(e, ("FIRE", 25), ("ICE", 150));
+        m.startDust = Boss.Animated(Build.Prefab("ManeaterDust"));
+        m.stoneDust = Build.Prefab("ManeaterStoneDust");
+        m.stoneDustSpawnRight = Boss.Spot(e, "DustRight", 4, 0);
+        m.stoneDustSpawnLeft = Boss.Spot(e, "DustLeft", -4, 0);
+        m.hitBox_1 = Boss.Blow(l, e, "Claw", 25, 4, 2, 2).gameObject;
+        m.hitBox_2 = Boss.Blow(l, e, "Bite", 25, 3, 2, 2).gameObject;
+        m.flameSpawner = Boss.Spawner("ManeaterFlames", Missile("ManeaterFlame", 15, 0, 1.5f, 2, 0.6f), 30, 8);
+        m.flameSpawnerSpawn = Boss.Spot(e, "FlameSpawn", 2, -0.5f);
+        m.explosive = Build.Prefab("ManeaterExplosion");
+        m.bossSprites = new GameObject[26];
+        for (int n = 0; n < 26; n++)
+        {
+            m.bossSprites[n] = Build.Obj("ManeaterSprite" + n, e, x, 1);
+            Build.Add<SpriteRenderer>(m.bossSprites[n]);
+            if (n >= 20) m.bossSprites[n].SetActive(false);
+        }
+        e.GetComponent<Animator>().enabled = false;
+        e.GetComponent<CapsuleCollider2D>().enabled = false;
+        e.GetComponent<Rigidbody2D>().gravityScale = 0;
+        Ground<ManeaterGround>(e, 1.5f);
+        Boss.Agr<ManeaterAgr>(l, e, bossRush);
+        Boss.Finish(e, m);
+        return e;
+    }
+
+    // The crazy one: runes thrown that strike where they land, a burst of lightning runes.
+    public static GameObject Crazy(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<CrazyCont>(l, "Crazy", x, 1700, 500, "lattice", false, bossRush, out var c);
+        Boss.Cooldown(c, 10, 1, 2);
+        Boss.Resists(e, ("LIGHTNING", 50), ("LASER", 150));
+        c.expRune = Boss.Striking("CrazyExpRune", 25, 20);
+        c.snakeRune = Boss.Striking("CrazySnakeRune", 20, 0);
+        c.spikeTrapRune = Boss.Striking("CrazySpikeRune", 20, 0);
+        c.lghtMissile = Boss.Animated(Boss.Sounding(Missile("CrazyLightning", 15, 0, 1, 1, 2)), false);
+        Build.Add<CrazyLghtRune>(c.lghtMissile);
+        c.expRuneSpawn = Boss.Spot(e, "RuneSpawn", 1, 1);
+        Ground<CrazyGround>(e, 1.5f);
+        Boss.Agr<CrazyAg>(l, e, bossRush);
+        Boss.Finish(e, c);
+        return e;
+    }
+
+    // The ice monster: missiles from above, spikes from the ice; its death breaks the wall.
+    public static GameObject IceMonster(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<IceMonsterCont>(l, "IceMonster", x, 2200, 600, "iceStone", false, bossRush, out var m);
+        Boss.Cooldown(m, 0, 1.5f, 3);
+        Boss.Resists(e, ("ICE", 10), ("FIRE", 200));
+        m.missile = Missile("IceMonsterMissile", 20, 30, 1, 1);
+        m.missileSpawn = Enumerable.Range(0, 10).Select(n => Boss.Spot(e, "MissileSpawn" + n, -20 + 4 * n, 12)).ToArray();
+        m.spike = Boss.Sounding(Missile("IceMonsterSpike", 25, 0, 1.5f, 3, 1));
+        m.spikeSpawn = Enumerable.Range(0, 5).Select(n => Boss.Spot(e, "SpikeSpawn" + n, -16 + 8 * n, 0)).ToArray();
+        m.wall = Boss.Animated(Build.Obj("IceMonsterWall", l.roomObjects, x + 55, 1), false);
+        Boss.Agr<IceMonsterAgr>(l, e, bossRush);
+        Boss.Finish(e, m);
+        return e;
+    }
+
+    // Artugis: a laser dive, spikes from its weapon, daggers, lasers running along the ground.
+    public static GameObject Artugis(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<ArtugisCont>(l, "Artugis", x, 2300, 600, "lattice", false, bossRush, out var a);
+        Boss.Cooldown(a, 10, 1, 2);
+        Boss.Resists(e, ("LASER", 50), ("OTHER", 150));
+        a.lookAtLaser = Boss.Spot(e, "LaserAim", 0, 0);
+        a.LaserSpike = Boss.Thrown("ArtugisSpike", 15);
+        a.LaserSpikeSpawn = Boss.Spot(e, "SpikeSpawn", 0, 1);
+        a.daggerMissile = Missile("ArtugisDagger", 20, 40, 1, 0.5f);
+        a.daggerMissileSpawn = Boss.Spot(e, "DaggerSpawn", 1, 1);
+        a.laser = Missile("ArtugisLaser", 25, 0, 3, 8, 0.6f);
+        Ground<ArtugisGround>(e, 1.5f);
+        Boss.Talk(l, e, bossRush, a.AGR);
+        Boss.Finish(e, a);
+        return e;
+    }
+
+    // The rune of Moriat, the last boss: woken by MoriatAgr once the extractor has hit Moriat;
+    // fire, laser, lightning, a cloud of fireballs, earth balls. Its death plays the ending
+    // (the hero taken to location 5, the cliff, the titles) that saves and opens the boss rush.
+    public static GameObject MoriatRune(Location l, float x, bool bossRush = false)
+    {
+        var e = Boss.Arena<MoriatRuneCont>(l, "MoriatRune", x, 2500, 700, null, false, bossRush, out var m);
+        Boss.Cooldown(m, 10, 1, 2);
+        Boss.Resists(e, ("FIRE", 75), ("LIGHTNING", 75));
+        GameObject root = e.transform.parent.gameObject, room = m.bossRoom;
+        m.moriatPlot = root;
+        m.fireball = Boss.Striking("MoriatFireball", 20, 0);
+        m.fireballSpawn = Boss.Spot(e, "FireballSpawn", 1, 2);
+        m.laserMissile = Missile("MoriatLaser", 25, 40, 3, 1);
+        m.laserMissileSpawn = Boss.Spot(e, "LaserSpawn", 2, 1);
+        m.lightning = Missile("MoriatLightning", 20, 30, 2, 4);
+        m.lightningSpawn = Boss.Spot(e, "LightningSpawn", 0, 1);
+        m.cloud = Build.Prefab("MoriatCloud");
+        var cloud = Build.Add<MoriatCloud>(m.cloud);
+        cloud.missile = Missile("MoriatCloudFireball", 15, 30, 1, 1);
+        cloud.cycleSpawn = 0.5f;
+        cloud.TRUE = true;
+        cloud.spawnSound = new AudioClip("moriatCloud");
+        m.earthballs = Boss.Sounding(Boss.Linked("MoriatEarthballs", 20, 8));
+        m.blackBack = Boss.Animated(Build.Ui<Image>("MoriatBlackBack", l.canvas).gameObject);
+        m.heroPos = Build.Obj("Location5Spot", l.roomObjects, x + 40, 1).transform;
+        m.Moriat = Boss.Animated(Build.Obj("Moriat", root, x - 10, 1));
+        Build.Add<Rigidbody2D>(m.Moriat).simulated = false;
+        m.dialogue = Build.Ui<Image>("MoriatDialogue", l.canvas, false).gameObject;
+        m.cliffDialog = Build.Ui<Image>("CliffDialogue", l.canvas, false).gameObject;
+        m.titles = Build.Ui<Image>("Titles", l.canvas, false).gameObject;
+        m.confirm = Build.Ui<Image>("ConfirmWorld3", l.canvas, false).gameObject;
+        m.savePoint_3 = l.savePoint.gameObject;
+        m.MenuMusic = new AudioClip("menuMusic");
+        if (!bossRush)
+        {
+            var agr = Build.Obj("MoriatAgr", root, x - 10, 1);
+            Build.Box(agr, 4, 12, true);
+            var a = Build.Add<MoriatAgr>(agr);
+            a.hero = l.hero;
+            a.Moriat = m.Moriat;
+            a.MoriatRune = e;
+            a.MoriatRuneObject = Build.Obj("MoriatRuneSigil", room, x, 4);
+            a.MoriatRuneObject.SetActive(false);
+            a.heroPos = Build.Obj("MoriatRuneSpot", root, x - 15, 1).transform;
+            a.extractorScript = l.items[0];
+            a.dialogueWithoutExt = Build.Ui<Image>("MoriatTalk", l.canvas, false).gameObject;
+            a.dialogueWithExt = Build.Ui<Image>("MoriatTalkExtractor", l.canvas, false).gameObject;
+            a.blackBack = m.blackBack;
+        }
+        Boss.Finish(e, m);
+        return e;
+    }
+}
