@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // Scene 11, the boss rush (the scene after the ten locations that the menu's texts name), built
-// on scene 1's camera, hero, canvas, catalogue and room, with the room's own contents put away
-// but its ground: the start, where BossRushScr's trigger takes the hero to the first boss; the
+// on scene 1's camera, hero, canvas, catalogue and room, with the room's own contents (but its
+// ground) and the level around it put away: the start, where BossRushScr's trigger takes the hero to the first boss; the
 // eleven bosses, each in its arena far along (off until its turn; fought in boss-rush mode, each
 // death's BRdead handing the hero on with BossRushScr.TRANS); the skies that change on the way;
 // and the end room, where brEnd shows the run's time and the record over the black back.
@@ -23,7 +23,8 @@ public partial class Location
     public static Location MakeBossRush()
     {
         Location l = Make();
-        foreach (GameObject g in Runtime.Objects.Where(g => g.transform.parent == l.roomObjects.transform && g != l.ground).ToList())
+        foreach (GameObject g in Runtime.Objects.Where(g => g.transform.parent == l.roomObjects.transform && g != l.ground
+            || g.transform.parent == null && g.name == "Level").ToList())
             g.SetActive(false);
 
         var start = Build.Obj("BossRushStart", l.roomObjects, 0, 1);
@@ -32,7 +33,7 @@ public partial class Location
         var br = l.bossRush = Build.Add<BossRushScr>(scr);
         br.hero = l.hero;
         br.StartObj = start;
-        br.blackBack = Build.Ui<Image>("BlackBack", l.canvas).gameObject;
+        br.blackBack = Build.Ui<Image>("BossRushBlackBack", l.canvas).gameObject;
         Build.Add<Animator>(br.blackBack);
         for (int i = 0; i < BossRushOrder.Length; i++)
         {

@@ -29,7 +29,7 @@ public static partial class Enemies
             Build.Add<PlotObject>(root).plotName = name;
             var floor = Build.Obj(name + "Floor", root, x, -1);
             floor.tag = "Ground";
-            Build.Box(floor, 160, 2);
+            Build.Box(floor, 180, 2);
             var e = Body(l, name, x, 1, health, exp);
             e.transform.SetParent(root.transform);
             cont = Build.Add<T>(e);
@@ -40,7 +40,7 @@ public static partial class Enemies
             link.Obj_2 = Build.Obj(name + "HeroSpot", root, x - 20, 1);
 
             var room = Build.Obj(name + "Room", root, x, 1);
-            foreach (float end in new[] { x - 55, x + 55 })
+            foreach (float end in new[] { x - 75, x + 75 })
             {
                 var wall = Build.Obj(name + "Wall", room, end, 5);
                 wall.tag = "Finish";
@@ -51,16 +51,16 @@ public static partial class Enemies
             Try(cont, "bossRoomParent", Build.Obj(name + "Shots", room, x, 1));
             Try(cont, "plotObject", root);
             Try(cont, "healthBarObj", es.currentHealthBar);
-            Try(cont, "trans_1", Build.Obj(name + "Way1", l.roomObjects, x - 60, 1));
-            Try(cont, "trans_2", Build.Obj(name + "Way2", l.roomObjects, x + 60, 1));
+            Try(cont, "trans_1", Build.Obj(name + "Way1", l.roomObjects, x - 80, 1));
+            Try(cont, "trans_2", Build.Obj(name + "Way2", l.roomObjects, x + 80, 1));
             if (gate != null)
             {
-                var g = Build.Obj(name + "Gate", l.roomObjects, x + 50, 1);
+                var g = Build.Obj(name + "Gate", l.roomObjects, x + 70, 1);
                 Build.Add<Animator>(g).enabled = false;
                 g.SetActive(!shut);
                 Try(cont, gate, g);
             }
-            var music = Build.Obj(name + "AfterMusic", l.roomObjects, x + 50, 1);
+            var music = Build.Obj(name + "AfterMusic", l.roomObjects, x + 70, 1);
             Build.Box(music, 4, 10, true);
             var after = Build.Add<AfterBossMusic>(music);
             after.cam = l.cam.GetComponent<AudioSource>();
@@ -254,6 +254,17 @@ public static partial class Enemies
         s.damageWaterSplash = Missile("SwampMonSplash", 25, 0, 4, 3, 0.5f);
         s.spikeSpawner = Boss.Spawner("SwampMonThorns", Missile("SwampMonThorn", 15, 0, 1.5f, 3, 0.6f), 25, 6);
         s.missile = Boss.Sounding(Missile("SwampMonFireball", 20, 30, 1, 1), true);
+        // Its clips: the growl of its rise; the splash before it (attack 1, and the money or the
+        // dive after it); the fist on the ground with splashes and thorns both ways (attack 2);
+        // five fireballs from the fist (attack 3); the swing (attack 4).
+        AnimClip(e, "Start", null, 0, 0, "startGrowlSound", 0.3f);
+        AnimClip(e, "Attack_1", null, 0, 0, "whooshSound", 0.4f, "InstDamageSplashRight", 0.7f);
+        AnimClip(e, "Attack_1_1", null, 0, 0, "InstDamageSplashLeft", 0.5f);
+        AnimClip(e, "Attack_1_2", null, 0, 0, "leftFistSplash", 0.5f, "rightFistSplashNoSound", 1.2f);
+        AnimClip(e, "Attack_2", null, 0, 0, "attack_2_dmgSplash", 1.0f, "attack_2_spikes", 1.05f);
+        AnimClip(e, "Attack_3", null, 0, 0, "spawnMissile_1", 0.8f, "spawnMissile_2", 0.9f, "spawnMissile_3", 1.0f, "spawnMissile_4", 1.1f, "spawnMissile_5", 1.2f);
+        AnimClip(e, "Attack_4", null, 0, 0, "whooshSound", 0.6f);
+        AnimClip(e, "Dead", null, 0, 0, "DeadSound", 0.5f);
         Boss.Agr<SwampMonAgr>(l, e, bossRush);
         Boss.Finish(e, s);
         return e;
@@ -278,7 +289,13 @@ public static partial class Enemies
         c.axeExpSpawn = Boss.Spot(e, "AxeSpawn", 3, 0);
         c.missileSpawn = Boss.Spot(e, "MissileSpawn", 1, 2);
         c.bigMissileSpawn = Boss.Spot(e, "BigMissileSpawn", 1, 2);
-        Boss.Blow(l, e, "Axe", 30, 4, 2, 2);
+        var axe = Boss.Blow(l, e, "Axe", 30, 4, 2, 2).GetComponent<Collider2D>();
+        // Its axe hits in the swing of attack 1 and in the blows of attacks 3 to 5; it steps as it runs.
+        AnimClip(e, "Attack_1", axe, 1.2f, 1.6f);
+        AnimClip(e, "Attack_3", axe, 0.9f, 1.3f);
+        AnimClip(e, "Attack_4", axe, 0.9f, 1.3f);
+        AnimClip(e, "Attack_5", axe, 0.9f, 1.3f);
+        AnimClip(e, "Run", null, 0, 0, "champSteps", 0.3f).length = 0.6f;
         e.GetComponent<CapsuleCollider2D>().enabled = false;
         e.GetComponent<Rigidbody2D>().gravityScale = 0;
         Ground<ChampGround>(e, 1.5f);
@@ -311,7 +328,7 @@ public static partial class Enemies
         cast.EnabledFalseIfTrue = false;
         i.deadZ = Build.Obj("IllusionDeadZone", room, x, 5);
         i.deadZ.tag = "EnemyDamage";
-        Build.Box(i.deadZ, 110, 10, true);
+        Build.Box(i.deadZ, 150, 10, true);
         Hurt(i.deadZ, 60).hero = l.hero;
         i.deadZ.SetActive(false);
         e.GetComponent<Rigidbody2D>().gravityScale = 0;
@@ -322,6 +339,13 @@ public static partial class Enemies
             if (d == 14) Build.Add<Image>(i.Decor[d]);
             else Build.Add<SpriteRenderer>(i.Decor[d]);
         }
+        // Its clips: the cast (on castObj) that ends, unless broken, in the deadly cast (TRUE);
+        // the teleports of its idling; the end of its stagger; its spawners' missiles.
+        AnimClip(i.castObj, "On", null, 0, 0, "TRUE", 15f);
+        AnimClip(e, "Idle", null, 0, 0, "TPSOUND", 2.2f, "TP", 2.5f).length = 3;
+        AnimClip(e, "DmgTaken", null, 0, 0, "dmgAnimStop", 1f);
+        foreach (var d in new[] { i.fireMissileSpawner, i.iceMissileSpawner, i.LightningMissileSpawner })
+            AnimClip(d, "On", null, 0, 0, "look", 0.1f, "InstMissile", 0.4f);
         Boss.Talk(l, e, bossRush, i.AGR);
         Boss.Finish(e, i);
         return e;
@@ -337,7 +361,14 @@ public static partial class Enemies
         g.GolemMage = Boss.Animated(Build.Obj("GolemMage", root, x, 8));
         g.defaultMagePose = Build.Obj("GolemMagePose", root, x, 8).transform;
         g.magePos = Build.Obj("GolemMageTarget", root, x, 8).transform;
-        Boss.Blow(l, e, "Fist", 30, 4, 2, 2);
+        var fist = Boss.Blow(l, e, "Fist", 30, 4, 2, 2).GetComponent<Collider2D>();
+        // Its clips: three leaps to the hero's side and a slam (attack 1); the mage's spell that
+        // its fist lets go (attack 2); the blow of the dash while healed (attack 3).
+        AnimClip(e, "Attack_1", fist, 3.0f, 3.4f, "attack_1_tpS", 0.3f, "attack_1_tp", 0.5f, "attack_1_whoosh", 0.8f,
+            "attack_1_tp", 1.2f, "attack_1_tp", 1.9f, "attack_1_slam", 3.0f);
+        AnimClip(e, "Attack_2", fist, 2.2f, 2.8f, "Attack_2_SOUNDDELAY", 1.0f, "Attack_2_SOUND", 2.2f);
+        AnimClip(e, "Attack_3_1", fist, 0.6f, 1.2f, "attack_1_whoosh", 0.5f);
+        AnimClip(e, "Dead", null, 0, 0, "DEADSOUND", 0.4f);
         Boss.Agr<StoneGuardsAgr>(l, e, bossRush);
         Boss.Finish(e, g);
         return e;
@@ -382,6 +413,13 @@ public static partial class Enemies
             Build.Add<LinkToObjects>(spawn.gameObject).Obj_1 = Build.Obj("MissileAim" + n, spawn.gameObject, spawn.position.x, spawn.position.y);
             Set(g, "missile_3_Spawn_" + n, spawn);
         }
+        // Its clips: the start, whose end begins stage 1 (st); throws of stones, a spike, homing
+        // and aimed missiles; the stages that follow its deaths (GeldarStages).
+        AnimClip(e, "Start", null, 0, 0, "ST_3_START", 0.5f, "st", 2f);
+        AnimClip(e, "Attack_1", null, 0, 0, "WHOOSH", 0.6f, "AT_1_PUSH", 0.8f, "STONES", 1.2f);
+        AnimClip(e, "Attack_2", null, 0, 0, "JUMP", 0.4f, "ISTRIGGEROFF", 1.0f, "SPIKE", 1.2f);
+        AnimClip(e, "Attack_3", null, 0, 0, "MISS_DELAY", 0.4f, "MISS_2_1", 0.8f, "MISS_3", 1.3f);
+        Build.Add<GeldarStages>(e).geldar = g;
         Boss.Agr<GeldarAgr>(l, e, bossRush);
         Boss.Finish(e, g);
         return e;
@@ -399,6 +437,12 @@ public static partial class Enemies
         w.shotEffect = Build.Prefab("WildHungerShot");
         w.bulletSpawn = Boss.Spot(e, "BulletSpawn", 2, 0.5f);
         w.bullets = Boss.Sounding(Missile("WildHungerBullets", 20, 40, 3, 3));
+        // Its clips: the spread of bombs (attack 1); a roll or a step and a shot (attack 2); a
+        // leap with shots down (attack 3); the hail of bullets (attack 4).
+        AnimClip(e, "Attack_1", null, 0, 0, "SCREW", 0.4f, "AT_1_SHOT", 1.0f);
+        AnimClip(e, "Attack_2", null, 0, 0, "ROLL_CHECK", 0.2f, "AT_2_PUSH", 0.5f, "STOPVELOCITY", 0.8f, "AT_2_SHOT", 1.0f);
+        AnimClip(e, "Attack_3", null, 0, 0, "AT_3_JUMP", 0.5f, "AT_3_SHOT", 1.2f, "AT_3_SHOT", 1.6f, "AT_3_SHOT", 2.0f);
+        AnimClip(e, "Attack_4", null, 0, 0, "WHOOSH", 0.5f, "AT_4_SPAWN", 1.0f);
         Boss.Agr<WildHunterAgr>(l, e, bossRush);
         Boss.Finish(e, w);
         return e;
@@ -417,6 +461,10 @@ public static partial class Enemies
         m.stoneDustSpawnLeft = Boss.Spot(e, "DustLeft", -4, 0);
         m.hitBox_1 = Boss.Blow(l, e, "Claw", 25, 4, 2, 2).gameObject;
         m.hitBox_2 = Boss.Blow(l, e, "Bite", 25, 3, 2, 2).gameObject;
+        // Its claws hit in the lunge of attack 1 and the smash of attack 3, its bite in attack 2.
+        AnimClip(e, "Attack_1", m.hitBox_1.GetComponent<Collider2D>(), 1.05f, 1.5f);
+        AnimClip(e, "Attack_2", m.hitBox_2.GetComponent<Collider2D>(), 1.05f, 1.4f);
+        AnimClip(e, "Attack_3_Smash", m.hitBox_1.GetComponent<Collider2D>(), 0, 0.3f);
         m.flameSpawner = Boss.Spawner("ManeaterFlames", Missile("ManeaterFlame", 15, 0, 1.5f, 2, 0.6f), 30, 8);
         m.flameSpawnerSpawn = Boss.Spot(e, "FlameSpawn", 2, -0.5f);
         m.explosive = Build.Prefab("ManeaterExplosion");
@@ -449,6 +497,14 @@ public static partial class Enemies
         Build.Add<CrazyLghtRune>(c.lghtMissile);
         c.expRuneSpawn = Boss.Spot(e, "RuneSpawn", 1, 1);
         Ground<CrazyGround>(e, 1.5f);
+        var staff = Boss.Blow(l, e, "Staff", 20, 4, 2, 2).GetComponent<Collider2D>();
+        // Its clips: a leap and a rune down (attack 1), a rune thrown (attack 2), a push with the
+        // burning staff (attack 3), the burst of lightning runes (attack 4), a trap rune (attack 5).
+        AnimClip(e, "Attack_1", null, 0, 0, "EXPRUNE_JUMP", 0.3f, "INST_EXPRUNE", 0.9f);
+        AnimClip(e, "Attack_2", null, 0, 0, "INST_SNAKERUNE", 0.8f);
+        AnimClip(e, "Attack_3", staff, 0.6f, 1.0f, "WHOOSHFIRE", 0.6f, "AT_3_PUSH", 0.6f);
+        AnimClip(e, "Attack_4", null, 0, 0, "WHOOSH", 0.6f, "INST_LGHTRUNE", 1.0f);
+        AnimClip(e, "Attack_5", null, 0, 0, "INST_SPIKERUNE", 1.0f);
         Boss.Agr<CrazyAg>(l, e, bossRush);
         Boss.Finish(e, c);
         return e;
@@ -464,7 +520,17 @@ public static partial class Enemies
         m.missileSpawn = Enumerable.Range(0, 10).Select(n => Boss.Spot(e, "MissileSpawn" + n, -20 + 4 * n, 12)).ToArray();
         m.spike = Boss.Sounding(Missile("IceMonsterSpike", 25, 0, 1.5f, 3, 1));
         m.spikeSpawn = Enumerable.Range(0, 5).Select(n => Boss.Spot(e, "SpikeSpawn" + n, -16 + 8 * n, 0)).ToArray();
-        m.wall = Boss.Animated(Build.Obj("IceMonsterWall", l.roomObjects, x + 55, 1), false);
+        m.wall = Boss.Animated(Build.Obj("IceMonsterWall", l.roomObjects, x + 75, 1), false);
+        var fist = Boss.Blow(l, e, "Fist", 30, 6, 3, 3).GetComponent<Collider2D>();
+        // Its clips: the rise that shakes the cave; the slam (attack 1); ten missiles (attack 2);
+        // the laser swing (attack 3); the spikes (attack 4); the death that breaks the wall.
+        AnimClip(e, "Start", null, 0, 0, "STARTGROWLD", 0.5f, "START_1_SHAKE", 1.0f, "ICEDESTRSOUND", 1.8f, "START_2_SHAKE", 2.0f);
+        AnimClip(e, "Attack_1", fist, 1.2f, 1.5f, "RANGEON", 0.2f, "RANGEOFF", 1.0f, "AT_1_SLAM", 1.2f);
+        AnimClip(e, "Attack_2", null, 0, 0, "SpawnMissile_1", 0.8f, "SpawnMissile_2", 0.9f, "SpawnMissile_3", 1.0f, "SpawnMissile_4", 1.1f,
+            "SpawnMissile_5", 1.2f, "SpawnMissile_6", 1.3f, "SpawnMissile_7", 1.4f, "SpawnMissile_8", 1.5f, "SpawnMissile_9", 1.6f, "SpawnMissile_10", 1.7f);
+        AnimClip(e, "Attack_3", fist, 1.0f, 1.6f, "HEIGHTON", 0.2f, "LASERWHOOSH", 1.0f, "HEIGHTOFF", 1.6f);
+        AnimClip(e, "Attack_4", null, 0, 0, "WHOOSHSOUND", 0.5f, "SPIKESPAWN_1", 1.0f);
+        AnimClip(e, "Dead", null, 0, 0, "DEADSLAM", 1.5f);
         Boss.Agr<IceMonsterAgr>(l, e, bossRush);
         Boss.Finish(e, m);
         return e;
@@ -483,6 +549,12 @@ public static partial class Enemies
         a.daggerMissileSpawn = Boss.Spot(e, "DaggerSpawn", 1, 1);
         a.laser = Missile("ArtugisLaser", 25, 0, 3, 8, 0.6f);
         Ground<ArtugisGround>(e, 1.5f);
+        // Its clips: the spikes from its weapon (attack 2), daggers thrown (attack 3), the dash to
+        // the arena's end (attack 4) and the lasers running from there (attack 4, second part).
+        AnimClip(e, "Attack_2", null, 0, 0, "WEAPONSPAWN", 0.3f, "WEAPDUST", 1.2f);
+        AnimClip(e, "Attack_3", null, 0, 0, "INST_DAGGER", 1.0f, "INST_DAGGER", 1.8f, "INST_DAGGER", 2.6f);
+        AnimClip(e, "Attack_4", null, 0, 0, "WHOOSH", 0.9f, "MOVE_ON", 1.0f);
+        AnimClip(e, "Attack_4_2", null, 0, 0, "LASER_1", 0.3f, "LASER_2", 0.6f, "LASER_3", 0.9f, "LASER_4", 1.2f);
         Boss.Talk(l, e, bossRush, a.AGR);
         Boss.Finish(e, a);
         return e;
@@ -506,6 +578,9 @@ public static partial class Enemies
         m.lightningSpawn = Boss.Spot(e, "LightningSpawn", 0, 1);
         m.cloud = Build.Prefab("MoriatCloud");
         var cloud = Build.Add<MoriatCloud>(m.cloud);
+        var gone = Build.Add<ObjDestroy>(m.cloud);
+        gone.timeToDestroy = 5;
+        gone.TimerOn = true;
         cloud.missile = Missile("MoriatCloudFireball", 15, 30, 1, 1);
         cloud.cycleSpawn = 0.5f;
         cloud.TRUE = true;
@@ -521,6 +596,14 @@ public static partial class Enemies
         m.confirm = Build.Ui<Image>("ConfirmWorld3", l.canvas, false).gameObject;
         m.savePoint_3 = l.savePoint.gameObject;
         m.MenuMusic = new AudioClip("menuMusic");
+        // Its clips: fireballs (attack 1), the laser between a push and a dash back (attack 2),
+        // lightning both ways (attack 3), the cloud (attack 4), the earth balls (attack 5).
+        AnimClip(e, "Attack_1", null, 0, 0, "WHOOSH", 0.6f, "FIREBALL", 0.8f, "FIREBALL", 1.3f);
+        AnimClip(e, "Attack_2", null, 0, 0, "AT_2_PUSH", 0.8f, "StopVelocity", 1.1f, "LASERSPAWN", 1.3f, "LASER_SHOT", 1.8f, "AT_2_BACKDASH", 3.0f, "StopVelocity", 3.4f);
+        AnimClip(e, "Attack_3", null, 0, 0, "LGHTSTART", 0.5f, "LGHTSPAWN", 1.2f);
+        AnimClip(e, "Attack_4", null, 0, 0, "BLOODSTART", 0.5f, "CLOUD_SPAWN", 1.0f);
+        AnimClip(e, "Attack_5", null, 0, 0, "EARTHSTART", 0.5f, "EARTHBALL_SPAWN", 1.2f);
+        AnimClip(e, "Dead", null, 0, 0, "DEADSOUND", 0.5f);
         if (!bossRush)
         {
             var agr = Build.Obj("MoriatAgr", root, x - 10, 1);
@@ -539,5 +622,37 @@ public static partial class Enemies
         }
         Boss.Finish(e, m);
         return e;
+    }
+}
+
+// The animator's part in Geldar's stages: each death of a stage plays its clip, at whose end the
+// next stage begins (st_2_pos and st_2; then st_2_pos, ISTRIGGEROFF and st_3). The third death
+// is the last.
+public class GeldarStages : MonoBehaviour
+{
+    public GeldarCont geldar;
+    int deaths;
+    float time;
+    bool dead;
+
+    void Update()
+    {
+        bool now = geldar.GetComponent<Animator>().GetBool("Dead");
+        if (now && !dead)
+        {
+            deaths++;
+            time = 0;
+        }
+        dead = now;
+        if (!now || time >= 2.5f) return;
+        time += Time.deltaTime;
+        if (time < 2.5f) return;
+        geldar.st_2_pos();
+        if (deaths == 1) geldar.st_2();
+        if (deaths == 2)
+        {
+            geldar.ISTRIGGEROFF();
+            geldar.st_3();
+        }
     }
 }

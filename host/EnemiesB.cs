@@ -86,6 +86,7 @@ public static partial class Enemies
         return swamp;
     }
 
+    // An effect that an attack leaves (a splash, a track): gone when its clip ends.
     static GameObject Effect(string name, float life)
     {
         var ef = Build.Prefab(name);
@@ -477,6 +478,7 @@ public static partial class Enemies
         var es = e.GetComponent<EnemyStats>();
         es.SWORD_damage = 70;
         es.HAMMER_damage = 130;
+        es.OTHER_damage = 50;
         var c = Build.Add<WarGolemCont>(e);
         Pace(c, 6);
         c.trackObj = Effect("WarGolemTrack", 1);
@@ -513,8 +515,8 @@ public static partial class Enemies
 
     // Moriat waits in his room: the hero's coming opens a dialogue (MoriatAgr), whose answer
     // (the button MoriatFight) starts the fight. He throws knives (SHOT), and a cloud over the
-    // room drops fire on the hero (MoriatCloud). At his death the room closes and the dialogue
-    // after the fight opens.
+    // room, woken by the answer, drops fire on the hero (MoriatCloud). At his death the room
+    // closes and the dialogue after the fight opens.
     public static GameObject Moriat(Location l, float x, float y = 1)
     {
         var e = Body(l, "Moriat", x, y, 200, 0);

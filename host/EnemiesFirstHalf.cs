@@ -162,10 +162,11 @@ public static partial class Enemies
         var e = Body(l, "EliteWar", x, y, 300, 150);
         var c = Build.Add<EliteWarCont>(e);
         Pace(c, 8);
-        // Attack 1's wave: a blast before it (decoy carries its fire power).
-        c.wave = Missile("EliteWarWave", 20, 0, 4, 3, 0.6f);
+        // Attack 1's wave rolls along the ground (decoy carries its fire power); WAVE turns it
+        // half round about y whichever way the warrior faces.
+        c.wave = Missile("EliteWarWave", 20, 25, 2, 3, 1.5f);
         Build.Add<decoy>(c.wave);
-        c.waveSpawn = Point(e, "WaveSpawn", 3, 0);
+        c.waveSpawn = Point(e, "WaveSpawn", 1.5f, 0);
         c.lookAtObj = Point(e, "LookAt", 0, 0.5f);
         // Attack 2's pillars rise from the ground six units before it.
         c.smallPillar = Missile("EliteWarSmallPillar", 15, 0, 2, 6, 0.8f);
@@ -173,9 +174,9 @@ public static partial class Enemies
         Build.FillAssets(Build.Add<playSoundEvent>(c.smallPillar));
         Build.FillAssets(Build.Add<playSoundEvent>(c.bigPillar));
         // Attack 3's twenty sparks burst from the spawner before it.
-        c.missiles = new[] { Missile("EliteWarSpark", 5, 0, 2, 2, 0.5f), Missile("EliteWarSparkSounding", 5, 0, 2, 2, 0.5f) };
+        c.missiles = new[] { Missile("EliteWarSpark", 5, 0, 3, 3, 0.5f), Missile("EliteWarSparkSounding", 5, 0, 3, 3, 0.5f) };
         Build.FillAssets(Build.Add<playSoundEvent>(c.missiles[1]));
-        c.spawner = Point(e, "Spawner", 2.5f, 0).gameObject;
+        c.spawner = Point(e, "Spawner", 4, 0).gameObject;
         AnimClip(e, "Attack_1", null, 0, 0, "WAVE", 1.5f);
         AnimClip(e, "Attack_2", null, 0, 0, "PILLAR", 0.6f);
         AnimClip(e, "Attack_3", null, 0, 0, "WHOOSHSOUND", 0.4f, "ANGELITO", 0.5f);

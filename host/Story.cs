@@ -2,13 +2,13 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The story's parts of scene 1: the bestiary opened from the hero menu (the enemies' pages,
-// host/EnemiesBestiary.cs, given their Russian names; closed pages for the kinds of other
-// locations), New Game+ with its button, and the item indicator's text. Below them, the builders of what a case adds to the room: the prologue,
-// dialogues and their triggers, help messages, skills to learn, the rating request, the help
-// after the sword and the music after a boss. Dialogue and message texts are written in Russian
-// with their English text beside (EnglishText), as the scenes have them; their buttons do what
-// the scenes' buttons do.
+// The story's parts of scene 1: the bestiary opened from the hero menu (the enemies' pages of
+// host/EnemiesBestiary.cs, given their Russian names, and closed pages for the kinds of other
+// locations), New Game+ with its button, and the item indicator's text. Below them, the
+// builders of what a case adds to the room: the prologue, dialogues and their triggers, help
+// messages, skills to learn, the rating request, the help after the sword and the music after
+// a boss. Dialogue and message texts are written in Russian with their English text beside
+// (EnglishText), as the scenes have them; their buttons do what the scenes' buttons do.
 public partial class Location
 {
     public NewGamePlus newGamePlus;
@@ -47,12 +47,14 @@ public partial class Location
             newGamePlus.trophy_2[k] = es.trophyText_2.gameObject;
             k++;
         }
-        // The pages of the kinds that live in other locations, still closed.
+        // The pages of the kinds that live in other locations, still closed (kept out of sight).
+        var others = Build.Obj("OtherLocationsPages", bestiary);
+        others.SetActive(false);
         for (int i = k; i < 60; i++)
         {
-            if (i < 40) newGamePlus.EnemyButtons[i] = Page(Build.Ui<Button>("Page" + i, bestiary).gameObject, "Page" + i);
-            newGamePlus.trophy_1[i] = Page(Build.Text("Page" + i + "Trophy1", bestiary).gameObject, "Page" + i + "Trophy1");
-            newGamePlus.trophy_2[i] = Page(Build.Text("Page" + i + "Trophy2", bestiary).gameObject, "Page" + i + "Trophy2");
+            if (i < 40) newGamePlus.EnemyButtons[i] = Page(Build.Ui<Button>("Page" + i, others).gameObject, "Page" + i);
+            newGamePlus.trophy_1[i] = Page(Build.Text("Page" + i + "Trophy1", others).gameObject, "Page" + i + "Trophy1");
+            newGamePlus.trophy_2[i] = Page(Build.Text("Page" + i + "Trophy2", others).gameObject, "Page" + i + "Trophy2");
         }
         nonNgButton = Build.Ui<Image>("NewGamePlusClosed", canv.heroMenuObject).gameObject;
         ngButton = Build.Button("NewGamePlus", canv.heroMenuObject, () => { newGamePlus.inNG_Plus(); canv.loadLastScene(); }, false).gameObject;

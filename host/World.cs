@@ -5,8 +5,8 @@ using UnityEngine.UI;
 
 // Scene 1's persistent world, rooms and map. A room (HeroStats.nextRoomObjects) is made anew
 // each time the hero enters it, by TransRoom from an inactive template, so what it holds comes
-// back (its ground, enemies, items); the level holds what stays: the save points, the exit, the
-// doors, the map zones and the world pieces that the save points save.
+// back (its ground, its enemies); the level holds what stays: the save points, the exit, the
+// doors, the map zones, the things to pick up and the world pieces that the save points save.
 // Here: the save point's prompt and its "saved" notice, the black back and load screen of the
 // transitions, the map with a piece for each room and a marker of the path out, a second room
 // behind a door and the way back, a box with loot in it, a teleport with its menu, the exit's
@@ -30,8 +30,10 @@ public partial class Location
     void MakeWorld()
     {
         level = Build.Obj("Level");
-        savePoint.transform.SetParent(level.transform);
-        exit.transform.SetParent(level.transform);
+        var stay = Runtime.Objects.Where(g => g.transform.parent == roomObjects.transform
+            && (g.GetComponent<GetEquip>() != null || g.GetComponent<BoxScript>() != null)).ToList();
+        foreach (GameObject g in stay.Concat(new[] { savePoint.gameObject, exit }))
+            g.transform.SetParent(level.transform);
         blackBack = Build.Ui<Image>("BlackBack", canvas).gameObject;
         Build.Add<Animator>(blackBack);
         loadScreen = Build.Ui<Image>("LoadScreen", canvas, false).gameObject;

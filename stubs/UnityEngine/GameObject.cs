@@ -9,6 +9,10 @@ namespace UnityEngine
         [NonSerialized] internal readonly List<Component> components = new List<Component>();
         [NonSerialized] internal bool activeSelf_ = true;
         [NonSerialized] internal bool prefab;
+        [NonSerialized] internal bool live;
+        // The order in which objects were made: the loop visits them in it.
+        [NonSerialized] internal readonly long serial = ++made;
+        static long made;
         [NonSerialized] Transform transform_;
 
         public string tag = "Untagged";
@@ -71,6 +75,7 @@ namespace UnityEngine
         {
             c.gameObject_ = this;
             components.Add(c);
+            if (live) Runtime.Added(c);
         }
 
         // Its Awake runs at the start of the next frame, once the host has set its fields.

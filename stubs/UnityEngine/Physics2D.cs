@@ -150,29 +150,13 @@ namespace UnityEngine
             return rb != null && rb.simulated && rb.bodyType == RigidbodyType2D.Dynamic;
         }
 
-        static bool Overlap(Collider2D a, Collider2D b)
+        internal static void Step(float dt)
         {
-            Vector2 ca, ha, cb, hb;
-            a.Bounds(out ca, out ha);
-            b.Bounds(out cb, out hb);
-            return Math.Abs(ca.x - cb.x) <= ha.x + hb.x + 1e-4f && Math.Abs(ca.y - cb.y) <= ha.y + hb.y + 1e-4f;
-        }
-
-        internal static void Step(List<GameObject> scene, float dt)
-        {
-            var colliders = new List<Collider2D>();
-            var bodies = new List<Rigidbody2D>();
-            foreach (GameObject go in scene)
-            {
-                if (!go.activeInHierarchy || go.prefab) continue;
-                foreach (Component c in go.components)
-                {
-                    if (c.destroyed) continue;
-                    if (c is Collider2D col && Live(col)) colliders.Add(col);
-                    if (c is Rigidbody2D rb && Dynamic(rb)) bodies.Add(rb);
-                }
-            }
-            var solidStatic = colliders.FindAll(c => !c.isTrigger && !Dynamic(c.body));
+            var colliders = Runtime.Ordered(Runtime.colliders.FindAll(c => !c.destroyed && Live(c)));
+            var bodies = Runtime.Ordered(Runtime.bodies.FindAll(rb => !rb.destroyed && !rb.gameObject.prefab && rb.gameObject.activeInHierarchy && Dynamic(rb)));
+            var bodyOf = new Dictionary<Collider2D, Rigidbody2D>();
+            foreach (Collider2D c in colliders) bodyOf[c] = c.body;
+            var solidStatic = colliders.FindAll(c => !c.isTrigger && !Dynamic(bodyOf[c]));
             var newContacts = new HashSet<(Collider2D, Collider2D)>();
             var collisions = new List<(Collider2D, Collider2D)>();
             foreach (Rigidbody2D rb in bodies)
@@ -181,7 +165,7 @@ namespace UnityEngine
                 rb.transform.position = rb.transform.position + (Vector3)(rb.velocity * dt);
                 foreach (Collider2D own in colliders)
                 {
-                    if (own.isTrigger || own.body != rb) continue;
+                    if (own.isTrigger || bodyOf[own] != rb) continue;
                     foreach (Collider2D wall in solidStatic)
                         if (PushOut(rb, own, wall, dt))
                         {
@@ -193,11 +177,17 @@ namespace UnityEngine
             contacts = newContacts;
 
             var now = new HashSet<(Collider2D, Collider2D)>();
-            for (int i = 0; i < colliders.Count; i++)
-                for (int j = i + 1; j < colliders.Count; j++)
+            int n = colliders.Count;
+            var center = new Vector2[n];
+            var half = new Vector2[n];
+            for (int i = 0; i < n; i++) colliders[i].Bounds(out center[i], out half[i]);
+            for (int i = 0; i < n; i++)
+                for (int j = i + 1; j < n; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && Overlap(a, b)) now.Add((a, b));
+                    if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject
+                        && Math.Abs(center[i].x - center[j].x) <= half[i].x + half[j].x + 1e-4f
+                        && Math.Abs(center[i].y - center[j].y) <= half[i].y + half[j].y + 1e-4f) now.Add((a, b));
                 }
             var before = touching;
             touching = now;

@@ -9,16 +9,17 @@ using Xunit;
 // started again with the arena built anew.
 public class Fight
 {
-    public const float X = 120;
+    public const float X = 300;
     public readonly Func<Location, float, bool, GameObject> build;
     public Location l;
     public GameObject boss, arena;
     public EnemyStats stats;
 
-    public Fight(Func<Location, float, bool, GameObject> build, int diff = 2)
+    public Fight(Func<Location, float, bool, GameObject> build, bool newGamePlus = false)
     {
         this.build = build;
-        l = EnemyKit.Scene(diff);
+        l = EnemyKit.Scene();
+        if (newGamePlus) PlayerPrefs.SetInt("NG+", 1);
         Place();
         l.hero.transform.position = arena.transform.position;
         l.stats.maxExp = 100000;
@@ -30,6 +31,14 @@ public class Fight
         boss = build(l, X, false);
         arena = boss.transform.parent.gameObject;
         stats = boss.GetComponent<EnemyStats>();
+    }
+
+    // Ground for a case far along the room (where the arenas have theirs).
+    public static void Floor(Location l)
+    {
+        var floor = Build.Obj("TestFloor", l.roomObjects, X, -1);
+        floor.tag = "Ground";
+        Build.Box(floor, 200, 2);
     }
 
     public T Cont<T>()
@@ -56,6 +65,14 @@ public class Fight
     public void Begin()
     {
         Assert.True(EnemyKit.WalkIn(l, boss));
+    }
+
+    // The fight started as its trigger or its talk would (AGR).
+    public MonoBehaviour Agr()
+    {
+        MonoBehaviour c = EnemyKit.Cont(boss);
+        c.GetType().GetMethod("AGR").Invoke(c, null);
+        return c;
     }
 
     // The hero walks in until the talk before the fight shows, and its last button starts the fight.

@@ -10,19 +10,21 @@ public class BossRushTests
         return (GameObject)typeof(BossRushScr).GetField("boss_" + n).GetValue(br);
     }
 
-    // A boss of the rush beaten once its fight has started (BR_AGR) and its start is played:
+    // A boss of the rush beaten once its fight has started (BR_AGR) and it can be hit:
     // its stages, as its animator and the hero would go through them, then BRdead.
     static void Beat(Location l, GameObject boss)
     {
         var c = EnemyKit.Cont(boss);
-        Assert.True(EnemyKit.Until(() => EnemyKit.Agr(boss), 1.5f));
-        Program.Wait(1.3f);
+        Assert.True(EnemyKit.Until(() => EnemyKit.Agr(boss) && boss.GetComponent<Collider2D>().enabled, 2));
         if (c is GeldarCont g)
         {
             g.st();
             EnemyKit.Kill(l, boss);
+            g.st_2_pos();
             g.st_2();
             EnemyKit.Kill(l, boss);
+            g.st_2_pos();
+            g.ISTRIGGEROFF();
             g.st_3();
         }
         if (c is IllusionCont)
@@ -69,7 +71,7 @@ public class BossRushTests
         Assert.Equal(0, l.stats.kills);
         Assert.Equal(5, l.items[0].GetComponent<ItemScript>().number);
         Assert.Equal(PlayerPrefs.GetInt("BRsec"), br.seconds);
-        Assert.True(br.minutes * 60 + br.seconds > 20);
+        Assert.True(br.minutes * 60 + br.seconds >= 11);
         Assert.Equal(br.minutes.ToString("00") + " : " + br.seconds.ToString("00"), br.timeText.text);
         Assert.Equal(br.timeText.text, br.recordText.text);
         Assert.Equal(br.seconds, PlayerPrefs.GetInt("BRsecRec"));

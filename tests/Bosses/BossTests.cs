@@ -99,6 +99,8 @@ public class BossTests
         g.st_2_pos();
         g.st_2();
         f.Kill();
+        g.st_2_pos();
+        g.ISTRIGGEROFF();
         g.st_3();
         f.Kill();
         f.Dead(g);

@@ -9,27 +9,20 @@ public class ScratchBosses
     readonly ITestOutputHelper o;
     public ScratchBosses(ITestOutputHelper o) { this.o = o; }
 
-    void T(string what, int n = 100)
-    {
-        var sw = System.Diagnostics.Stopwatch.StartNew();
-        Program.Run(n);
-        o.WriteLine(what + " " + sw.ElapsedMilliseconds * 1.0 / n + " ms/frame");
-    }
-
     [Fact]
     public void Probe()
     {
-        Game.Fresh();
-        Game.Load(Scenes.BossRush);
-        T("br");
-        Time.timeScale = 0;
-        T("br no physics");
-        Time.timeScale = 1;
-        foreach (var g in Runtime.Objects.Where(g => g.GetComponent<Collider2D>() != null && g.activeInHierarchy && g.GetComponent<HeroStats>() == null && g.tag != "Ground")) g.SetActive(false);
-        T("br no colliders");
-        o.WriteLine("colliders live " + Runtime.Objects.Count(g => g.activeInHierarchy && g.GetComponent<Collider2D>() != null));
-        Game.Load(Scenes.FirstLocation);
-        T("loc");
-        o.WriteLine("colliders live " + Runtime.Objects.Count(g => g.activeInHierarchy && g.GetComponent<Collider2D>() != null));
+        var f = new Fight(Enemies.Illusion);
+        var i = f.Cont<IllusionCont>();
+        f.Talk();
+        Program.Wait(1.1f);
+        EnemyKit.Arm(f.l, Equipment.weapType.Sword);
+        var stg = typeof(IllusionCont).GetField("stg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        for (int k = 0; k < 10; k++)
+        {
+            float d = EnemyKit.Strike(f.l, f.boss);
+            o.WriteLine("hit " + d + " stg " + stg.GetValue(i) + " cast " + i.cast + " dmg " + f.Anim("DmgTaken") + " castOn " + i.castObj.GetComponent<Animator>().GetBool("On") + " boss " + f.boss.transform.position + " hero " + f.l.hero.transform.position + " hp " + f.stats.health + " herohp " + f.l.stats.health);
+        }
+        foreach (var x in Runtime.errors.Select(x => x.GetType().Name + " " + x.Message + " @ " + (x.StackTrace ?? "").Split('\n')[0]).Distinct()) o.WriteLine("ERR " + x);
     }
 }

@@ -63,7 +63,9 @@ public class SoundTests
             var enemyStep = Build.Obj("EnemyStep", x.roomObjects, 0, 0);
             enemyStep.tag = "EnemyStep";
             Build.Box(enemyStep, 0.5f, 0.5f, true);
-            Build.FillAssets(Build.Add<LinkToObjects>(enemyStep));
+            var enemySteps = Build.Add<LinkToObjects>(enemyStep);
+            enemySteps.sound_1 = new AudioClip("enemyStep");
+            enemySteps.sound_2 = enemySteps.sound_3 = enemySteps.sound_1;
         });
         events.playEvent();
         events.playEvent_2();
@@ -84,7 +86,7 @@ public class SoundTests
             Assert.Subset(heard.ToHashSet(), all.ToHashSet());
             Assert.Equal(2, heard.Count(n => n == "waterfall"));
             Assert.Contains(heard, n => n.StartsWith("step_"));
-            Assert.Contains(heard, n => n.StartsWith("sound_") && !all.Contains(n));
+            Assert.Contains("enemyStep", heard);
         }
         else Assert.Empty(heard);
         Assert.Empty(Runtime.errors);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -288,10 +289,31 @@ public class WorldTests
         WorldKit.Put(l, 10);
         Program.Wait(1.05f);
         Assert.Equal(resistant ? 100 : 97, l.stats.health, 1);
+        Assert.Equal(resistant ? 0 : 2, Runtime.Objects.Count(g => g.name == "IceText(Clone)"));
         Assert.Equal(!resistant, zone.gameObject.activeSelf);
         WorldKit.Put(l, 0);
         Program.Wait(1);
         Assert.Equal(resistant ? 100 : 97, l.stats.health, 1);
+        Assert.Empty(Runtime.errors);
+    }
+
+    // Beyond what the decor's test covers (the thorns that hurt, the spawner gone at the room's
+    // Finish): one limited in number leaves that many thorns, one limited in time is gone once
+    // that long has passed since its last thorn.
+    [Theory]
+    [InlineData(true, 3, 3)]
+    [InlineData(false, 0.2f, 1)]
+    public void AThornSpawnerStopsAtItsLimit(bool byNumber, float limit, int thorns)
+    {
+        Location l = Game.Location();
+        GameObject g = Enemies.ThornSpawner(l, -60, 1, -10);
+        var s = g.GetComponent<ThornSpawner>();
+        s.limitNumbers = byNumber;
+        s.numberLimit = limit;
+        s.limitTime = !byNumber;
+        s.TimeLimit = limit;
+        Assert.True(WorldKit.Until(() => g == null, 1.2f));
+        Assert.Equal(thorns, Runtime.Objects.Count(o => o.name == "Thorn(Clone)"));
         Assert.Empty(Runtime.errors);
     }
 }

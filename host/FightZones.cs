@@ -1,0 +1,74 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+// The fight zones. FightZone: a lattice across the way that shuts (its animator on, the ways on
+// trans_1 and trans_2 off) when the hero comes in and aggroes its enemies, and opens once each of
+// them is dead (their deaths tell it); saved at a save point, it stays open (off) after a load.
+// FirstFightZone: the game's first fight, played by its script: a ghoul runs in, the lattice
+// shuts behind the hero, a dialogue (its button gives the control back and sets the ghoul on),
+// and once the ghoul is dead a second ghoul and a toxic one come; when they are dead the lattice
+// opens for good.
+public static partial class Enemies
+{
+    public static FightZone Zone(Location l, string name, float x, params GameObject[] enemies)
+    {
+        var z = Build.Obj(name, l.roomObjects, x, 1);
+        Build.Box(z, 2, 8, true);
+        Build.Add<Animator>(z).enabled = false;
+        var zone = Build.Add<FightZone>(z);
+        zone.hero = l.hero;
+        zone.zoneName = name;
+        for (int i = 0; i < enemies.Length; i++) Set(zone, "enemy_" + (i + 1), enemies[i]);
+        zone.trans_1 = Build.Obj(name + "Way1", l.roomObjects, x - 10, 1);
+        zone.trans_2 = Build.Obj(name + "Way2", l.roomObjects, x + 40, 1);
+        zone.latticeCycle = new AudioClip(name + "Lattice");
+        return zone;
+    }
+
+    public static FirstFightZone FirstFight(Location l, float x)
+    {
+        var z = Build.Obj("FirstFight", l.roomObjects, x, 1);
+        Build.Box(z, 2, 8, true);
+        Build.Add<PlotObject>(z).plotName = "FirstFight";
+        var f = Build.Add<FirstFightZone>(z);
+        f.hero = l.hero;
+        f.ghoul_1 = Scripted(l, Ghoul(l, x - 18, 1));
+        f.ghoul_2 = Scripted(l, Ghoul(l, x - 25, 1));
+        f.toxic = Scripted(l, Toxic(l, x - 28, 1));
+        f.rightCamPos = Build.Obj("FirstFightCamRight", l.roomObjects, x + 10, 5).transform;
+        f.leftCamPos = Build.Obj("FirstFightCamLeft", l.roomObjects, x - 20, 5).transform;
+        f.lattice = Build.Obj("FirstFightLattice", l.roomObjects, x - 2, 1);
+        Build.Add<Animator>(f.lattice);
+        f.trans_1 = Build.Obj("FirstFightWay1", l.roomObjects, x - 40, 1);
+        f.trans_2 = Build.Obj("FirstFightWay2", l.roomObjects, x + 40, 1);
+        f.dialogue_1 = Build.Ui<Image>("FirstFightDialogue", l.canvas, false).gameObject;
+        GameObject dialogue = f.dialogue_1, ghoul = f.ghoul_1;
+        Build.Button("FirstFightGo", dialogue, () =>
+        {
+            dialogue.SetActive(false);
+            l.canv.ControlObject.SetActive(true);
+            l.controller.contOn(true);
+            ghoul.GetComponent<GhoulCont>().AGR();
+        });
+        f.nonNGbutton = Build.Ui<Image>("FirstFightTip", f.dialogue_1).gameObject;
+        f.NGbutton = Build.Ui<Image>("FirstFightTipNG", f.dialogue_1, false).gameObject;
+        f.cycleSound = new AudioClip("latticeCycle");
+        f.CycleTime = 0.12f;
+        return f;
+    }
+
+    // An enemy that the first fight's script brings in and sets on: off, and neither the room's
+    // waking trigger nor its own agr trigger (the triggers whose field `enemy` is it) in play.
+    static GameObject Scripted(Location l, GameObject e)
+    {
+        foreach (MonoBehaviour m in Runtime.Objects.Where(g => g.transform.parent == l.roomObjects.transform)
+            .SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
+        {
+            var f = m.GetType().GetField("enemy");
+            if (f != null && (Object)f.GetValue(m) == e) m.gameObject.SetActive(false);
+        }
+        e.SetActive(false);
+        return e;
+    }
+}

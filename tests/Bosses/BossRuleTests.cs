@@ -1,0 +1,218 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Type = SpellDamage.DamageType;
+
+// The rules that the boss fights rest on: stages at health thresholds, the helpers of New Game+,
+// the exp of a fight without a hit, the music after it, and the fight zones.
+public class BossRuleTests
+{
+    static Func<Location, float, bool, GameObject> Kind(string name)
+    {
+        return (Func<Location, float, bool, GameObject>)Delegate.CreateDelegate(
+            typeof(Func<Location, float, bool, GameObject>), typeof(Enemies).GetMethod(name));
+    }
+
+    static int Helpers(string kind)
+    {
+        return Runtime.Objects.Count(g => g.activeInHierarchy && g.name.StartsWith(kind + "Summon") && g.name.EndsWith("(Clone)"));
+    }
+
+    // In New Game+ a boss calls a helper as its health falls to 90, 60 and 30 per cent.
+    [Theory]
+    [InlineData("SwampMon")]
+    [InlineData("Champ")]
+    [InlineData("StoneGuards")]
+    [InlineData("IceMonster")]
+    [InlineData("WildHunger")]
+    [InlineData("Maneater")]
+    [InlineData("Crazy")]
+    [InlineData("Artugis")]
+    [InlineData("MoriatRune")]
+    public void InNewGamePlusABossCallsHelpersAtNinetySixtyAndThirtyPerCent(string kind)
+    {
+        var f = new Fight(Kind(kind), true);
+        f.Agr();
+        foreach (var (part, helpers) in new[] { (91, 0), (90, 1), (61, 1), (60, 2), (30, 3), (10, 3) })
+        {
+            f.stats.health = f.stats.maxHealth / 100 * part;
+            Program.Run(1);
+            Assert.Equal(helpers, Helpers(kind));
+        }
+    }
+
+    // The champion and the maneater turn to their second stage at half their health.
+    [Theory]
+    [InlineData("Champ")]
+    [InlineData("Maneater")]
+    public void AtHalfItsHealthABossTurnsToItsSecondStage(string kind)
+    {
+        var f = new Fight(Kind(kind));
+        f.Agr();
+        Program.Wait(2.1f);
+        f.stats.health = f.stats.maxHealth / 2 + 1;
+        Assert.False(EnemyKit.Until(() => f.Anim("Stage_2"), 2));
+        f.stats.health = f.stats.maxHealth / 2;
+        Assert.True(EnemyKit.Until(() => f.Anim("Stage_2"), 5));
+        Assert.True(f.stats.dontStun);
+        Program.Wait(1.7f);
+        if (f.boss.GetComponent<ManeaterCont>() is ManeaterCont m)
+            Assert.Equal(EnemyDamage.Debuff.Burning, m.hitBox_1.GetComponent<EnemyDamage>().debuff);
+        else
+            Assert.True(f.Cont<ChampCont>().axeHand.activeSelf && !f.Cont<ChampCont>().axeSpine_1.activeSelf);
+        Assert.Empty(Runtime.errors);
+    }
+
+    // Geldar fights three stages of a third of its health each, each begun by its animator;
+    // the second takes more from the hammer, the third is a ghost that weapons pass through.
+    [Fact]
+    public void GeldarsThreeStages()
+    {
+        var f = new Fight(Enemies.Geldar);
+        var g = f.Cont<GeldarCont>();
+        f.Begin();
+        g.st();
+        Assert.Equal(800, f.stats.maxHealth);
+        f.Kill();
+        Assert.True(f.Anim("Dead") && !g.cooldown && !g.healthBarObj_1.activeSelf);
+        Assert.Equal(0, f.l.stats.kills);
+        g.st_2();
+        Assert.Equal(800, f.stats.health);
+        Assert.True(g.healthBarObj_2.activeSelf && f.stats.currentHealthBar == g.healthBarObj_2);
+        Assert.Equal(110, f.stats.HAMMER_damage);
+        f.Kill();
+        g.st_2_pos();
+        g.ISTRIGGEROFF();
+        g.st_3();
+        Assert.True(f.stats.ghost && g.healthBarObj_3.activeSelf);
+        EnemyKit.Arm(f.l, Equipment.weapType.Sword);
+        Assert.Equal(0, EnemyKit.Strike(f.l, f.boss));
+        Assert.Equal(150, f.Shot(Type.Ice));
+        f.Kill();
+        Assert.Equal(1, f.l.stats.kills);
+        Assert.Empty(Runtime.errors);
+    }
+
+    // The illusion's stages: each death of a stage brings the next element with a third of its
+    // health; the hero's weapon breaks its cast (stagger), which its animator starts again.
+    [Fact]
+    public void IllusionsStagesAndItsBrokenCast()
+    {
+        var f = new Fight(Enemies.Illusion);
+        var i = f.Cont<IllusionCont>();
+        f.Talk();
+        Program.Wait(1.1f);
+        Assert.Equal(300, f.stats.health);
+        Assert.True(i.FireObj.activeSelf && i.cast);
+        EnemyKit.Arm(f.l, Equipment.weapType.Sword);
+        Assert.True(EnemyKit.Until(() => EnemyKit.Strike(f.l, f.boss) > 0 && !i.cast, 10));
+        Assert.True(f.Anim("DmgTaken") && !i.castObj.GetComponent<Animator>().GetBool("On"));
+        i.dmgAnimStop();
+        Assert.True(i.cast);
+        f.Kill();
+        Assert.False(i.fireMissileSpawner.activeSelf);
+        Program.Wait(1.1f);
+        Assert.Equal(2, i.stage);
+        Assert.Equal(300, f.stats.health);
+        Assert.True(i.IceObj.activeSelf && !i.FireObj.activeSelf && i.iceMissileSpawner.activeSelf);
+        Assert.Equal(i.IceColor_1, i.Decor[0].GetComponent<SpriteRenderer>().color);
+        Assert.Empty(Runtime.errors);
+    }
+
+    // A boss beaten without a hit on the hero gives twice its exp; past it, the location's
+    // music comes back (AfterBossMusic).
+    [Fact]
+    public void UnhurtTheHeroGetsDoubleExpAndThenTheLocationsMusic()
+    {
+        var f = new Fight(Enemies.Crazy);
+        var c = f.Cont<CrazyCont>();
+        f.Begin();
+        Assert.Equal("CrazyMusic", f.Music);
+        f.Kill();
+        Assert.Equal(2 * f.stats.giveExp, f.l.stats.exp);
+        Assert.False(f.l.cam.GetComponent<AudioSource>().enabled);
+        f.l.hero.transform.position = c.afterBossMusicTrigger.transform.position;
+        Program.Run(2);
+        Assert.Equal("locationMusic", f.Music);
+        Assert.True(f.l.cam.GetComponent<AudioSource>().enabled);
+        Assert.True(c.afterBossMusicTrigger == null);
+    }
+
+    // A fight zone shuts the way when the hero comes in and sets its enemies on; each death
+    // tells it, the last one opens it; saved, it stays open.
+    [Fact]
+    public void AFightZoneShutsTheWayUntilItsEnemiesAreDead()
+    {
+        Location l = EnemyKit.Scene();
+        Fight.Floor(l);
+        var slugs = new[] { Enemies.Slug(l, Fight.X + 25), Enemies.Slug(l, Fight.X + 35) };
+        FightZone zone = Enemies.Zone(l, "SlugZone", Fight.X, slugs);
+        Program.Run(1);
+        l.hero.transform.position = new Vector3(Fight.X - 5, 1, 0);
+        Program.Hold(KeyCode.RightArrow, 0.4f);
+        Assert.True(zone.GetComponent<Animator>().enabled);
+        Assert.False(zone.trans_1.activeSelf || zone.trans_2.activeSelf);
+        Assert.All(slugs, s => Assert.True(s.GetComponent<SlugCont>().agr && s.GetComponent<SlugCont>().fightZone == zone.gameObject));
+        Program.Wait(0.6f);
+        Assert.Equal(4, AudioSource.played.Count(p => p.clip == zone.latticeCycle));
+        EnemyKit.Kill(l, slugs[0]);
+        Assert.False(zone.trans_1.activeSelf || zone.isTrue);
+        EnemyKit.Kill(l, slugs[1]);
+        Assert.True(zone.GetComponent<Animator>().GetBool("Open") && zone.trans_1.activeSelf && zone.trans_2.activeSelf);
+        l.savePoint.FightZone_1 = zone.gameObject;
+        l = EnemyKit.SaveAndReload(l);
+        zone = Enemies.Zone(l, "SlugZone", Fight.X);
+        Program.Run(1);
+        Assert.True(zone.isTrue && !zone.gameObject.activeSelf);
+        Assert.Empty(Runtime.errors);
+    }
+
+    // The first fight: a ghoul runs in and the lattice shuts; after the talk it fights; at its
+    // death the lattice opens for a ghoul and a toxic one, which come in and fight; at their
+    // deaths the lattice opens and the way on with it.
+    [Fact]
+    public void TheFirstFight()
+    {
+        Location l = EnemyKit.Scene();
+        Fight.Floor(l);
+        FirstFightZone z = Enemies.FirstFight(l, Fight.X);
+        l.stats.maxExp = 100000;
+        Program.Run(1);
+        l.hero.transform.position = new Vector3(Fight.X - 5, 1, 0);
+        Program.Hold(KeyCode.RightArrow, 0.4f);
+        Assert.True(z.ghoul_1.activeSelf && !l.controller.ControlOn && !z.trans_1.activeSelf);
+        Program.Wait(4.3f);
+        Assert.True(z.lattice.GetComponent<Animator>().GetBool("Closed") && l.controller.camFollow);
+        Assert.True(z.ghoul_1.transform.position.x > Fight.X - 2);
+        Assert.True(Program.Click("FirstFightGo"));
+        Assert.True(z.ghoul_1.GetComponent<GhoulCont>().agr && l.controller.ControlOn);
+        EnemyKit.Kill(l, z.ghoul_1);
+        Assert.False(z.lattice.GetComponent<Animator>().GetBool("Closed"));
+        Assert.True(z.ghoul_2.activeSelf && z.toxic.activeSelf && !l.controller.ControlOn);
+        Program.Wait(3.9f);
+        Assert.True(l.controller.ControlOn && z.ghoul_2.GetComponent<GhoulCont>().agr && z.toxic.GetComponent<ToxicCont>().agr);
+        EnemyKit.Kill(l, z.ghoul_2);
+        EnemyKit.Kill(l, z.toxic);
+        Assert.True(z.trans_1.activeSelf && z.trans_2.activeSelf && !z.lattice.GetComponent<Animator>().GetBool("Closed"));
+        Program.Wait(1.4f);
+        Assert.False(z.gameObject.activeSelf);
+        Assert.Empty(Runtime.errors);
+    }
+
+    // A boss's clip sets the enemies beside it on (bossesEnemyAg.animAgr).
+    [Fact]
+    public void ABossClipSetsItsEnemiesOn()
+    {
+        Location l = EnemyKit.Scene();
+        GameObject ghoul = Enemies.Ghoul(l, 70, 1), toxic = Enemies.Toxic(l, 80, 1);
+        var ag = Build.Add<bossesEnemyAg>(Build.Obj("BossCall", l.roomObjects, 75, 1));
+        ag.enemy_1 = ghoul;
+        ag.enemy_2 = toxic;
+        Program.Run(1);
+        ag.animAgr();
+        Assert.True(ghoul.GetComponent<GhoulCont>().agr && toxic.GetComponent<ToxicCont>().agr);
+        Program.Run(1);
+        Assert.Empty(Runtime.errors);
+    }
+}
