@@ -3,8 +3,9 @@ using UnityEngine.UI;
 
 // The hero's parts that its scripts read beyond the body: the hurt box that enemy damage hits
 // (DamageTaken), the feet that sound the steps (StepHero), the status bars over the hero and on
-// the screen (StatusBarScript), the pistol's bullet, the kick-down splash, the level-up text and
-// the help shown at level 2 with its button.
+// the screen (StatusBarScript), the pistol's bullet, the kick-down splash, the level, exp, points,
+// play time and kills on the hero menu, the level-up text and the help shown at level 2 with its
+// button.
 public partial class Location
 {
     void MakeHeroParts()
@@ -46,6 +47,11 @@ public partial class Location
         Build.FillAssets(controller.kickDownSplash.GetComponent<SpellDamage>());
         Build.Add<EffectClip>(controller.kickDownSplash).length = 0.3f;
 
+        stats.levelCounterInMenu = Build.Text("MenuLevel", canv.heroMenuObject);
+        stats.ExpCounterInMenu = Build.Text("MenuExp", canv.heroMenuObject);
+        stats.expPointTextInMenu = Build.Text("MenuPoints", canv.heroMenuObject);
+        stats.timeTextInMenu = Build.Text("MenuTime", canv.heroMenuObject);
+        stats.killsTextInMenu = Build.Text("MenuKills", canv.heroMenuObject);
         stats.levelUpText = Prefab<Text>("LevelUpText");
         stats.Level_2_Help = Build.Ui<Image>("Level2Help", canvas, false).gameObject;
         Build.Button("Level2HelpOk", stats.Level_2_Help, () => { stats.Level_2_Help.SetActive(false); canv.ControlObject.SetActive(true); canv.time(1); });

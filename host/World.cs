@@ -67,9 +67,12 @@ public partial class Location
         exitSave.sceneNumber = Scenes.FirstLocation;
         exitSave.savePosition = Build.Obj("ExitPosition", exit, 56, 1).transform;
         var trans = exit.GetComponent<transLocation>();
-        trans.blackBack = blackBack;
+        // The exit fades out on its own black background, whose clip ends in locTrans().
+        trans.blackBack = Build.Ui<Image>("ExitFade", canvas).gameObject;
+        Build.Add<Animator>(trans.blackBack);
         trans.loadScreen = loadScreen;
         trans.pathToNextLocName = "" + trans.sceneNumber;
+        Build.Add<FadeClip>(exit).trans = trans;
 
         MakeTeleport();
 
@@ -224,5 +227,24 @@ public class PromptClip : MonoBehaviour
     {
         bool on = GetComponent<Animator>().GetBool("On");
         if (contents.activeSelf != on) contents.SetActive(on);
+    }
+}
+
+// The animator's part in leaving a location: the black background's fade clip, which runs
+// whatever the time scale, ends in an event that calls transLocation.locTrans() (0.75 s).
+public class FadeClip : MonoBehaviour
+{
+    public transLocation trans;
+    float timer;
+
+    void Update()
+    {
+        if (!trans.blackBack.GetComponent<Animator>().GetBool("On")) return;
+        timer += Time.unscaledDeltaTime;
+        if (timer >= 0.75f)
+        {
+            timer = float.MinValue;
+            trans.locTrans();
+        }
     }
 }

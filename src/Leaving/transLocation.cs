@@ -20,7 +20,7 @@ public class transLocation : MonoBehaviour {
 
 	void Update () {
 		if (trans) {
-			timer += Time.unscaledDeltaTime;
+			timer += Time.deltaTime;
 			if (timer > 0.75f) {
 				locTrans ();
 			}

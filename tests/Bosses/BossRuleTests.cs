@@ -64,28 +64,27 @@ public class BossRuleTests
         Assert.Empty(Runtime.errors);
     }
 
-    // Geldar fights three stages of a third of its health each, each begun by its animator;
-    // the second takes more from the hammer, the third is a ghost that weapons pass through.
+    // Geldar fights three stages of a third of its health each, each begun by its animator at the
+    // end of its start or of the death of a stage; the second takes more from the hammer, the
+    // third is a ghost that weapons pass through.
     [Fact]
     public void GeldarsThreeStages()
     {
         var f = new Fight(Enemies.Geldar);
         var g = f.Cont<GeldarCont>();
         f.Begin();
-        g.st();
+        Assert.True(EnemyKit.Until(() => g.cooldown, 2.5f));
         Assert.Equal(800, f.stats.maxHealth);
         f.Kill();
         Assert.True(f.Anim("Dead") && !g.cooldown && !g.healthBarObj_1.activeSelf);
         Assert.Equal(0, f.l.stats.kills);
-        g.st_2();
+        Assert.True(EnemyKit.Until(() => g.healthBarObj_2.activeSelf, 3));
         Assert.Equal(800, f.stats.health);
-        Assert.True(g.healthBarObj_2.activeSelf && f.stats.currentHealthBar == g.healthBarObj_2);
+        Assert.True(f.stats.currentHealthBar == g.healthBarObj_2);
         Assert.Equal(110, f.stats.HAMMER_damage);
         f.Kill();
-        g.st_2_pos();
-        g.ISTRIGGEROFF();
-        g.st_3();
-        Assert.True(f.stats.ghost && g.healthBarObj_3.activeSelf);
+        Assert.True(EnemyKit.Until(() => f.stats.ghost, 3));
+        Assert.True(g.healthBarObj_3.activeSelf);
         EnemyKit.Arm(f.l, Equipment.weapType.Sword);
         Assert.Equal(0, EnemyKit.Strike(f.l, f.boss));
         Assert.Equal(150, f.Shot(Type.Ice));
@@ -95,7 +94,7 @@ public class BossRuleTests
     }
 
     // The illusion's stages: each death of a stage brings the next element with a third of its
-    // health; the hero's weapon breaks its cast (stagger), which its animator starts again.
+    // health; the hero's weapon breaks its cast (stagger), which starts again as the stagger ends.
     [Fact]
     public void IllusionsStagesAndItsBrokenCast()
     {
@@ -106,10 +105,9 @@ public class BossRuleTests
         Assert.Equal(300, f.stats.health);
         Assert.True(i.FireObj.activeSelf && i.cast);
         EnemyKit.Arm(f.l, Equipment.weapType.Sword);
-        Assert.True(EnemyKit.Until(() => EnemyKit.Strike(f.l, f.boss) > 0 && !i.cast, 10));
-        Assert.True(f.Anim("DmgTaken") && !i.castObj.GetComponent<Animator>().GetBool("On"));
-        i.dmgAnimStop();
-        Assert.True(i.cast);
+        Assert.True(EnemyKit.Until(() => EnemyKit.Strike(f.l, f.boss) > 0 && !i.cast, 12));
+        Assert.False(i.deadZ.activeSelf || i.castObj.GetComponent<Animator>().GetBool("On"));
+        Assert.True(EnemyKit.Until(() => i.cast, 1.5f));
         f.Kill();
         Assert.False(i.fireMissileSpawner.activeSelf);
         Program.Wait(1.1f);

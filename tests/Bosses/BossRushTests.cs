@@ -18,14 +18,12 @@ public class BossRushTests
         Assert.True(EnemyKit.Until(() => EnemyKit.Agr(boss) && boss.GetComponent<Collider2D>().enabled, 2));
         if (c is GeldarCont g)
         {
-            g.st();
-            EnemyKit.Kill(l, boss);
-            g.st_2_pos();
-            g.st_2();
-            EnemyKit.Kill(l, boss);
-            g.st_2_pos();
-            g.ISTRIGGEROFF();
-            g.st_3();
+            foreach (GameObject bar in new[] { g.healthBarObj_1, g.healthBarObj_2 })
+            {
+                Assert.True(EnemyKit.Until(() => bar.activeSelf, 3));
+                EnemyKit.Kill(l, boss);
+            }
+            Assert.True(EnemyKit.Until(() => g.healthBarObj_3.activeSelf, 3));
         }
         if (c is IllusionCont)
         {

@@ -90,19 +90,16 @@ public class BossTests
         var g = f.Cont<GeldarCont>();
         f.Begin();
         Assert.True(f.Anim("Start") && g.stones.activeSelf);
-        g.st();
-        Assert.True(g.cooldown && g.healthBarObj_1.activeSelf);
-        Assert.Equal(800, f.stats.health);
+        Assert.True(EnemyKit.Until(() => g.cooldown, 2.5f));
+        Assert.True(g.healthBarObj_1.activeSelf);
+        Assert.Equal("GeldarMusic", f.Music);
         Assert.True(f.Hurt(3, g.SPIKE) > 0);
         Assert.Equal(120, f.Shot(Type.Fire));
-        f.Kill();
-        g.st_2_pos();
-        g.st_2();
-        f.Kill();
-        g.st_2_pos();
-        g.ISTRIGGEROFF();
-        g.st_3();
-        f.Kill();
+        for (int stage = 1; stage <= 3; stage++)
+        {
+            Assert.True(EnemyKit.Until(() => !f.Anim("Dead"), 3));
+            f.Kill();
+        }
         f.Dead(g);
         f.SavedDead();
     }

@@ -113,15 +113,16 @@ public static class EnemyKit
     {
         HeroController c = l.controller;
         Until(() => !c.attack && !c.cooldownAttackBool && !c.damageTaken && !c.damageTakenCD && !c.roll, 3);
-        float before = Stats(e).health;
+        EnemyStats es = Stats(e);
+        float before = es.health;
         Face(l, e);
         Program.Press(KeyCode.G);
         Until(() =>
         {
-            if (Stats(e).health == before) Face(l, e);
+            if (e != null && es.health == before) Face(l, e);
             return !c.attack;
         }, 3);
-        return before - Stats(e).health;
+        return before - es.health;
     }
 
     // A hero's missile of that damage type (SpellDamage tagged Missile) hitting the enemy; the

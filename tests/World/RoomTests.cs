@@ -51,7 +51,7 @@ public class RoomTests
         Program.Hold(KeyCode.RightArrow, 0.3f);
         Assert.Equal(0, Time.timeScale);
         Assert.True(l.controller.UnDead && !l.canv.ControlObject.activeSelf);
-        Assert.True(l.blackBack.GetComponent<Animator>().GetBool("On"));
+        Assert.True(l.exit.GetComponent<transLocation>().blackBack.GetComponent<Animator>().GetBool("On"));
         Assert.True(l.savePoint.confirmSave.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("sceneNumber"));
         Assert.Equal(1, PlayerPrefs.GetInt("OpenLoc0"));
