@@ -42,10 +42,10 @@ public static partial class Enemies
             var room = Build.Obj(name + "Room", root, x, 1);
             foreach (float end in new[] { x - 75, x + 75 })
             {
-                var wall = Build.Obj(name + "Wall", room, end, 5);
+                var wall = Build.Obj(name + "Wall", room, end, 20);
                 wall.tag = "Finish";
-                Build.Box(wall, 2, 12);
-                Build.Box(wall, 4, 12, true);
+                Build.Box(wall, 2, 42);
+                Build.Box(wall, 4, 42, true);
             }
             Try(cont, "bossRoom", room);
             Try(cont, "bossRoomParent", Build.Obj(name + "Shots", room, x, 1));
@@ -379,6 +379,10 @@ public static partial class Enemies
     public static GameObject Geldar(Location l, float x, bool bossRush = false)
     {
         var e = Boss.Arena<GeldarCont>(l, "Geldar", x, 2400, 600, "stones", true, bossRush, out var g);
+        // Its feet stand on the ground while its body lets the hero through (a trigger) in the
+        // deaths of its stages and in its leaps; a heavy body, its leaps come down near.
+        Build.Box(e, 1, 0.4f, false, 0, -0.8f);
+        e.GetComponent<Rigidbody2D>().gravityScale = 20;
         Boss.Cooldown(g, 9, 1.5f, 3);
         Boss.Resists(e, ("HAMMER", 80), ("FIRE", 120));
         g.healthBarObj_1 = e.GetComponent<EnemyStats>().currentHealthBar;
@@ -637,16 +641,17 @@ public class GeldarStages : MonoBehaviour
 
     void Update()
     {
-        bool now = geldar.GetComponent<Animator>().GetBool("Dead");
+        Animator animator = geldar.GetComponent<Animator>();
+        bool now = animator.GetBool("Dead");
         if (now && !dead)
         {
             deaths++;
             time = 0;
         }
         dead = now;
-        if (!now || time >= 2.5f) return;
+        if (!now) return;
         time += Time.deltaTime;
-        if (time < 2.5f) return;
+        if (time < 2.5f || time - Time.deltaTime >= 2.5f) return;
         geldar.st_2_pos();
         if (deaths == 1) geldar.st_2();
         if (deaths == 2)
@@ -654,5 +659,6 @@ public class GeldarStages : MonoBehaviour
             geldar.ISTRIGGEROFF();
             geldar.st_3();
         }
+        dead = animator.GetBool("Dead");
     }
 }

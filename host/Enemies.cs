@@ -3,7 +3,8 @@ using UnityEngine;
 // Enemies placed in a room, each with what its scripts read.
 public static partial class Enemies
 {
-    // The parts that every enemy kind shares: the body, EnemyStats, an aggro trigger.
+    // The parts that every enemy kind shares: the body, EnemyStats with its bars and its page in
+    // the bestiary.
     public static GameObject Body(Location l, string name, float x, float y, float health, float exp)
     {
         var e = Build.Obj(name, l.roomObjects, x, y);

@@ -110,9 +110,11 @@ public class Fight
         return EnemyKit.Missile(l, boss, type, damage);
     }
 
+    // Shots until it dies (a boss on the move may be past a shot).
     public void Kill()
     {
-        EnemyKit.Kill(l, boss);
+        for (int i = 0; i < 10 && stats.health > 0; i++) EnemyKit.Kill(l, boss);
+        Assert.True(stats.health <= 0);
     }
 
     // The boss died (dead, not BRdead): its kill, its exp (the hero was hurt: once), its plot

@@ -50,11 +50,13 @@ public class BossRuleTests
     {
         var f = new Fight(Kind(kind));
         f.Agr();
-        Program.Wait(2.1f);
-        f.stats.health = f.stats.maxHealth / 2 + 1;
-        Assert.False(EnemyKit.Until(() => f.Anim("Stage_2"), 2));
-        f.stats.health = f.stats.maxHealth / 2;
-        Assert.True(EnemyKit.Until(() => f.Anim("Stage_2"), 5));
+        foreach (float part in new[] { 0.51f, 0.5f })
+        {
+            Assert.True(EnemyKit.Until(() => EnemyKit.Field<bool>(f.boss, "cooldown"), 10));
+            f.stats.health = f.stats.maxHealth * part;
+            Program.Run(1);
+            Assert.Equal(part <= 0.5f, f.Anim("Stage_2"));
+        }
         Assert.True(f.stats.dontStun);
         Program.Wait(1.7f);
         if (f.boss.GetComponent<ManeaterCont>() is ManeaterCont m)
@@ -85,16 +87,17 @@ public class BossRuleTests
         f.Kill();
         Assert.True(EnemyKit.Until(() => f.stats.ghost, 3));
         Assert.True(g.healthBarObj_3.activeSelf);
+        Assert.Equal(150, f.Shot(Type.Ice));
         EnemyKit.Arm(f.l, Equipment.weapType.Sword);
         Assert.Equal(0, EnemyKit.Strike(f.l, f.boss));
-        Assert.Equal(150, f.Shot(Type.Ice));
         f.Kill();
         Assert.Equal(1, f.l.stats.kills);
         Assert.Empty(Runtime.errors);
     }
 
     // The illusion's stages: each death of a stage brings the next element with a third of its
-    // health; the hero's weapon breaks its cast (stagger), which starts again as the stagger ends.
+    // health; four blows of the hammer (each as it has come down within reach) break its cast
+    // (stagger), which starts again as the stagger ends.
     [Fact]
     public void IllusionsStagesAndItsBrokenCast()
     {
@@ -104,10 +107,19 @@ public class BossRuleTests
         Program.Wait(1.1f);
         Assert.Equal(300, f.stats.health);
         Assert.True(i.FireObj.activeSelf && i.cast);
-        EnemyKit.Arm(f.l, Equipment.weapType.Sword);
-        Assert.True(EnemyKit.Until(() => EnemyKit.Strike(f.l, f.boss) > 0 && !i.cast, 12));
-        Assert.False(i.deadZ.activeSelf || i.castObj.GetComponent<Animator>().GetBool("On"));
-        Assert.True(EnemyKit.Until(() => i.cast, 1.5f));
+        EnemyKit.Arm(f.l, Equipment.weapType.Hammer);
+        HeroController hero = f.l.controller;
+        for (int blows = 0; i.cast && blows < 8; blows++)
+        {
+            f.boss.transform.position = new Vector3(Fight.X, 1.5f, 0);
+            EnemyKit.Face(f.l, f.boss);
+            Program.Press(KeyCode.G);
+            EnemyKit.Until(() => !i.cast || !hero.attack && !hero.cooldownAttackBool && !hero.damageTakenCD, 3);
+        }
+        Assert.False(i.cast);
+        Assert.Equal(4 * 30, 300 - f.stats.health);
+        Assert.True(f.Anim("DmgTaken") && !i.deadZ.activeSelf && !i.castObj.GetComponent<Animator>().GetBool("On"));
+        Assert.True(EnemyKit.Until(() => i.cast, 1.1f));
         f.Kill();
         Assert.False(i.fireMissileSpawner.activeSelf);
         Program.Wait(1.1f);

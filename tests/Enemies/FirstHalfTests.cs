@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,30 +7,14 @@ using Xunit;
 // the hero, takes its weapon, dies for exp and a kill, and stays dead after a save.
 public class FirstHalfTests
 {
-    static readonly Dictionary<string, Func<Location, float, float, GameObject>> Kinds = new Dictionary<string, Func<Location, float, float, GameObject>>
-    {
-        ["Archer"] = (l, x, y) => Enemies.Archer(l, x, y),
-        ["Arachnid"] = (l, x, y) => Enemies.Arachnid(l, x, y),
-        ["Berserk"] = (l, x, y) => Enemies.Berserk(l, x, y),
-        ["Citizen"] = (l, x, y) => Enemies.Citizen(l, x, y),
-        ["Dissected"] = (l, x, y) => Enemies.Dissected(l, x, y),
-        ["EliteExec"] = (l, x, y) => Enemies.EliteExec(l, x, y),
-        ["EliteMage"] = (l, x, y) => Enemies.EliteMage(l, x, y),
-        ["EliteWar"] = (l, x, y) => Enemies.EliteWar(l, x, y),
-        ["Exper"] = (l, x, y) => Enemies.Exper(l, x, y),
-        ["Fencer"] = (l, x, y) => Enemies.Fencer(l, x, y),
-        ["FireGolem"] = (l, x, y) => Enemies.FireGolem(l, x, y),
-        ["FireMage"] = (l, x, y) => Enemies.FireMage(l, x, y),
-        ["Frostbitten"] = (l, x, y) => Enemies.Frostbitten(l, x, y),
-        ["Giant"] = (l, x, y) => Enemies.Giant(l, x, y),
-    };
-
-    // The kind in scene 1, alone (the scene's ghoul sent away).
+    // The kind in scene 1 by its host builder (Enemies.Archer...), alone (the scene's ghoul
+    // sent away).
     internal static GameObject Place(Location l, string kind)
     {
         if (kind == "Ghoul") return l.ghoul;
         l.ghoul.SetActive(false);
-        return EnemyKit.Place(l, Kinds[kind]);
+        var build = typeof(Enemies).GetMethod(kind).CreateDelegate<Func<Location, float, float, GameObject>>();
+        return EnemyKit.Place(l, build);
     }
 
     [Theory]
@@ -64,8 +47,10 @@ public class FirstHalfTests
         EnemyKit.Arm(l, Equipment.weapType.Sword);
         Assert.True(EnemyKit.Strike(l, e) > 0, kind + " takes the sword");
 
+        EnemyKit.Cont(e).GetType().GetField("chanceToDrop").SetValue(EnemyKit.Cont(e), -1);
         EnemyKit.Kill(l, e);
         Assert.Equal(1, l.stats.kills);
+        Assert.DoesNotContain(Runtime.Objects, g => g.GetComponent<GetEquip>() != null && g.transform.parent == l.room.transform);
         Assert.True(es.giveExp == l.stats.exp, kind + " gives " + es.giveExp + " exp, hero has " + l.stats.exp);
         Assert.True(es.bestiaryButton.interactable);
 
