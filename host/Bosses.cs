@@ -359,6 +359,21 @@ public static partial class Enemies
         Boss.Resists(e, ("SWORD", 60), ("HAMMER", 150), ("POISON", 0));
         var root = e.transform.parent.gameObject;
         g.GolemMage = Boss.Animated(Build.Obj("GolemMage", root, x, 8));
+        // The mage can be hit: its EnemyStats takes from the golem's health (the golem is its
+        // CommonEnemy) and, in attack 3, adds to the blows that break the healing. Its name over
+        // it, translated (EnglishText), is what EnemyStats knows the golem's part by.
+        Build.Box(g.GolemMage, 1.5f, 2, true);
+        var ms = Build.Add<EnemyStats>(g.GolemMage);
+        ms.hero = l.hero;
+        ms.health = 2000;
+        ms.health_NG_Multiplier = ms.Exp_NG_Multiplier = 1;
+        ms.CommonEnemy = e;
+        ms.currentHealthBar = e.GetComponent<EnemyStats>().currentHealthBar;
+        ms.DamagePosition = g.GolemMage.transform;
+        Bars(ms, g.GolemMage, x, 8);
+        Build.Add<Text>(g.GolemMage).text = "Маг-голем";
+        Build.Add<EnglishText>(g.GolemMage).englishText = "Golem mage";
+        Build.Fill(ms, "bestiaryButton", "trophyText_1", "trophyText_2");
         g.defaultMagePose = Build.Obj("GolemMagePose", root, x, 8).transform;
         g.magePos = Build.Obj("GolemMageTarget", root, x, 8).transform;
         var fist = Boss.Blow(l, e, "Fist", 30, 4, 2, 2).GetComponent<Collider2D>();

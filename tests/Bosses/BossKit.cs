@@ -104,6 +104,23 @@ public class Fight
         return health - l.stats.health;
     }
 
+    // The hero's blows at `target` with the weapon put on, each once `reach` has brought it
+    // within the hero's reach, until `done` holds: how many it took (at most `most`).
+    public int Blows(GameObject target, Action reach, Func<bool> done, int most)
+    {
+        HeroController hero = l.controller;
+        int blows = 0;
+        while (!done() && blows < most)
+        {
+            reach();
+            EnemyKit.Face(l, target);
+            Program.Press(KeyCode.G);
+            blows++;
+            EnemyKit.Until(() => done() || !hero.attack && !hero.cooldownAttackBool && !hero.damageTakenCD, 3);
+        }
+        return blows;
+    }
+
     // A shot of that damage type: the health that it took.
     public float Shot(SpellDamage.DamageType type, float damage = 100)
     {

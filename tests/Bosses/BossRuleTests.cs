@@ -108,14 +108,7 @@ public class BossRuleTests
         Assert.Equal(300, f.stats.health);
         Assert.True(i.FireObj.activeSelf && i.cast);
         EnemyKit.Arm(f.l, Equipment.weapType.Hammer);
-        HeroController hero = f.l.controller;
-        for (int blows = 0; i.cast && blows < 8; blows++)
-        {
-            f.boss.transform.position = new Vector3(Fight.X, 1.5f, 0);
-            EnemyKit.Face(f.l, f.boss);
-            Program.Press(KeyCode.G);
-            EnemyKit.Until(() => !i.cast || !hero.attack && !hero.cooldownAttackBool && !hero.damageTakenCD, 3);
-        }
+        f.Blows(f.boss, () => f.boss.transform.position = new Vector3(Fight.X, 1.5f, 0), () => !i.cast, 8);
         Assert.False(i.cast);
         Assert.Equal(4 * 30, 300 - f.stats.health);
         Assert.True(f.Anim("DmgTaken") && !i.deadZ.activeSelf && !i.castObj.GetComponent<Animator>().GetBool("On"));
@@ -127,6 +120,30 @@ public class BossRuleTests
         Assert.Equal(300, f.stats.health);
         Assert.True(i.IceObj.activeSelf && !i.FireObj.activeSelf && i.iceMissileSpawner.activeSelf);
         Assert.Equal(i.IceColor_1, i.Decor[0].GetComponent<SpriteRenderer>().color);
+        Assert.Empty(Runtime.errors);
+    }
+
+    // The stone guards' attack 3: the mage heals the golem, unless the hero's blows on the mage
+    // come to 150 (three of the hammer) in time; the mage's hits take from the golem's health.
+    [Fact]
+    public void BlowsOnTheMageBreakTheGolemsHealing()
+    {
+        var f = new Fight(Enemies.StoneGuards);
+        var g = f.Cont<StoneGuardsCont>();
+        f.Begin();
+        Program.Wait(1.45f);
+        f.stats.health = f.stats.maxHealth * 0.6f;
+        g.cooldown = false;
+        g.attack_3 = true;
+        Program.Wait(1.2f);
+        Assert.True(f.stats.health > f.stats.maxHealth * 0.6f);
+        EnemyKit.Arm(f.l, Equipment.weapType.Hammer);
+        var mage = g.GolemMage.GetComponent<EnemyStats>();
+        mage.health = f.stats.health;
+        Assert.Equal(3, f.Blows(g.GolemMage, () => g.GolemMage.transform.position = new Vector3(Fight.X - 10, 1.5f, 0), () => g.stag, 5));
+        Assert.True(g.stag && g.GolemMage.GetComponent<Animator>().GetBool("Attack_Stagger"));
+        Assert.Equal(mage.health, f.stats.health);
+        Assert.True(EnemyKit.Until(() => g.cooldown && !g.stag, 3));
         Assert.Empty(Runtime.errors);
     }
 
