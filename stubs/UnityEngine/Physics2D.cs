@@ -156,6 +156,8 @@ namespace UnityEngine
             var bodies = Runtime.Ordered(Runtime.bodies.FindAll(rb => !rb.destroyed && !rb.gameObject.prefab && rb.gameObject.activeInHierarchy && Dynamic(rb)));
             var bodyOf = new Dictionary<Collider2D, Rigidbody2D>();
             foreach (Collider2D c in colliders) bodyOf[c] = c.body;
+            // A body that is not simulated takes its colliders out of the physics.
+            colliders.RemoveAll(c => bodyOf[c] != null && !bodyOf[c].simulated);
             var solidStatic = colliders.FindAll(c => !c.isTrigger && !Dynamic(bodyOf[c]));
             var newContacts = new HashSet<(Collider2D, Collider2D)>();
             var collisions = new List<(Collider2D, Collider2D)>();
