@@ -78,16 +78,6 @@ namespace UnityEngine
         }
     }
 
-    public class CircleCollider2D : Collider2D
-    {
-        public float radius = 0.5f;
-
-        internal override Vector2 LocalSize()
-        {
-            return new Vector2(radius * 2, radius * 2);
-        }
-    }
-
     // Taken by the bounds of its points.
     public class PolygonCollider2D : Collider2D
     {

@@ -45,7 +45,6 @@ namespace UnityEngine
                 string key = Uri.UnescapeDataString(part[1]);
                 if (part[0] == "i") values[key] = int.Parse(part[2], CultureInfo.InvariantCulture);
                 if (part[0] == "f") values[key] = float.Parse(part[2], CultureInfo.InvariantCulture);
-                if (part[0] == "s") values[key] = Uri.UnescapeDataString(part[2]);
             }
         }
 
@@ -57,7 +56,6 @@ namespace UnityEngine
                 string key = Uri.EscapeDataString(pair.Key);
                 if (pair.Value is int i) text.Append("i\t" + key + "\t" + i.ToString(CultureInfo.InvariantCulture) + "\n");
                 if (pair.Value is float f) text.Append("f\t" + key + "\t" + f.ToString("R", CultureInfo.InvariantCulture) + "\n");
-                if (pair.Value is string s) text.Append("s\t" + key + "\t" + Uri.EscapeDataString(s) + "\n");
             }
             File.WriteAllText(FilePath, text.ToString(), Encoding.UTF8);
         }
@@ -87,11 +85,6 @@ namespace UnityEngine
             Values[key] = value;
         }
 
-        public static void SetString(string key, string value)
-        {
-            Values[key] = value;
-        }
-
         public static int GetInt(string key, int defaultValue = 0)
         {
             object v;
@@ -102,12 +95,6 @@ namespace UnityEngine
         {
             object v;
             return Values.TryGetValue(key, out v) && v is float f ? f : defaultValue;
-        }
-
-        public static string GetString(string key, string defaultValue = "")
-        {
-            object v;
-            return Values.TryGetValue(key, out v) && v is string s ? s : defaultValue;
         }
     }
 }
