@@ -110,23 +110,6 @@ public static partial class Enemies
             Build.Add<dialogueTrigger>(talk).dialogueObject = dialogue;
         }
 
-        // A spot on the boss (a hand, where its shots come from).
-        internal static Transform Spot(GameObject e, string name, float dx, float dy)
-        {
-            return Build.Obj(e.name + name, e, e.transform.position.x + dx, e.transform.position.y + dy).transform;
-        }
-
-        // A blow's collider on the boss (tagged EnemyDamage), off until the attack's clip switches it on.
-        internal static EnemyDamage Blow(Location l, GameObject e, string name, float damage, float w, float h, float ox)
-        {
-            var box = Build.Obj(e.name + name, e, e.transform.position.x + ox, e.transform.position.y);
-            box.tag = "EnemyDamage";
-            Build.Box(box, w, h, true).enabled = false;
-            var d = Hurt(box, damage);
-            d.hero = l.hero;
-            return d;
-        }
-
         // A shot thrown up that falls (a body).
         internal static GameObject Thrown(string name, float damage)
         {
@@ -246,10 +229,10 @@ public static partial class Enemies
         var e = Boss.Arena<SwampMonCont>(l, "SwampMon", x, 1500, 400, "stones", false, bossRush, out var s);
         Boss.Cooldown(s, 6, 1.5f, 3);
         Boss.Resists(e, ("FIRE", 50), ("ICE", 150));
-        s.rightFist = Boss.Spot(e, "RightFist", 3, 0);
-        s.leftFist = Boss.Spot(e, "LeftFist", -3, 0);
-        s.waterSplashYspawn = Boss.Spot(e, "SplashLevel", 0, 0);
-        s.missileSpawn = Boss.Spot(e, "MissileSpawn", 0, 3);
+        s.rightFist = Point(e, "RightFist", 3, 0);
+        s.leftFist = Point(e, "LeftFist", -3, 0);
+        s.waterSplashYspawn = Point(e, "SplashLevel", 0, 0);
+        s.missileSpawn = Point(e, "MissileSpawn", 0, 3);
         s.waterSplash = Build.Prefab("SwampMonWaterSplash");
         s.damageWaterSplash = Missile("SwampMonSplash", 25, 0, 4, 3, 0.5f);
         s.spikeSpawner = Boss.Spawner("SwampMonThorns", Missile("SwampMonThorn", 15, 0, 1.5f, 3, 0.6f), 25, 6);
@@ -285,11 +268,11 @@ public static partial class Enemies
         c.axeExp = Missile("ChampAxeBlast", 30, 0, 6, 4, 0.4f);
         c.missile = Missile("ChampMissile", 15, 35, 1, 1);
         c.bigMissile = Boss.Linked("ChampBigMissile", 30, 1);
-        c.lghtExpSpawn = Boss.Spot(e, "LightningSpawn", 0, -0.5f);
-        c.axeExpSpawn = Boss.Spot(e, "AxeSpawn", 3, 0);
-        c.missileSpawn = Boss.Spot(e, "MissileSpawn", 1, 2);
-        c.bigMissileSpawn = Boss.Spot(e, "BigMissileSpawn", 1, 2);
-        var axe = Boss.Blow(l, e, "Axe", 30, 4, 2, 2).GetComponent<Collider2D>();
+        c.lghtExpSpawn = Point(e, "LightningSpawn", 0, -0.5f);
+        c.axeExpSpawn = Point(e, "AxeSpawn", 3, 0);
+        c.missileSpawn = Point(e, "MissileSpawn", 1, 2);
+        c.bigMissileSpawn = Point(e, "BigMissileSpawn", 1, 2);
+        var axe = Blow(l, e, "Axe", 30, 4, 2, 2);
         // Its axe hits in the swing of attack 1 and in the blows of attacks 3 to 5; it steps as it runs.
         AnimClip(e, "Attack_1", axe, 1.2f, 1.6f);
         AnimClip(e, "Attack_3", axe, 0.9f, 1.3f);
@@ -376,7 +359,7 @@ public static partial class Enemies
         Build.Fill(ms, "bestiaryButton", "trophyText_1", "trophyText_2");
         g.defaultMagePose = Build.Obj("GolemMagePose", root, x, 8).transform;
         g.magePos = Build.Obj("GolemMageTarget", root, x, 8).transform;
-        var fist = Boss.Blow(l, e, "Fist", 30, 4, 2, 2).GetComponent<Collider2D>();
+        var fist = Blow(l, e, "Fist", 30, 4, 2, 2);
         // Its clips: three leaps to the hero's side and a slam (attack 1); the mage's spell that
         // its fist lets go (attack 2); the blow of the dash while healed (attack 3).
         AnimClip(e, "Attack_1", fist, 3.0f, 3.4f, "attack_1_tpS", 0.3f, "attack_1_tp", 0.5f, "attack_1_whoosh", 0.8f,
@@ -407,12 +390,12 @@ public static partial class Enemies
         g.stone_2 = Boss.Thrown("GeldarStone2", 15);
         g.stone_3 = Boss.Thrown("GeldarStone3", 15);
         g.stone_4 = Boss.Thrown("GeldarStone4", 15);
-        g.stonesSpawn = Boss.Spot(e, "StonesSpawn", 2, 1);
+        g.stonesSpawn = Point(e, "StonesSpawn", 2, 1);
         g.spike = Boss.Sounding(Missile("GeldarSpike", 25, 0, 2, 3, 0.5f));
         g.spike.GetComponent<ObjDestroy>().TimerOn = false;
         g.spike.AddComponent<geldarSpike>().speed = 18;
         Boss.Animated(g.spike, false);
-        g.spikeSpawn = Boss.Spot(e, "SpikeSpawn", 3, 0);
+        g.spikeSpawn = Point(e, "SpikeSpawn", 3, 0);
         g.missile_2 = Build.Prefab("GeldarHoming");
         var homing = Build.Obj("GeldarHomingMissile", g.missile_2);
         homing.tag = "EnemyDamage";
@@ -425,10 +408,10 @@ public static partial class Enemies
         Build.Add<LinkToObjects>(g.missile_2).Obj_1 = homing;
         Runtime.MakePrefab(g.missile_2);
         g.missile_3 = Boss.Sounding(Missile("GeldarMissile", 15, 30, 1, 1));
-        for (int n = 1; n <= 5; n++) Set(g, "missile_2_Spawn_" + n, Boss.Spot(e, "HomingSpawn" + n, -4 + 2 * n, 6));
+        for (int n = 1; n <= 5; n++) Set(g, "missile_2_Spawn_" + n, Point(e, "HomingSpawn" + n, -4 + 2 * n, 6));
         for (int n = 1; n <= 9; n++)
         {
-            Transform spawn = Boss.Spot(e, "MissileSpawn" + n, -10 + 2 * n, 10);
+            Transform spawn = Point(e, "MissileSpawn" + n, -10 + 2 * n, 10);
             Build.Add<LinkToObjects>(spawn.gameObject).Obj_1 = Build.Obj("MissileAim" + n, spawn.gameObject, spawn.position.x, spawn.position.y);
             Set(g, "missile_3_Spawn_" + n, spawn);
         }
@@ -454,7 +437,7 @@ public static partial class Enemies
         Build.Add<Rigidbody2D>(w.bomb).gravityScale = 3;
         w.bullet = Missile("WildHungerBullet", 20, 60, 1, 0.5f);
         w.shotEffect = Build.Prefab("WildHungerShot");
-        w.bulletSpawn = Boss.Spot(e, "BulletSpawn", 2, 0.5f);
+        w.bulletSpawn = Point(e, "BulletSpawn", 2, 0.5f);
         w.bullets = Boss.Sounding(Missile("WildHungerBullets", 20, 40, 3, 3));
         // Its clips: the spread of bombs (attack 1); a roll or a step and a shot (attack 2); a
         // leap with shots down (attack 3); the hail of bullets (attack 4).
@@ -476,16 +459,16 @@ public static partial class Enemies
         Boss.Resists(e, ("FIRE", 25), ("ICE", 150));
         m.startDust = Boss.Animated(Build.Prefab("ManeaterDust"));
         m.stoneDust = Build.Prefab("ManeaterStoneDust");
-        m.stoneDustSpawnRight = Boss.Spot(e, "DustRight", 4, 0);
-        m.stoneDustSpawnLeft = Boss.Spot(e, "DustLeft", -4, 0);
-        m.hitBox_1 = Boss.Blow(l, e, "Claw", 25, 4, 2, 2).gameObject;
-        m.hitBox_2 = Boss.Blow(l, e, "Bite", 25, 3, 2, 2).gameObject;
+        m.stoneDustSpawnRight = Point(e, "DustRight", 4, 0);
+        m.stoneDustSpawnLeft = Point(e, "DustLeft", -4, 0);
+        m.hitBox_1 = Blow(l, e, "Claw", 25, 4, 2, 2).gameObject;
+        m.hitBox_2 = Blow(l, e, "Bite", 25, 3, 2, 2).gameObject;
         // Its claws hit in the lunge of attack 1 and the smash of attack 3, its bite in attack 2.
         AnimClip(e, "Attack_1", m.hitBox_1.GetComponent<Collider2D>(), 1.05f, 1.5f);
         AnimClip(e, "Attack_2", m.hitBox_2.GetComponent<Collider2D>(), 1.05f, 1.4f);
         AnimClip(e, "Attack_3_Smash", m.hitBox_1.GetComponent<Collider2D>(), 0, 0.3f);
         m.flameSpawner = Boss.Spawner("ManeaterFlames", Missile("ManeaterFlame", 15, 0, 1.5f, 2, 0.6f), 30, 8);
-        m.flameSpawnerSpawn = Boss.Spot(e, "FlameSpawn", 2, -0.5f);
+        m.flameSpawnerSpawn = Point(e, "FlameSpawn", 2, -0.5f);
         m.explosive = Build.Prefab("ManeaterExplosion");
         m.bossSprites = new GameObject[26];
         for (int n = 0; n < 26; n++)
@@ -514,9 +497,9 @@ public static partial class Enemies
         c.spikeTrapRune = Boss.Striking("CrazySpikeRune", 20, 0);
         c.lghtMissile = Boss.Animated(Boss.Sounding(Missile("CrazyLightning", 15, 0, 1, 1, 2)), false);
         Build.Add<CrazyLghtRune>(c.lghtMissile);
-        c.expRuneSpawn = Boss.Spot(e, "RuneSpawn", 1, 1);
+        c.expRuneSpawn = Point(e, "RuneSpawn", 1, 1);
         Ground<CrazyGround>(e, 1.5f);
-        var staff = Boss.Blow(l, e, "Staff", 20, 4, 2, 2).GetComponent<Collider2D>();
+        var staff = Blow(l, e, "Staff", 20, 4, 2, 2);
         // Its clips: a leap and a rune down (attack 1), a rune thrown (attack 2), a push with the
         // burning staff (attack 3), the burst of lightning runes (attack 4), a trap rune (attack 5).
         AnimClip(e, "Attack_1", null, 0, 0, "EXPRUNE_JUMP", 0.3f, "INST_EXPRUNE", 0.9f);
@@ -536,11 +519,11 @@ public static partial class Enemies
         Boss.Cooldown(m, 0, 1.5f, 3);
         Boss.Resists(e, ("ICE", 10), ("FIRE", 200));
         m.missile = Missile("IceMonsterMissile", 20, 30, 1, 1);
-        m.missileSpawn = Enumerable.Range(0, 10).Select(n => Boss.Spot(e, "MissileSpawn" + n, -20 + 4 * n, 12)).ToArray();
+        m.missileSpawn = Enumerable.Range(0, 10).Select(n => Point(e, "MissileSpawn" + n, -20 + 4 * n, 12)).ToArray();
         m.spike = Boss.Sounding(Missile("IceMonsterSpike", 25, 0, 1.5f, 3, 1));
-        m.spikeSpawn = Enumerable.Range(0, 5).Select(n => Boss.Spot(e, "SpikeSpawn" + n, -16 + 8 * n, 0)).ToArray();
+        m.spikeSpawn = Enumerable.Range(0, 5).Select(n => Point(e, "SpikeSpawn" + n, -16 + 8 * n, 0)).ToArray();
         m.wall = Boss.Animated(Build.Obj("IceMonsterWall", l.roomObjects, x + 75, 1), false);
-        var fist = Boss.Blow(l, e, "Fist", 30, 6, 3, 3).GetComponent<Collider2D>();
+        var fist = Blow(l, e, "Fist", 30, 6, 3, 3);
         // Its clips: the rise that shakes the cave; the slam (attack 1); ten missiles (attack 2);
         // the laser swing (attack 3); the spikes (attack 4); the death that breaks the wall.
         AnimClip(e, "Start", null, 0, 0, "STARTGROWLD", 0.5f, "START_1_SHAKE", 1.0f, "ICEDESTRSOUND", 1.8f, "START_2_SHAKE", 2.0f);
@@ -561,11 +544,11 @@ public static partial class Enemies
         var e = Boss.Arena<ArtugisCont>(l, "Artugis", x, 2300, 600, "lattice", false, bossRush, out var a);
         Boss.Cooldown(a, 10, 1, 2);
         Boss.Resists(e, ("LASER", 50), ("OTHER", 150));
-        a.lookAtLaser = Boss.Spot(e, "LaserAim", 0, 0);
+        a.lookAtLaser = Point(e, "LaserAim", 0, 0);
         a.LaserSpike = Boss.Thrown("ArtugisSpike", 15);
-        a.LaserSpikeSpawn = Boss.Spot(e, "SpikeSpawn", 0, 1);
+        a.LaserSpikeSpawn = Point(e, "SpikeSpawn", 0, 1);
         a.daggerMissile = Missile("ArtugisDagger", 20, 40, 1, 0.5f);
-        a.daggerMissileSpawn = Boss.Spot(e, "DaggerSpawn", 1, 1);
+        a.daggerMissileSpawn = Point(e, "DaggerSpawn", 1, 1);
         a.laser = Missile("ArtugisLaser", 25, 0, 3, 8, 0.6f);
         Ground<ArtugisGround>(e, 1.5f);
         // Its clips: the spikes from its weapon (attack 2), daggers thrown (attack 3), the dash to
@@ -590,11 +573,11 @@ public static partial class Enemies
         GameObject root = e.transform.parent.gameObject, room = m.bossRoom;
         m.moriatPlot = root;
         m.fireball = Boss.Striking("MoriatFireball", 20, 0);
-        m.fireballSpawn = Boss.Spot(e, "FireballSpawn", 1, 2);
+        m.fireballSpawn = Point(e, "FireballSpawn", 1, 2);
         m.laserMissile = Missile("MoriatLaser", 25, 40, 3, 1);
-        m.laserMissileSpawn = Boss.Spot(e, "LaserSpawn", 2, 1);
+        m.laserMissileSpawn = Point(e, "LaserSpawn", 2, 1);
         m.lightning = Missile("MoriatLightning", 20, 30, 2, 4);
-        m.lightningSpawn = Boss.Spot(e, "LightningSpawn", 0, 1);
+        m.lightningSpawn = Point(e, "LightningSpawn", 0, 1);
         m.cloud = Build.Prefab("MoriatCloud");
         var cloud = Build.Add<MoriatCloud>(m.cloud);
         var gone = Build.Add<ObjDestroy>(m.cloud);

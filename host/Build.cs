@@ -53,9 +53,14 @@ public static class Build
     // A prefab: an object kept out of the running scene until Instantiate makes a live copy.
     public static GameObject Prefab(string name, GameObject parent = null)
     {
-        var go = Obj(name, parent);
-        Runtime.MakePrefab(go);
-        return go;
+        return Prefab(Obj(name, parent));
+    }
+
+    // An object built of several parts, made a prefab once built.
+    public static GameObject Prefab(GameObject root)
+    {
+        Runtime.MakePrefab(root);
+        return root;
     }
 
     // Fills each public field of a script that the scene leaves empty, as the editor would

@@ -12,8 +12,7 @@ public static partial class Enemies
     static void Pace(MonoBehaviour c, float speed)
     {
         var pace = new (string, float)[] { ("speed", speed), ("MinCooldownDuration", 1), ("MaxCooldownDuration", 2), ("dmgChance", 50), ("dmgTakenDuration", 0.4f), ("dmgTakenPush", 10) };
-        foreach (var (field, value) in pace)
-            if (c.GetType().GetField(field) != null) Set(c, field, value);
+        foreach (var (field, value) in pace) Boss.Try(c, field, value);
     }
 
     // Last: the kind's trophies, the assets left blank, and the wait for the hero (EnemyActive).
@@ -64,13 +63,6 @@ public static partial class Enemies
         var point = Build.Obj(parent.name + name, parent, p.x + dx, p.y + dy);
         point.transform.localRotation = Quaternion.Euler(0, turn, 0);
         return point.transform;
-    }
-
-    // A prefab that an attack spawns, made of several objects: marked a prefab once built.
-    static GameObject Prefab(GameObject root)
-    {
-        Runtime.MakePrefab(root);
-        return root;
     }
 
     // Shallow water over the ground (tagged Swamp): its surface (Obj_2) and the splash of what
@@ -147,7 +139,7 @@ public static partial class Enemies
         end.enabled = false;
         var clip = AnimClip(m, "", burst, 0.1f, 0.5f);
         clip.animator = hm.missile.GetComponent<Animator>();
-        c.missile = Prefab(m);
+        c.missile = Build.Prefab(m);
         Agr<HornetAgr>(l, e, 30, 16);
         return Done(l, e, c, 30);
     }
@@ -172,7 +164,7 @@ public static partial class Enemies
         var end = Build.Add<ObjDestroy>(thorn);
         end.timeToDestroy = 1;
         end.TimerOn = true;
-        c.thorn = Prefab(thorn);
+        c.thorn = Build.Prefab(thorn);
         c.thornSpawn_1 = Point(e, "ThornSpawn1", 4, -1);
         c.thornSpawn_2 = Point(e, "ThornSpawn2", 7, -1);
         c.thornSpawn_3 = Point(e, "ThornSpawn3", 10, -1);
@@ -239,7 +231,7 @@ public static partial class Enemies
         var end = Build.Add<ObjDestroy>(shard);
         end.timeToDestroy = 4;
         end.TimerOn = true;
-        c.attack_1_missile = Prefab(shard);
+        c.attack_1_missile = Build.Prefab(shard);
         c.miss_1_SpawnR = Point(e, "SpawnR", 2, 0);
         c.miss_1_SpawnL = Point(e, "SpawnL", -2, 0);
         // Attack 2: four rifts around the hero, each looking at the hero, that shoot a bolt
@@ -256,7 +248,7 @@ public static partial class Enemies
         riftEnd.timeToDestroy = 1.5f;
         riftEnd.TimerOn = true;
         AnimClip(rift, "", null, 0, 0, "MISSILE", 0.5f, "STOPLOOKAT", 0.5f);
-        c.attack_2_missile = Prefab(rift);
+        c.attack_2_missile = Build.Prefab(rift);
         AnimClip(e, "Attack_1", null, 0, 0, "attack_1_MISSILES", 1.0f);
         AnimClip(e, "Attack_2", null, 0, 0, "MISSILE_1", 1.0f, "MISSILE_2", 1.5f, "MISSILE_3", 2.0f, "MISSILE_4", 2.5f);
         Agr<iceFearAgr>(l, e, 40, 24);
@@ -298,10 +290,10 @@ public static partial class Enemies
         var end = Build.Add<ObjDestroy>(groundSpike);
         end.timeToDestroy = 1;
         end.TimerOn = true;
-        fly.Spike = Prefab(groundSpike);
+        fly.Spike = Build.Prefab(groundSpike);
         fly.iceEffect = Effect("IceSpiritIceEffect", 0.5f);
         Build.FillAssets(fly);
-        c.Spike_2 = Prefab(icicle);
+        c.Spike_2 = Build.Prefab(icicle);
         c.lookAtObj = Point(e, "LookAt", 0, -1);
         Build.Add<LinkToObjects>(c.lookAtObj.gameObject).Obj_1 = Point(c.lookAtObj.gameObject, "Aim", 0, 0, -90).gameObject;
         AnimClip(e, "Attack_1", null, 0, 0, "INSTSPIKE_Right", 0.8f, "INSTSPIKE_Left", 0.9f, "INSTSPIKE_Right", 1.4f, "INSTSPIKE_Left", 1.5f);

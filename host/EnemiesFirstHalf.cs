@@ -25,7 +25,7 @@ public static partial class Enemies
         var end = Build.Add<ObjDestroy>(volley);
         end.timeToDestroy = 2;
         end.TimerOn = true;
-        c.arrow_2 = Prefab(volley);
+        c.arrow_2 = Build.Prefab(volley);
         AnimClip(e, "Attack_1", null, 0, 0, "STRINGSOUND", 0.4f, "ATTACK_1_SHOT", 1.0f, "BACKJUMPAFT", 1.6f);
         AnimClip(e, "Attack_2", null, 0, 0, "STRINGSOUND", 0.4f, "ATTACK_2_SHOT", 1.0f);
         Agr<ArcherAgr>(l, e, 40, 8);
@@ -201,7 +201,7 @@ public static partial class Enemies
         var sound = Build.Obj("ExperShellSound", shell);
         Build.FillAssets(Build.Add<groundSound>(sound));
         Build.Add<LinkToObjects>(shell).Obj_1 = sound;
-        c.missile = Prefab(shell);
+        c.missile = Build.Prefab(shell);
         c.missileSpawn = Point(e, "ShellSpawn", 1, 0.3f);
         AnimClip(e, "Attack_1", claws, 0.6f, 1.2f, "PUSH_1", 0.6f, "WHOOSHSOUND", 0.6f);
         AnimClip(e, "Attack_2", null, 0, 0, "PUSH_2", 0.5f, "MISS_SPAWN_2", 1.0f);
@@ -292,7 +292,7 @@ public static partial class Enemies
         var end = Build.Add<ObjDestroy>(spikes);
         end.timeToDestroy = 3.5f;
         end.TimerOn = true;
-        c.SpikeObj = Prefab(spikes);
+        c.SpikeObj = Build.Prefab(spikes);
         var claws = Blow(l, e, "Claws", 18, 3, 2);
         AnimClip(e, "Attack_1", claws, 0.6f, 1.0f, "PUSH_1", 0.6f, "WHOOSHSOUND", 0.6f, "STOPVELOCITY", 1.1f, "BACKJUMPAFT", 1.9f);
         AnimClip(e, "Attack_2", claws, 0.5f, 1.8f, "PUSH_2", 0.5f, "PUSH_2", 1.2f, "STOPVELOCITY", 1.8f);

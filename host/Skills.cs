@@ -18,17 +18,17 @@ public partial class Location
 
         // sword: fireballs, a slam that leaves a fire on the ground, a fire typhoon; lightning
         // bolts, a lightning slam, a cloud that strikes down
-        magic.FireballSkill_1 = Prefab(Missile("FireballSkill_1", SpellDamage.DamageType.Fire, 30, SpellDamage.MissileType.destroy, 2));
+        magic.FireballSkill_1 = Build.Prefab(Missile("FireballSkill_1", SpellDamage.DamageType.Fire, 30, SpellDamage.MissileType.destroy, 2));
         magic.FireballSkill_2 = Slam("FireballSkill_2", SpellDamage.DamageType.Fire);
         var typhoon = Build.Add<FireTyphoon>(magic.fireTyphoon = Build.Obj("fireTyphoon"));
         typhoon.speed = 8;
         typhoon.spawnCycle = 0.25f;
-        typhoon.fireball = Prefab(Missile("TyphoonFireball", SpellDamage.DamageType.Fire, 30, SpellDamage.MissileType.destroy, 1.5f));
+        typhoon.fireball = Build.Prefab(Missile("TyphoonFireball", SpellDamage.DamageType.Fire, 30, SpellDamage.MissileType.destroy, 1.5f));
         typhoon.spawnSound = new AudioClip("fireTyphoonSpawn");
-        Prefab(magic.fireTyphoon);
+        Build.Prefab(magic.fireTyphoon);
         magic.swordLight_1 = Missile("swordLight_1", SpellDamage.DamageType.Lightning, 0, SpellDamage.MissileType.destroy, 2);
         Build.Add<Rigidbody2D>(magic.swordLight_1).gravityScale = 10;
-        Prefab(magic.swordLight_1);
+        Build.Prefab(magic.swordLight_1);
         magic.swordLightSkill_2 = Slam("swordLightSkill_2", SpellDamage.DamageType.Lightning);
         magic.swordLight_3 = Spawner("swordLight_3", Missile("swordLight_3 bolt", SpellDamage.DamageType.Lightning, 40, SpellDamage.MissileType.none, 0.5f));
 
@@ -37,7 +37,7 @@ public partial class Location
         Build.Add<ObjectMove>(magic.hamIce_1).speedX = 25;
         Timed(magic.hamIce_1, 1);
         Build.Add<LinkToObjects>(magic.hamIce_1).Obj_1 = Child(Missile("hamIce_1 split", SpellDamage.DamageType.Ice, 0, SpellDamage.MissileType.none, 0), magic.hamIce_1, 0, 0);
-        Prefab(magic.hamIce_1);
+        Build.Prefab(magic.hamIce_1);
         magic.hamIce_2 = Ring("hamIce_2", SpellDamage.DamageType.Ice, 1);
         magic.hamIce_3 = Spawner("hamIce_3", Missile("hamIce_3 icicle", SpellDamage.DamageType.Ice, 50, SpellDamage.MissileType.destroy, 2));
 
@@ -50,7 +50,7 @@ public partial class Location
         fan.Obj_2 = Child(Missile("dagLight_1 dagger", SpellDamage.DamageType.Lightning, 30, SpellDamage.MissileType.destroy, 0), magic.dagLight_1, 0, 0, 5);
         fan.Obj_3 = Child(Missile("dagLight_1 dagger", SpellDamage.DamageType.Lightning, 30, SpellDamage.MissileType.destroy, 0), magic.dagLight_1, 0, 0, -5);
         fan.Obj_4 = Child(Missile("dagLight_1 dagger", SpellDamage.DamageType.Lightning, 30, SpellDamage.MissileType.destroy, 0), magic.dagLight_1, 0, 0, 10);
-        Prefab(magic.dagLight_1);
+        Build.Prefab(magic.dagLight_1);
         magic.dagLight_2 = Build.Obj("dagLight_2");
         Build.Box(magic.dagLight_2, 0.5f, 0.5f, true);
         Build.Add<Rigidbody2D>(magic.dagLight_2).gravityScale = 10;
@@ -58,27 +58,27 @@ public partial class Location
         var trap = Build.Add<iceDagSkill_2>(magic.dagLight_2);
         trap.iceTrap = Missile("dagLight_2 trap", SpellDamage.DamageType.Lightning, 0, SpellDamage.MissileType.none, 2);
         Build.Box(trap.iceTrap, 3, 1, true);
-        Prefab(trap.iceTrap);
+        Build.Prefab(trap.iceTrap);
         trap.instSound = new AudioClip("dagLight_2Trap");
-        Prefab(magic.dagLight_2);
+        Build.Prefab(magic.dagLight_2);
         magic.dagLight_3 = Ring("dagLight_3", SpellDamage.DamageType.Lightning, 6);
 
         // spear: a wall of fire ahead, a rain of fireballs; chain lightning ahead, lightning
         // around the hero, a storm that goes with him
         magic.spearFire_2 = Missile("spearFire_2", SpellDamage.DamageType.Fire, 0, SpellDamage.MissileType.none, 1);
         magic.spearFire_2.GetComponent<BoxCollider2D>().size = new Vector2(20, 3);
-        Prefab(magic.spearFire_2);
+        Build.Prefab(magic.spearFire_2);
         var rain = Build.Add<fireSpear_3>(magic.spearFire_3 = Build.Obj("spearFire_3"));
         rain.spawnCycle = 0.05f;
-        rain.fireball = Prefab(Missile("spearFire_3 fireball", SpellDamage.DamageType.Fire, 40, SpellDamage.MissileType.destroy, 2));
+        rain.fireball = Build.Prefab(Missile("spearFire_3 fireball", SpellDamage.DamageType.Fire, 40, SpellDamage.MissileType.destroy, 2));
         rain.spawnSound = new AudioClip("spearFire_3Spawn");
-        Prefab(magic.spearFire_3);
+        Build.Prefab(magic.spearFire_3);
         magic.spearLight_1 = Missile("spearLight_1", SpellDamage.DamageType.Lightning, 0, SpellDamage.MissileType.none, 1.2f);
         var chain = Build.Add<LinkToObjects>(magic.spearLight_1);
         chain.Obj_1 = Child(Missile("spearLight_1 link", SpellDamage.DamageType.Lightning, 0, SpellDamage.MissileType.none, 0), magic.spearLight_1, 3, 0);
         chain.Obj_2 = Child(Missile("spearLight_1 link", SpellDamage.DamageType.Lightning, 0, SpellDamage.MissileType.none, 0), magic.spearLight_1, 6, 0);
         chain.Obj_3 = Child(Missile("spearLight_1 link", SpellDamage.DamageType.Lightning, 0, SpellDamage.MissileType.none, 0), magic.spearLight_1, 9, 0);
-        Prefab(magic.spearLight_1);
+        Build.Prefab(magic.spearLight_1);
         magic.spearLight_2 = Aura("spearLight_2", 1.5f);
         magic.spearLight_3 = Aura("spearLight_3", 3);
 
@@ -124,12 +124,6 @@ public partial class Location
         return go;
     }
 
-    static GameObject Prefab(GameObject go)
-    {
-        Runtime.MakePrefab(go);
-        return go;
-    }
-
     // A slam: flies until it meets the ground and leaves a burning (or charged) patch there.
     static GameObject Slam(string name, SpellDamage.DamageType damageType)
     {
@@ -140,9 +134,9 @@ public partial class Location
         s.speed = 30;
         s.Bonefire = Missile(name + " bonefire", damageType, 0, SpellDamage.MissileType.none, 2);
         s.Bonefire.GetComponent<BoxCollider2D>().size = new Vector2(4, 2);
-        Prefab(s.Bonefire);
+        Build.Prefab(s.Bonefire);
         s.DestroySound = new AudioClip(name + "Destroy");
-        return Prefab(go);
+        return Build.Prefab(go);
     }
 
     // A spawner that goes along and drops its missiles straight down.
@@ -153,9 +147,9 @@ public partial class Location
         s.speed = 10;
         s.spawnCycle = 0.1f;
         s.maxNumber = 10;
-        s.thorn = Prefab(thorn);
+        s.thorn = Build.Prefab(thorn);
         s.spawnSound = new AudioClip(name + "Spawn");
-        return Prefab(go);
+        return Build.Prefab(go);
     }
 
     // Missiles turning round the hero: HeroMagic keeps the ring on him.
@@ -172,7 +166,7 @@ public partial class Location
             GameObject m = Child(Missile(name + " orb", damageType, 0, SpellDamage.MissileType.none, 0), go, 4 * Mathf.Cos(a), 4 * Mathf.Sin(a));
             typeof(LinkToObjects).GetField(fields[i]).SetValue(link, m);
         }
-        return Prefab(go);
+        return Build.Prefab(go);
     }
 
     // Lightning all round the hero.
@@ -180,6 +174,6 @@ public partial class Location
     {
         GameObject go = Missile(name, SpellDamage.DamageType.Lightning, 0, SpellDamage.MissileType.none, life);
         go.GetComponent<BoxCollider2D>().size = new Vector2(12, 4);
-        return Prefab(go);
+        return Build.Prefab(go);
     }
 }

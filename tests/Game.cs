@@ -21,6 +21,34 @@ public static class Game
         Runtime.Load(scene);
     }
 
+    // Runs frames until `done` holds, for at most that many seconds; says whether it held.
+    public static bool Until(Func<bool> done, float seconds)
+    {
+        for (int i = 0; i < seconds / Runtime.Step; i++)
+        {
+            if (done()) return true;
+            Program.Run(1);
+        }
+        return done();
+    }
+
+    // The active object of that name.
+    public static GameObject Shown(string name)
+    {
+        foreach (GameObject o in Runtime.Objects)
+            if (o.name == name && o.activeInHierarchy) return o;
+        return null;
+    }
+
+    // Runs a case under a system language (the LANG that Application.systemLanguage reads).
+    public static void Language(string lang, Action run)
+    {
+        string was = Environment.GetEnvironmentVariable("LANG");
+        Environment.SetEnvironmentVariable("LANG", lang);
+        try { run(); }
+        finally { Environment.SetEnvironmentVariable("LANG", was); }
+    }
+
     // The first location after one frame, on fresh prefs.
     public static Location Location()
     {

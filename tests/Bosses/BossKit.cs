@@ -80,7 +80,7 @@ public class Fight
     {
         var dialogue = Find(boss.name + "Dialogue");
         Input.SetKey(KeyCode.RightArrow, true);
-        Assert.True(EnemyKit.Until(() => dialogue.activeSelf, 3));
+        Assert.True(Game.Until(() => dialogue.activeSelf, 3));
         Input.SetKey(KeyCode.RightArrow, false);
         Assert.True(Program.Click(boss.name + "Fight"));
     }
@@ -96,11 +96,11 @@ public class Fight
     // standing `range` in front of it: the health lost.
     public float Hurt(float range, Action clip)
     {
-        EnemyKit.Until(() => !l.controller.damageTaken && !l.controller.damageTakenCD, 3);
+        Game.Until(() => !l.controller.damageTaken && !l.controller.damageTakenCD, 3);
         Front(range);
         float health = l.stats.health;
         clip();
-        EnemyKit.Until(() => l.stats.health < health, 0.3f);
+        Game.Until(() => l.stats.health < health, 0.3f);
         return health - l.stats.health;
     }
 
@@ -116,7 +116,7 @@ public class Fight
             EnemyKit.Face(l, target);
             Program.Press(KeyCode.G);
             blows++;
-            EnemyKit.Until(() => done() || !hero.attack && !hero.cooldownAttackBool && !hero.damageTakenCD, 3);
+            Game.Until(() => done() || !hero.attack && !hero.cooldownAttackBool && !hero.damageTakenCD, 3);
         }
         return blows;
     }

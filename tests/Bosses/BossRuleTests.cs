@@ -52,7 +52,7 @@ public class BossRuleTests
         f.Agr();
         foreach (float part in new[] { 0.51f, 0.5f })
         {
-            Assert.True(EnemyKit.Until(() => EnemyKit.Field<bool>(f.boss, "cooldown"), 10));
+            Assert.True(Game.Until(() => EnemyKit.Field<bool>(f.boss, "cooldown"), 10));
             f.stats.health = f.stats.maxHealth * part;
             Program.Run(1);
             Assert.Equal(part <= 0.5f, f.Anim("Stage_2"));
@@ -75,17 +75,17 @@ public class BossRuleTests
         var f = new Fight(Enemies.Geldar);
         var g = f.Cont<GeldarCont>();
         f.Begin();
-        Assert.True(EnemyKit.Until(() => g.cooldown, 2.5f));
+        Assert.True(Game.Until(() => g.cooldown, 2.5f));
         Assert.Equal(800, f.stats.maxHealth);
         f.Kill();
         Assert.True(f.Anim("Dead") && !g.cooldown && !g.healthBarObj_1.activeSelf);
         Assert.Equal(0, f.l.stats.kills);
-        Assert.True(EnemyKit.Until(() => g.healthBarObj_2.activeSelf, 3));
+        Assert.True(Game.Until(() => g.healthBarObj_2.activeSelf, 3));
         Assert.Equal(800, f.stats.health);
         Assert.True(f.stats.currentHealthBar == g.healthBarObj_2);
         Assert.Equal(110, f.stats.HAMMER_damage);
         f.Kill();
-        Assert.True(EnemyKit.Until(() => f.stats.ghost, 3));
+        Assert.True(Game.Until(() => f.stats.ghost, 3));
         Assert.True(g.healthBarObj_3.activeSelf);
         Assert.Equal(150, f.Shot(Type.Ice));
         EnemyKit.Arm(f.l, Equipment.weapType.Sword);
@@ -112,7 +112,7 @@ public class BossRuleTests
         Assert.False(i.cast);
         Assert.Equal(4 * 30, 300 - f.stats.health);
         Assert.True(f.Anim("DmgTaken") && !i.deadZ.activeSelf && !i.castObj.GetComponent<Animator>().GetBool("On"));
-        Assert.True(EnemyKit.Until(() => i.cast, 1.1f));
+        Assert.True(Game.Until(() => i.cast, 1.1f));
         f.Kill();
         Assert.False(i.fireMissileSpawner.activeSelf);
         Program.Wait(1.1f);
@@ -143,7 +143,7 @@ public class BossRuleTests
         Assert.Equal(3, f.Blows(g.GolemMage, () => g.GolemMage.transform.position = new Vector3(Fight.X - 10, 1.5f, 0), () => g.stag, 5));
         Assert.True(g.stag && g.GolemMage.GetComponent<Animator>().GetBool("Attack_Stagger"));
         Assert.Equal(mage.health, f.stats.health);
-        Assert.True(EnemyKit.Until(() => g.cooldown && !g.stag, 3));
+        Assert.True(Game.Until(() => g.cooldown && !g.stag, 3));
         Assert.Empty(Runtime.errors);
     }
 

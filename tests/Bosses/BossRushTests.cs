@@ -15,15 +15,15 @@ public class BossRushTests
     static void Beat(Location l, GameObject boss)
     {
         var c = EnemyKit.Cont(boss);
-        Assert.True(EnemyKit.Until(() => EnemyKit.Agr(boss) && boss.GetComponent<Collider2D>().enabled, 2));
+        Assert.True(Game.Until(() => EnemyKit.Agr(boss) && boss.GetComponent<Collider2D>().enabled, 2));
         if (c is GeldarCont g)
         {
             foreach (GameObject bar in new[] { g.healthBarObj_1, g.healthBarObj_2 })
             {
-                Assert.True(EnemyKit.Until(() => bar.activeSelf, 3));
+                Assert.True(Game.Until(() => bar.activeSelf, 3));
                 EnemyKit.Kill(l, boss);
             }
-            Assert.True(EnemyKit.Until(() => g.healthBarObj_3.activeSelf, 3));
+            Assert.True(Game.Until(() => g.healthBarObj_3.activeSelf, 3));
         }
         if (c is IllusionCont)
         {
@@ -52,19 +52,19 @@ public class BossRushTests
         Assert.True(l.controller.kickDownSkill && l.controller.HighJumpSkill);
 
         Input.SetKey(KeyCode.RightArrow, true);
-        Assert.True(EnemyKit.Until(() => !br.GetComponent<BoxCollider2D>().enabled, 2));
+        Assert.True(Game.Until(() => !br.GetComponent<BoxCollider2D>().enabled, 2));
         Input.SetKey(KeyCode.RightArrow, false);
         for (int n = 1; n <= 11; n++)
         {
             GameObject arena = Arena(br, n), boss = arena.GetComponent<LinkToObjects>().Obj_1;
-            Assert.True(EnemyKit.Until(() => arena.activeSelf, 1));
+            Assert.True(Game.Until(() => arena.activeSelf, 1));
             Assert.True(n == 1 || !Arena(br, n - 1).activeSelf);
             Program.Run(2);
             Assert.True(Vector3.Distance(l.hero.transform.position, arena.GetComponent<LinkToObjects>().Obj_2.transform.position) < 3);
             Beat(l, boss);
             Assert.True(boss.GetComponent<Animator>().GetBool("Dead"), boss.name);
         }
-        Assert.True(EnemyKit.Until(() => br.EndObj.activeSelf, 1));
+        Assert.True(Game.Until(() => br.EndObj.activeSelf, 1));
         Assert.False(Arena(br, 11).activeSelf);
         Assert.Equal(0, l.stats.kills);
         Assert.Equal(5, l.items[0].GetComponent<ItemScript>().number);
@@ -76,7 +76,7 @@ public class BossRushTests
 
         var end = Fight.Find("BossRushEnd");
         Input.SetKey(KeyCode.RightArrow, true);
-        Assert.True(EnemyKit.Until(() => end.activeSelf, 3));
+        Assert.True(Game.Until(() => end.activeSelf, 3));
         Input.SetKey(KeyCode.RightArrow, false);
         Assert.Equal(0, Time.timeScale);
         Assert.False(l.canv.ControlObject.activeSelf);

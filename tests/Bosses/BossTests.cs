@@ -90,14 +90,14 @@ public class BossTests
         var g = f.Cont<GeldarCont>();
         f.Begin();
         Assert.True(f.Anim("Start") && g.stones.activeSelf);
-        Assert.True(EnemyKit.Until(() => g.cooldown, 2.5f));
+        Assert.True(Game.Until(() => g.cooldown, 2.5f));
         Assert.True(g.healthBarObj_1.activeSelf);
         Assert.Equal("GeldarMusic", f.Music);
         Assert.True(f.Hurt(3, g.SPIKE) > 0);
         Assert.Equal(120, f.Shot(Type.Fire));
         for (int stage = 1; stage <= 3; stage++)
         {
-            Assert.True(EnemyKit.Until(() => !f.Anim("Dead"), 3));
+            Assert.True(Game.Until(() => !f.Anim("Dead"), 3));
             f.Kill();
         }
         f.Dead(g);

@@ -65,23 +65,12 @@ public static class EnemyKit
         return Field<bool>(e, "agr");
     }
 
-    // Runs frames until `done` holds, for at most that many seconds; says whether it held.
-    public static bool Until(Func<bool> done, float seconds)
-    {
-        for (int i = 0; i < seconds / Runtime.Step; i++)
-        {
-            if (done()) return true;
-            Program.Run(1);
-        }
-        return done();
-    }
-
     // The hero walks towards the enemy until it aggroes (its …Agr trigger).
     public static bool WalkIn(Location l, GameObject e, float seconds = 3)
     {
         KeyCode key = e.transform.position.x > l.hero.transform.position.x ? KeyCode.RightArrow : KeyCode.LeftArrow;
         Input.SetKey(key, true);
-        bool agr = Until(() => Agr(e), seconds);
+        bool agr = Game.Until(() => Agr(e), seconds);
         Input.SetKey(key, false);
         Program.Run(1);
         return agr;
@@ -90,11 +79,7 @@ public static class EnemyKit
     // The hero puts on the first catalogue weapon of a kind (Sword, Hammer, Dagger, Spear).
     public static Equipment Arm(Location l, Equipment.weapType kind)
     {
-        int i = Array.IndexOf(Location.EquipmentKinds, kind);
-        var weapon = l.equipment[i].GetComponent<Equipment>();
-        weapon.open();
-        weapon.equip();
-        return weapon;
+        return HeroScene.Equip(l, Array.IndexOf(Location.EquipmentKinds, kind));
     }
 
     // The hero stands `range` before the enemy, facing it.
@@ -112,12 +97,12 @@ public static class EnemyKit
     public static float Strike(Location l, GameObject e)
     {
         HeroController c = l.controller;
-        Until(() => !c.attack && !c.cooldownAttackBool && !c.damageTaken && !c.damageTakenCD && !c.roll, 3);
+        Game.Until(() => !c.attack && !c.cooldownAttackBool && !c.damageTaken && !c.damageTakenCD && !c.roll, 3);
         EnemyStats es = Stats(e);
         float before = es.health;
         Face(l, e);
         Program.Press(KeyCode.G);
-        Until(() =>
+        Game.Until(() =>
         {
             if (e != null && es.health == before) Face(l, e);
             return !c.attack;

@@ -42,7 +42,7 @@ public class FirstHalfTests
 
         Assert.True(EnemyKit.WalkIn(l, e), kind + " aggroes");
         float health = l.stats.health;
-        Assert.True(EnemyKit.Until(() => l.stats.health < health, 25), kind + " hurts the hero");
+        Assert.True(Game.Until(() => l.stats.health < health, 25), kind + " hurts the hero");
 
         EnemyKit.Arm(l, Equipment.weapType.Sword);
         Assert.True(EnemyKit.Strike(l, e) > 0, kind + " takes the sword");
@@ -184,7 +184,7 @@ public class EnemyRuleTests
         Assert.True(es.stun);
         Assert.True(anim.GetBool("DmgTaken"));
         Assert.Equal(1, anim.GetFloat("dType"));
-        Assert.True(EnemyKit.Until(() => !es.stun, 2));
+        Assert.True(Game.Until(() => !es.stun, 2));
         Program.Run(1);
         Assert.False(anim.GetBool("DmgTaken"));
 
@@ -196,7 +196,7 @@ public class EnemyRuleTests
         float health = es.health;
         EnemyKit.Strike(l, e);
         Assert.True(es.bleeding);
-        Assert.True(EnemyKit.Until(() => !es.bleeding, 3));
+        Assert.True(Game.Until(() => !es.bleeding, 3));
         Assert.True(health - es.health >= l.stats.damage * 4, "the blow and the bleeding took " + (health - es.health));
 
         Equipment spear = EnemyKit.Arm(l, Equipment.weapType.Spear);
@@ -207,7 +207,7 @@ public class EnemyRuleTests
         Assert.True(es.armorReduce);
         Assert.Equal(150, es.SWORD_damage);
         Assert.Equal(150, es.FIRE_damage);
-        Assert.True(EnemyKit.Until(() => !es.armorReduce, 3));
+        Assert.True(Game.Until(() => !es.armorReduce, 3));
         Assert.Equal(100, es.SWORD_damage);
 
         es.dontStun = true;

@@ -23,8 +23,8 @@ public static class SecondHalfKit
     // Until an attack of the enemy's is over: it is back in its cooldown, and the hero stands.
     public static bool Calm(Location l, GameObject e, float seconds = 8)
     {
-        return EnemyKit.Until(() => !Is(e, "cooldown", false), seconds)
-            && EnemyKit.Until(() => !l.controller.damageTaken && !l.controller.attack && Is(e, "cooldown", true), seconds);
+        return Game.Until(() => !Is(e, "cooldown", false), seconds)
+            && Game.Until(() => !l.controller.damageTaken && !l.controller.attack && Is(e, "cooldown", true), seconds);
     }
 
     // A field of the kind's controller, where it has one (else `otherwise`).

@@ -38,7 +38,7 @@ public class SecondHalfTests
         Assert.False(SecondHalfKit.Is(e, "rotateLeft"));
 
         float health = l.stats.health;
-        Assert.True(EnemyKit.Until(() => l.stats.health < health, 12));
+        Assert.True(Game.Until(() => l.stats.health < health, 12));
         if (kind != "LghtTotem") Assert.NotEqual(x, e.transform.position.x);
 
         Assert.True(SecondHalfKit.Calm(l, e));
@@ -84,20 +84,20 @@ public class SecondHalfTests
         Location l = SecondHalfKit.Room();
         GameObject e = EnemyKit.Place(l, SecondHalfKit.Builder("Moriat"), -20, 1);
         var c = e.GetComponent<MoriatCont>();
-        Assert.True(EnemyKit.Until(() => Program.Click("MoriatFight"), 1));
+        Assert.True(Game.Until(() => Program.Click("MoriatFight"), 1));
         Assert.True(c.agr);
         Assert.Equal("BossMusic", l.cam.GetComponent<AudioSource>().clip.name);
         Assert.True(c.healthBarObj.activeSelf && c.lattice.GetComponent<Animator>().enabled && !c.trans.activeSelf);
 
         float health = l.stats.health;
-        Assert.True(EnemyKit.Until(() => l.stats.health < health, 8));
+        Assert.True(Game.Until(() => l.stats.health < health, 8));
         Assert.True(EnemyKit.Missile(l, e, SpellDamage.DamageType.Fire, 40) > 0);
 
         EnemyKit.Kill(l, e);
         Assert.True(c.GetComponent<Animator>().GetBool("Dead"));
         Assert.False(c.healthBarObj.activeSelf || c.bossRoom.activeSelf);
         Assert.True(c.trans.activeSelf);
-        Assert.True(EnemyKit.Until(() => c.afterDialogue.activeSelf, 2));
+        Assert.True(Game.Until(() => c.afterDialogue.activeSelf, 2));
         Assert.False(l.controller.ControlOn);
         Assert.Empty(Runtime.errors);
     }
@@ -118,13 +118,13 @@ public class SecondHalfTests
             : kind == "CycleBlade" ? Enemies.CycleBlade(l, -6, 1, 8)
             : Enemies.ThornSpawner(l, -10, 1, 10);
         float health = l.stats.health;
-        Assert.True(EnemyKit.Until(() => l.stats.health < health, 6));
+        Assert.True(Game.Until(() => l.stats.health < health, 6));
         if (kind == "CycleBlade")
         {
-            EnemyKit.Until(() => false, 6);
+            Game.Until(() => false, 6);
             Assert.InRange(d.transform.position.x, -14.5f, 2.5f);
         }
-        if (kind == "ThornSpawner") Assert.True(EnemyKit.Until(() => d == null, 3));
+        if (kind == "ThornSpawner") Assert.True(Game.Until(() => d == null, 3));
         Assert.Empty(Runtime.errors);
     }
 
@@ -156,14 +156,14 @@ public class SecondHalfTests
         Assert.True(a.GetBool("DmgTaken"));
         Assert.Equal(1, a.GetFloat("dType"));
         Assert.False(SecondHalfKit.Is(e, "cooldown") || SecondHalfKit.Is(e, "attack_1") || SecondHalfKit.Is(e, "attack_2"));
-        Assert.True(EnemyKit.Until(() => !a.GetBool("DmgTaken"), 1));
+        Assert.True(Game.Until(() => !a.GetBool("DmgTaken"), 1));
 
         Assert.True(SecondHalfKit.Calm(l, e));
         SecondHalfKit.Set(e, "dmgChance", 100f);
         EnemyKit.Stats(e).kickDownDmg(EnemyKit.Stats(e).maxHealth / 4);
         Assert.True(a.GetBool("DmgTaken"));
         Assert.Equal(0, a.GetFloat("dType"));
-        Assert.True(EnemyKit.Until(() => !a.GetBool("DmgTaken"), 2));
+        Assert.True(Game.Until(() => !a.GetBool("DmgTaken"), 2));
         Assert.Empty(Runtime.errors);
     }
 
@@ -200,16 +200,16 @@ public class SecondHalfTests
         Program.Run(1);
         c.cooldown = false;
         c.attack_2 = true;
-        Assert.True(EnemyKit.Until(() => SecondHalfKit.Count("HornetMissile") == 1, 1));
+        Assert.True(Game.Until(() => SecondHalfKit.Count("HornetMissile") == 1, 1));
         var m = Runtime.Objects.Single(g => g.name == "HornetMissile(Clone)").GetComponent<hornetMissile>();
         Program.Run(1);
         Vector3 target = l.stats.centerHero.position;
         Assert.Equal(target.x, m.point.position.x, 3);
         float health = l.stats.health;
-        Assert.True(EnemyKit.Until(() => m.missile.GetComponent<Animator>().enabled, 2));
+        Assert.True(Game.Until(() => m.missile.GetComponent<Animator>().enabled, 2));
         Assert.True(Vector2.Distance(m.moveObj.transform.position, target) <= 3);
         Assert.True(m.GetComponent<ObjDestroy>().enabled);
-        Assert.True(EnemyKit.Until(() => m == null, 1));
+        Assert.True(Game.Until(() => m == null, 1));
         Assert.True(l.stats.health < health);
         Assert.Empty(Runtime.errors);
     }
@@ -229,7 +229,7 @@ public class SecondHalfTests
         c.cooldown = false;
         c.attack_2 = true;
         int most = 0;
-        Assert.True(EnemyKit.Until(() => (most = System.Math.Max(most, SecondHalfKit.Count("SlugDust"))) >= 0 && !c.attack_2, 3));
+        Assert.True(Game.Until(() => (most = System.Math.Max(most, SecondHalfKit.Count("SlugDust"))) >= 0 && !c.attack_2, 3));
         Assert.Equal(clouds, most);
         Assert.Empty(Runtime.errors);
     }
@@ -244,7 +244,7 @@ public class SecondHalfTests
         Program.Run(1);
         c.INSTSPIKE();
         GameObject icicle = Runtime.Objects.Single(g => g.name == "IceSpiritIcicle(Clone)");
-        Assert.True(EnemyKit.Until(() => icicle == null, 2));
+        Assert.True(Game.Until(() => icicle == null, 2));
         GameObject spike = Runtime.Objects.Single(g => g.name == "IceSpiritGroundSpike(Clone)");
         Assert.InRange(spike.transform.position.x, -3, 3);
         Assert.Equal(1, SecondHalfKit.Count("IceSpiritIceEffect"));
@@ -280,9 +280,9 @@ public class SecondHalfTests
         for (int i = 0; i < 3; i++)
         {
             l.controller.Ice();
-            Assert.True(EnemyKit.Until(() => c.attack_1 || e.GetComponent<Animator>().GetBool("Attack_2"), 8));
+            Assert.True(Game.Until(() => c.attack_1 || e.GetComponent<Animator>().GetBool("Attack_2"), 8));
             Assert.True(c.attack_1);
-            EnemyKit.Until(() => !c.attack_1, 3);
+            Game.Until(() => !c.attack_1, 3);
         }
         Assert.Empty(Runtime.errors);
     }
@@ -301,6 +301,6 @@ public class SecondHalfTests
         Build.Add<destrMissile>(m);
         Program.Run(5);
         Assert.True(m != null);
-        Assert.True(EnemyKit.Until(() => m == null, 1));
+        Assert.True(Game.Until(() => m == null, 1));
     }
 }

@@ -34,20 +34,15 @@ public static class EquipmentKit
         Program.Press(KeyCode.Escape);
     }
 
-    static GameObject Shown(string name)
-    {
-        return Runtime.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-    }
-
     public static string Text(string name)
     {
-        GameObject g = Shown(name);
+        GameObject g = Game.Shown(name);
         return g == null ? null : g.GetComponent<Text>().text;
     }
 
     public static Button Button(string name)
     {
-        GameObject g = Shown(name);
+        GameObject g = Game.Shown(name);
         return g == null ? null : g.GetComponent<Button>();
     }
 
@@ -58,24 +53,4 @@ public static class EquipmentKit
         return new[] { s.maxHealth, s.maxStamina, s.damage, s.runes, s.armor, s.mag };
     }
 
-    // LANG set until disposed.
-    public static IDisposable Language(string lang)
-    {
-        return new Lang(lang);
-    }
-
-    class Lang : IDisposable
-    {
-        readonly string old = Environment.GetEnvironmentVariable("LANG");
-
-        public Lang(string lang)
-        {
-            Environment.SetEnvironmentVariable("LANG", lang);
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("LANG", old);
-        }
-    }
 }

@@ -368,7 +368,7 @@ public class EquipmentTests
     [InlineData("en_GB.UTF-8", "Sword 1", "Not equipped", "Sword 1. Damage: 10", "Rune shards 1 psc. (0)")]
     public void TextsFollowTheSystemLanguage(string lang, string sword, string empty, string info, string price)
     {
-        using (Language(lang))
+        Game.Language(lang, () =>
         {
             Location l = Game.Location();
             Program.Hold(KeyCode.RightArrow, 0.6f);
@@ -387,7 +387,7 @@ public class EquipmentTests
             Program.Click("FireSwordRuneUpg");
             Assert.Equal(price, Text("UpgShards"));
             Assert.Empty(Runtime.errors);
-        }
+        });
     }
 
     [Fact]

@@ -118,7 +118,7 @@ public class LanguageTests
     [InlineData("de_DE.UTF-8", false)]
     public void RussianForRussianUkrainianAndBelarusianEnglishOtherwise(string lang, bool russian)
     {
-        StoryScene.Language(lang, () =>
+        Game.Language(lang, () =>
         {
             Game.Fresh();
             PlayerPrefs.SetInt("sceneNumber", 3);

@@ -21,21 +21,11 @@ public static class StoryScene
         return Load(add);
     }
 
-    // Runs a case under a system language (the LANG that Application.systemLanguage reads).
-    public static void Language(string lang, Action run)
-    {
-        string was = Environment.GetEnvironmentVariable("LANG");
-        Environment.SetEnvironmentVariable("LANG", lang);
-        try { run(); }
-        finally { Environment.SetEnvironmentVariable("LANG", was); }
-    }
-
     // The text of the active object of that name.
     public static Text Text(string name)
     {
-        foreach (GameObject o in Runtime.Objects)
-            if (o.name == name && o.activeInHierarchy) return o.GetComponent<Text>();
-        return null;
+        GameObject o = Game.Shown(name);
+        return o == null ? null : o.GetComponent<Text>();
     }
 
     // Walks the hero right (or left) for a while.

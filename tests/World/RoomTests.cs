@@ -56,7 +56,7 @@ public class RoomTests
         Assert.Equal(0, PlayerPrefs.GetInt("sceneNumber"));
         Assert.Equal(1, PlayerPrefs.GetInt("OpenLoc0"));
         Assert.Equal(Scenes.FirstLocation, Runtime.sceneIndex);
-        Assert.True(WorldKit.Until(() => Runtime.sceneIndex == Scenes.Menu, 1));
+        Assert.True(Game.Until(() => Runtime.sceneIndex == Scenes.Menu, 1));
 
         Game.Load(Scenes.FirstLocation);
         Program.Run(1);
@@ -106,7 +106,7 @@ public class RoomTests
         Assert.True(Program.Click("Location1"));
         Assert.False(l.teleportMenu.activeSelf);
         Assert.True(l.controller.UnDead && l.savePoint.confirmSave.activeSelf);
-        Assert.True(WorldKit.Until(() => Location.current != l, 1));
+        Assert.True(Game.Until(() => Location.current != l, 1));
 
         l = Location.current;
         Program.Run(1);

@@ -44,15 +44,4 @@ public static class WorldKit
         Program.Run(1);
         return Location.current;
     }
-
-    // Runs frames until `done` holds, for at most that many seconds.
-    public static bool Until(Func<bool> done, float seconds)
-    {
-        for (int i = 0; i < seconds / Runtime.Step; i++)
-        {
-            if (done()) return true;
-            Program.Run(1);
-        }
-        return done();
-    }
 }

@@ -154,7 +154,7 @@ public class WorldTests
         Assert.False(l.stats.bleeding);
 
         l.stats.debuff(3, 30, 0.01f);
-        Assert.True(WorldKit.Until(() => pool.isOpen, 1));
+        Assert.True(Game.Until(() => pool.isOpen, 1));
         Assert.True(pool.GetComponent<Animator>().GetBool("Open"));
         pool.ActiveBox();
         Assert.True(pool.box.GetComponent<BoxCollider2D>().enabled);
@@ -230,10 +230,10 @@ public class WorldTests
         Assert.False(l.controller.ControlOn);
         Assert.False(l.controller.camFollow);
         Assert.False(l.canv.ControlObject.activeSelf);
-        Assert.True(WorldKit.Until(() => l.controller.camFollowObject.transform.position == stone.stonePlatform.transform.position, 1));
+        Assert.True(Game.Until(() => l.controller.camFollowObject.transform.position == stone.stonePlatform.transform.position, 1));
         stone.StrongShake();
         Assert.True(l.cam.GetComponent<Animator>().GetBool("Shake"));
-        Assert.True(WorldKit.Until(() => l.controller.ControlOn, 10));
+        Assert.True(Game.Until(() => l.controller.ControlOn, 10));
         Assert.True(l.controller.camFollow && l.canv.ControlObject.activeSelf);
         Assert.Empty(Runtime.errors);
     }
@@ -258,7 +258,7 @@ public class WorldTests
         Assert.True(b.GetComponent<Animator>().enabled);
         Assert.False(l.blackBack.GetComponent<Animator>().GetBool("On"));
         Assert.Equal(40, l.cam.transform.position.x, 1);
-        Assert.True(WorldKit.Until(() => l.controller.ControlOn, 6));
+        Assert.True(Game.Until(() => l.controller.ControlOn, 6));
         Assert.True(l.controller.camFollowX && l.canv.ControlObject.activeSelf);
         Assert.Equal(l.hero.transform.position.x, l.cam.transform.position.x, 0);
         Assert.Empty(Runtime.errors);
@@ -269,8 +269,8 @@ public class WorldTests
     {
         Location l = Game.Location();
         l.hero.transform.position = new Vector3(-230, 1, 0);
-        Assert.True(WorldKit.Until(() => l.controller.Dead, 3));
-        Assert.True(WorldKit.Until(() => l.canv.gameOverObj.activeSelf, 2));
+        Assert.True(Game.Until(() => l.controller.Dead, 3));
+        Assert.True(Game.Until(() => l.canv.gameOverObj.activeSelf, 2));
         Assert.Empty(Runtime.errors);
     }
 
@@ -312,7 +312,7 @@ public class WorldTests
         s.numberLimit = limit;
         s.limitTime = !byNumber;
         s.TimeLimit = limit;
-        Assert.True(WorldKit.Until(() => g == null, 1.2f));
+        Assert.True(Game.Until(() => g == null, 1.2f));
         Assert.Equal(thorns, Runtime.Objects.Count(o => o.name == "Thorn(Clone)"));
         Assert.Empty(Runtime.errors);
     }
