@@ -36,14 +36,19 @@ public static partial class Enemies
     }
 
     // A missile, dust cloud or spike that an attack spawns: a prefab tagged EnemyDamage with a
-    // trigger box, flying on with ObjectMove when it has a speed, gone after `life` seconds.
+    // trigger box, flying on with ObjectMove (on a kinematic body) when it has a speed, gone after
+    // `life` seconds.
     public static GameObject Missile(string name, float damage, float speed, float w, float h, float life = 3)
     {
         var m = Build.Prefab(name);
         m.tag = "EnemyDamage";
         Build.Box(m, w, h, true);
         Hurt(m, damage);
-        if (speed != 0) Build.Add<ObjectMove>(m).speedX = speed;
+        if (speed != 0)
+        {
+            Build.Add<ObjectMove>(m).speedX = speed;
+            Build.Add<Rigidbody2D>(m).bodyType = RigidbodyType2D.Kinematic; // it meets the ground
+        }
         var end = Build.Add<ObjDestroy>(m);
         end.timeToDestroy = life;
         end.TimerOn = true;

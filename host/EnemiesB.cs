@@ -278,6 +278,7 @@ public static partial class Enemies
         c.Spike.AddComponent<Rigidbody2D>().gravityScale = 5;
         var icicle = Build.Obj("IceSpiritIcicle");
         Build.Box(icicle, 1, 1, true);
+        Build.Add<Rigidbody2D>(icicle).bodyType = RigidbodyType2D.Kinematic;
         var fly = Build.Add<IceSpiritSpike>(icicle);
         fly.speed = 30;
         var groundSpike = Build.Obj("IceSpiritGroundSpike");
@@ -635,6 +636,7 @@ public static partial class Enemies
     {
         var t = Build.Obj("ThornSpawner", l.roomObjects, x, y);
         Build.Box(t, 1, 1, true);
+        Build.Add<Rigidbody2D>(t).bodyType = RigidbodyType2D.Kinematic;
         var s = Build.Add<ThornSpawner>(t);
         s.hero = l.hero;
         s.thorn = Missile("Thorn", 10, 0, 1, 2, 1.5f);

@@ -33,6 +33,7 @@ public partial class Location
         controller.PistolBullet = Build.Prefab("PistolBullet");
         controller.PistolBullet.tag = "Missile";
         Build.Box(controller.PistolBullet, 0.5f, 0.2f, true);
+        Build.Add<Rigidbody2D>(controller.PistolBullet).bodyType = RigidbodyType2D.Kinematic;
         var bullet = Build.Add<SpellDamage>(controller.PistolBullet);
         bullet.speed = 40;
         bullet.type = SpellDamage.MissileType.destroy;
@@ -43,6 +44,7 @@ public partial class Location
         controller.kickDownSplash = Build.Prefab("KickDownSplash");
         controller.kickDownSplash.tag = "Missile";
         Build.Box(controller.kickDownSplash, 6, 2, true, 0, 1);
+        Build.Add<Rigidbody2D>(controller.kickDownSplash).bodyType = RigidbodyType2D.Kinematic;
         Build.Add<SpellDamage>(controller.kickDownSplash).damageType = SpellDamage.DamageType.kickDown;
         Build.FillAssets(controller.kickDownSplash.GetComponent<SpellDamage>());
         Build.Add<EffectClip>(controller.kickDownSplash).length = 0.3f;

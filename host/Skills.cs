@@ -27,7 +27,9 @@ public partial class Location
         typhoon.spawnSound = new AudioClip("fireTyphoonSpawn");
         Build.Prefab(magic.fireTyphoon);
         magic.swordLight_1 = Missile("swordLight_1", SpellDamage.DamageType.Lightning, 0, SpellDamage.MissileType.destroy, 2);
-        Build.Add<Rigidbody2D>(magic.swordLight_1).gravityScale = 10;
+        var bolt = magic.swordLight_1.GetComponent<Rigidbody2D>();
+        bolt.bodyType = RigidbodyType2D.Dynamic;
+        bolt.gravityScale = 10;
         Build.Prefab(magic.swordLight_1);
         magic.swordLightSkill_2 = Slam("swordLightSkill_2", SpellDamage.DamageType.Lightning);
         magic.swordLight_3 = Spawner("swordLight_3", Missile("swordLight_3 bolt", SpellDamage.DamageType.Lightning, 40, SpellDamage.MissileType.none, 0.5f));
@@ -92,13 +94,15 @@ public partial class Location
         }
     }
 
-    // A missile: a trigger tagged Missile; SpellDamage flies it along its right at speed, its
+    // A missile: a trigger tagged Missile on a kinematic body (so that it meets the ground and the
+    // walls); SpellDamage flies it along its right at speed, its
     // type says whether the ground or an enemy ends it; a life above 0 ends it in time.
     static GameObject Missile(string name, SpellDamage.DamageType damageType, float speed, SpellDamage.MissileType type, float life)
     {
         var go = Build.Obj(name);
         go.tag = "Missile";
         Build.Box(go, 1, 1, true);
+        Build.Add<Rigidbody2D>(go).bodyType = RigidbodyType2D.Kinematic;
         var s = Build.Add<SpellDamage>(go);
         s.damageType = damageType;
         s.speed = speed;
@@ -129,6 +133,7 @@ public partial class Location
     {
         var go = Build.Obj(name);
         Build.Box(go, 1, 1, true);
+        Build.Add<Rigidbody2D>(go).bodyType = RigidbodyType2D.Kinematic;
         Timed(go, 3);
         var s = Build.Add<FireSwordSkill_2>(go);
         s.speed = 30;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 // Starts the game as the host does, on a fresh PlayerPrefs file, for one test.
 public static class Game
@@ -12,6 +13,10 @@ public static class Game
         Runtime.errors.Clear();
         AudioSource.played.Clear();
         UnityEngine.Random.InitState(1);
+        Input.Clear();
+        Time.timeScale = 1;
+        Advertisement.supported = Advertisement.ready = false;
+        Advertisement.shown = 0;
     }
 
     // Loads a scene as the host does; prefs already set are kept.

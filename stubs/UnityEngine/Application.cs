@@ -23,6 +23,7 @@ namespace UnityEngine
                 if (lang.StartsWith("ru")) return SystemLanguage.Russian;
                 if (lang.StartsWith("uk")) return SystemLanguage.Ukrainian;
                 if (lang.StartsWith("be")) return SystemLanguage.Belarusian;
+                if (lang.StartsWith("cs")) return SystemLanguage.Czech;
                 return SystemLanguage.English;
             }
         }

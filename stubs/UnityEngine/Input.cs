@@ -37,6 +37,7 @@ namespace UnityEngine
             up.Clear();
         }
 
+        // Keys are kept over a scene load, as in Unity; a test lets them all go before it starts.
         internal static void Clear()
         {
             held.Clear();

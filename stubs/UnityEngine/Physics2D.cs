@@ -177,7 +177,8 @@ namespace UnityEngine
                 for (int j = i + 1; j < n; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject
+                    // Unity reports a trigger only where a body is on at least one side, never within one body.
+                    if ((a.isTrigger || b.isTrigger) && (bodyOf[a] != null || bodyOf[b] != null) && bodyOf[a] != bodyOf[b]
                         && Math.Abs(center[i].x - center[j].x) <= half[i].x + half[j].x + 1e-4f
                         && Math.Abs(center[i].y - center[j].y) <= half[i].y + half[j].y + 1e-4f) now.Add((a, b));
                 }

@@ -297,6 +297,7 @@ public class SecondHalfTests
         Build.Box(view, 20, 20, true);
         var m = Build.Obj("WolfMissile", l.roomObjects, 5, 5);
         Build.Box(m, 1, 1, true);
+        Build.Add<Rigidbody2D>(m).bodyType = RigidbodyType2D.Kinematic;
         Build.Add<ObjectMove>(m).speedX = 30;
         Build.Add<destrMissile>(m);
         Program.Run(5);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 public class AdTimerTests
@@ -35,6 +36,15 @@ public class AdTimerTests
         Assert.True(c.adIsReady);
         Assert.Equal(0, c.adTimer);
         Assert.Equal(1, PlayerPrefs.GetInt("adrdy"));
+
+        // Where the service has an ad ready, the start shows it and the timer begins again.
+        Advertisement.supported = Advertisement.ready = true;
+        c = StoryScene.Load().controller;
+        Assert.Equal(1, Advertisement.shown);
+        Assert.False(c.adIsReady);
+        PlayerPrefs.Reload();
+        Assert.Equal(0, PlayerPrefs.GetInt("adrdy"));
+        Assert.InRange(PlayerPrefs.GetFloat("adtimer"), 0, 0.05f);
         Assert.Empty(Runtime.errors);
     }
 

@@ -60,6 +60,7 @@ public class WorldTests
     {
         GameObject go = Build.Obj("Spell", l.roomObjects, x, 1);
         Build.Box(go, 1, 1, true);
+        Build.Add<Rigidbody2D>(go).bodyType = RigidbodyType2D.Kinematic;
         var s = Build.Add<SpellDamage>(go);
         s.hero = l.hero;
         s.speed = 10;
