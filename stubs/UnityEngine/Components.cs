@@ -35,7 +35,6 @@ namespace UnityEngine
         [NonSerialized] bool playing;
         public AudioClip clip;
         bool muted;
-        public bool playOnAwake = true;
 
         // Unmuting a source that plays its clip makes the clip heard again.
         public bool mute
@@ -52,11 +51,7 @@ namespace UnityEngine
         // Enabling a source that plays on awake plays its clip, as Unity does.
         internal override void OnEnabled()
         {
-            if (awoken && playOnAwake && clip != null) Play();
-        }
-
-        public void Play()
-        {
+            if (!awoken || clip == null) return;
             playing = true;
             PlayOneShot(clip);
         }

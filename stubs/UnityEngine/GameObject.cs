@@ -16,11 +16,6 @@ namespace UnityEngine
         [NonSerialized] Transform transform_;
 
         public string tag = "Untagged";
-        public int layer;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, true, typeof(Transform))
         {

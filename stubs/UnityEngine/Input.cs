@@ -44,11 +44,6 @@ namespace UnityEngine
             NextFrame();
         }
 
-        public static bool GetKey(KeyCode key)
-        {
-            return held.Contains(key);
-        }
-
         public static bool GetKeyDown(KeyCode key)
         {
             return down.Contains(key);

@@ -119,7 +119,6 @@ namespace UnityEngine
             var copy = new GameObject(source.name, false, source.transform.GetType());
             map[source] = copy;
             copy.tag = source.tag;
-            copy.layer = source.layer;
             copy.activeSelf_ = source.activeSelf;
             map[source.transform] = copy.transform;
             copy.transform.localPosition = source.transform.localPosition;
@@ -184,11 +183,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class HeaderAttribute : Attribute
     {
-        public readonly string header;
-
         public HeaderAttribute(string header)
         {
-            this.header = header;
         }
     }
 

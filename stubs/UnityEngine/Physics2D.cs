@@ -108,7 +108,7 @@ namespace UnityEngine
 
     public class Collision2D
     {
-        public Collider2D collider;
+        internal Collider2D collider;
 
         public GameObject gameObject
         {

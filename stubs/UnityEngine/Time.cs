@@ -4,7 +4,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
-        public static float time;
 
         public static float deltaTime
         {
