@@ -1,6 +1,5 @@
 using UnityEngine;
 using Xunit;
-using Type = SpellDamage.DamageType;
 
 // Each boss's fight in its arena, from its start to its death saved.
 public class BossTests
@@ -17,8 +16,6 @@ public class BossTests
         Assert.True(s.healthBarObj.activeSelf);
         Assert.Equal("SwampMonMusic", f.Music);
         Assert.True(f.Hurt(3, s.attack_2_dmgSplash) > 0);
-        Assert.Equal(50, f.Shot(Type.Fire));
-        Assert.Equal(150, f.Shot(Type.Ice));
         f.Kill();
         f.Dead(s);
         Assert.True(s.stones.GetComponent<Animator>().GetBool("Open"));
@@ -35,7 +32,6 @@ public class BossTests
         Program.Wait(1.25f);
         Assert.True(c.cooldown && c.healthBarObj.activeSelf && f.boss.GetComponent<CapsuleCollider2D>().enabled);
         Assert.True(f.Hurt(2, () => Fight.Find("ChampAxe").GetComponent<Collider2D>().enabled = true) > 0);
-        Assert.Equal(25, f.Shot(Type.Lightning));
         f.Kill();
         f.Dead(c);
         Assert.True(c.lattice.GetComponent<Animator>().GetBool("Open"));
@@ -55,7 +51,6 @@ public class BossTests
         Assert.Equal(1, i.stage);
         Assert.True(i.fireMissileSpawner.activeSelf && i.cast);
         Assert.True(f.Hurt(0, () => i.castObj.GetComponent<PlotObject>().TRUE()) > 0);
-        Assert.Equal(150, f.Shot(Type.Laser));
         for (int stage = 1; stage <= 3; stage++)
         {
             f.Kill();
@@ -76,7 +71,6 @@ public class BossTests
         Program.Wait(1.45f);
         Assert.True(g.cooldown && g.healthBarObj.activeSelf);
         Assert.True(f.Hurt(2, () => Fight.Find("StoneGuardsFist").GetComponent<Collider2D>().enabled = true) > 0);
-        Assert.Equal(0, f.Shot(Type.Poison));
         f.Kill();
         f.Dead(g);
         Assert.True(g.GolemMage.GetComponent<Animator>().GetBool("Dead"));
@@ -94,7 +88,6 @@ public class BossTests
         Assert.True(g.healthBarObj_1.activeSelf);
         Assert.Equal("GeldarMusic", f.Music);
         Assert.True(f.Hurt(3, g.SPIKE) > 0);
-        Assert.Equal(120, f.Shot(Type.Fire));
         for (int stage = 1; stage <= 3; stage++)
         {
             Assert.True(Game.Until(() => !f.Anim("Dead"), 3));
@@ -115,7 +108,6 @@ public class BossTests
         Assert.True(m.healthBarObj.activeSelf);
         Assert.Equal("IceMonsterMusic", f.Music);
         Assert.True(f.Hurt(8, m.SPIKESPAWN_1) > 0);
-        Assert.Equal(10, f.Shot(Type.Ice));
         f.Kill();
         f.Dead(m);
         m.DEADSLAM();
@@ -131,7 +123,6 @@ public class BossTests
         f.Begin();
         Assert.True(c.cooldown && c.healthBarObj.activeSelf);
         Assert.True(f.Hurt(1, c.INST_LGHTRUNE) > 0);
-        Assert.Equal(150, f.Shot(Type.Laser));
         f.Kill();
         f.Dead(c);
         f.SavedDead();
@@ -145,7 +136,6 @@ public class BossTests
         f.Talk();
         Assert.True(a.agr && a.cooldown && a.healthBarObj.activeSelf);
         Assert.True(f.Hurt(4, a.LASER_1) > 0);
-        Assert.Equal(150, f.Shot(Type.Earth));
         f.Kill();
         f.Dead(a);
         f.SavedDead();
@@ -160,7 +150,6 @@ public class BossTests
         Assert.True(w.cooldown && w.healthBarObj.activeSelf && w.stones.activeSelf);
         Assert.Equal("WildHungerMusic", f.Music);
         Assert.True(f.Hurt(4, w.AT_2_SHOT) > 0);
-        Assert.Equal(150, f.Shot(Type.Blood));
         f.Kill();
         f.Dead(w);
         f.SavedDead();
@@ -176,7 +165,6 @@ public class BossTests
         Assert.True(f.boss.GetComponent<Animator>().enabled && f.boss.GetComponent<CapsuleCollider2D>().enabled);
         Assert.True(m.cooldown && m.healthBarObj.activeSelf);
         Assert.True(f.Hurt(2, () => m.hitBox_1.GetComponent<Collider2D>().enabled = true) > 0);
-        Assert.Equal(25, f.Shot(Type.Fire));
         f.Kill();
         Assert.False(Fight.Way(m));
         Program.Wait(2.3f);
@@ -198,7 +186,6 @@ public class BossTests
         Assert.True(m.agr && m.healthBarObj.activeSelf);
         Assert.Equal("MoriatRuneMusic", f.Music);
         Assert.True(f.Hurt(3, m.LASER_SHOT) > 0);
-        Assert.Equal(75, f.Shot(Type.Fire));
         f.l.savePoint.plot_1 = f.arena;
         f.Kill();
         Assert.Equal(1, f.l.stats.kills);

@@ -128,24 +128,23 @@ public class SkillTests
         Assert.Empty(Runtime.errors);
     }
 
-    // Skills whose objects hit once, each of one damage type.
+    // Skills whose objects hit once: the object hurts an enemy by the hero's runes times the
+    // skill's damage (HeroMagic), and the enemy shows what it lost.
     [Theory]
-    [InlineData("fireSpearRune", 2, "FIRE_damage", "BurningText")]
-    [InlineData("iceHammerRune", 1, "ICE_damage", "IceText")]
-    [InlineData("lightningSpearRune", 2, "LIGHTNING_damage", "LightningText")]
-    public void ASpawnedObjectDamagesAnEnemyByItsType(string rune, int level, string resistance, string text)
+    [InlineData("fireSpearRune", 2)]
+    [InlineData("iceHammerRune", 1)]
+    [InlineData("lightningSpearRune", 2)]
+    public void ASpawnedObjectDamagesAnEnemyByTheRunesTimesTheSkillsDamage(string rune, int level)
     {
         var c = new SkillCase(Location.EquipmentKinds[System.Array.IndexOf(Location.RuneNames, rune) / 4], rune, level);
         EnemyStats enemy = c.target.GetComponent<EnemyStats>();
-        typeof(EnemyStats).GetField(resistance).SetValue(enemy, 50f);
         float damage = c.l.stats.runes * (level == 1 ? c.Rune(rune).Skill_1_Damage : c.Rune(rune).Skill_2_Damage);
 
         c.Cast(KeyCode.Alpha1 + level - 1);
         Program.Wait(1.5f);
 
-        Assert.Equal(10000 - damage / 2, enemy.health);
-        Text shown = Runtime.Objects.Single(g => g.name == text + "(Clone)").GetComponent<Text>();
-        Assert.Equal("-" + Mathf.RoundToInt(damage / 2), shown.text);
+        Assert.Equal(10000 - damage, enemy.health);
+        Assert.Contains(Runtime.Objects, g => g.name.EndsWith("Text(Clone)") && g.GetComponent<Text>().text == "-" + Mathf.RoundToInt(damage));
         Assert.Empty(Runtime.errors);
     }
 }

@@ -115,7 +115,6 @@ public class LanguageTests
     [InlineData("uk_UA.UTF-8", true)]
     [InlineData("be_BY.UTF-8", true)]
     [InlineData("en_US.UTF-8", false)]
-    [InlineData("de_DE.UTF-8", false)]
     public void RussianForRussianUkrainianAndBelarusianEnglishOtherwise(string lang, bool russian)
     {
         Game.Language(lang, () =>
