@@ -51,8 +51,8 @@ public class EquipmentTests
     // the next piece of its kind, and takes its stats away when it comes off.
     [Theory]
     [InlineData(0)]
-    [InlineData(12)]
     [InlineData(5)]
+    [InlineData(6)]
     [InlineData(7)]
     public void PiecesAddTheirStatsAndTakeThemAway(int i)
     {

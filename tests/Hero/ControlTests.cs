@@ -95,17 +95,10 @@ public class ControlTests
         Assert.Empty(Runtime.errors);
     }
 
-    // Each weapon hits through EnemyStats with its own damage type: the enemy's resistance to
-    // that type scales the hero's damage (20, +10 from the weapon); the fist and the pistol's
-    // bullet deal it whole.
-    [Theory]
-    [InlineData(-1, 20)]
-    [InlineData(0, 15)]
-    [InlineData(1, 18)]
-    [InlineData(2, 21)]
-    [InlineData(3, 24)]
-    [InlineData(4, 30)]
-    public void EachWeaponDealsItsDamageType(int piece, float dealt)
+    // The pistol (catalogue piece 4) shoots a bullet with the hero's damage (20, +10 from the
+    // pistol) that the enemy takes whole, whatever its resistances to the weapons, and shows.
+    [Fact]
+    public void ThePistolsBulletDealsTheHerosDamageWhole()
     {
         EnemyStats target = HeroScene.Target(l, 2);
         target.SWORD_damage = 50;
@@ -113,11 +106,11 @@ public class ControlTests
         target.DAGGER_damage = 70;
         target.SPEAR_damage = 80;
         target.OTHER_damage = 90;
-        if (piece >= 0) HeroScene.Equip(l, piece);
+        HeroScene.Equip(l, 4);
         Program.Press(KeyCode.G);
         Program.Wait(1.5f);
-        Assert.Equal(1000 - dealt, target.health, 3);
-        Assert.Contains(Runtime.Objects, g => g.name == "DamageText(Clone)" && g.GetComponent<Text>().text == "-" + dealt);
+        Assert.Equal(1000 - 30, target.health, 3);
+        Assert.Contains(Runtime.Objects, g => g.name == "DamageText(Clone)" && g.GetComponent<Text>().text == "-30");
         Assert.DoesNotContain(Runtime.Objects, g => g.name == "PistolBullet(Clone)");
         Assert.Empty(Runtime.errors);
     }

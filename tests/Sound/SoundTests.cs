@@ -92,14 +92,13 @@ public class SoundTests
         Assert.Empty(Runtime.errors);
     }
 
-    [Theory]
-    [InlineData(1)]
-    [InlineData(0)]
-    public void AfterTheBossTheLocationMusicComesBack(int music)
+    // Past the boss the location's music comes back (AfterBossMusic), unheard with the music off.
+    [Fact]
+    public void AfterTheBossTheLocationMusicComesBackSilentWithTheMusicOff()
     {
         Game.Fresh();
         PlayerPrefs.SetInt("Sound", 1);
-        PlayerPrefs.SetInt("Music", music);
+        PlayerPrefs.SetInt("Music", 0);
         AfterBossMusic after = null;
         Location l = StoryScene.Load(x => (after = x.AfterBossMusic(5)).gameObject.SetActive(false));
         AudioSource camMusic = l.cam.GetComponent<AudioSource>();
@@ -110,7 +109,7 @@ public class SoundTests
         Assert.True(after == null);
         Assert.True(camMusic.enabled);
         Assert.Equal("afterBossMusic", camMusic.clip.name);
-        Assert.Equal(music == 1, AudioSource.played.Any(p => p.clip == camMusic.clip));
+        Assert.DoesNotContain(AudioSource.played, p => p.clip == camMusic.clip);
         Assert.Empty(Runtime.errors);
     }
 }

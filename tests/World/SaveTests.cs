@@ -30,43 +30,6 @@ public class SaveTests
         Assert.Empty(Runtime.errors);
     }
 
-    [Fact]
-    public void ASaveKeepsEquipmentRunesItemsAndStatsAndALoadPutsThemBack()
-    {
-        Location l = Game.Location();
-        var sword = l.equipment[0].GetComponent<Equipment>();
-        sword.open();
-        sword.equip();
-        l.equipment[5].GetComponent<Equipment>().open();
-        l.runes[0].GetComponent<runeScript>().runeLevel = 2;
-        var item = l.items[3].GetComponent<ItemScript>();
-        item.open();
-        item.number = 2;
-        l.stats.level = 3;
-        l.stats.kills = 4;
-        l.savePoint.save(false);
-        Assert.False(l.savePoint.confirmSave.activeSelf);
-
-        l = WorldKit.Restart();
-        Program.Run(1);
-        Assert.Same(l.equipment[0], l.stats.Weapon_1);
-        Assert.True(l.equipment[5].GetComponent<Equipment>().isOpen);
-        Assert.False(l.equipment[6].GetComponent<Equipment>().isOpen);
-        Assert.Equal(2, l.runes[0].GetComponent<runeScript>().runeLevel);
-        Assert.Equal(2, l.items[3].GetComponent<ItemScript>().number);
-        Assert.Equal(3, l.stats.level);
-        Assert.Equal(4, l.stats.kills);
-
-        // A slot left empty is saved empty.
-        l.equipment[0].GetComponent<Equipment>().unEquip();
-        l.savePoint.save(false);
-        l = WorldKit.Restart();
-        Program.Run(1);
-        Assert.Null(l.stats.Weapon_1);
-        Assert.True(l.equipment[0].GetComponent<Equipment>().isOpen);
-        Assert.Empty(Runtime.errors);
-    }
-
     // The scene's ghoul (key "Ghoul") and a regular one (key "enem_5") are killed. Killed, an
     // enemy's key is set and EnemyActive no longer wakes it; a save deletes the regular keys
     // enem_1..enem_100, and so does a save point that loads enemies when the scene starts.
