@@ -66,22 +66,24 @@ public class ProgressionTests
         Assert.Empty(Runtime.errors);
     }
 
+    // A point raises its stat; what the hero takes of a blow (armour) or of a spell (magic) is
+    // 100 / (1 + 0.009 x) per cent: at level 2 each is 0.75 (99.33%), raised by 5 it is 5.75 (95.08%).
     [Theory]
-    [InlineData(1, "maxHealth", 8)]
-    [InlineData(2, "maxStamina", 10)]
-    [InlineData(3, "damage", 2.5f)]
-    [InlineData(4, "runes", 1)]
-    [InlineData(5, "armor", 5)]
-    [InlineData(6, "mag", 5)]
-    public void EachPointRaisesItsStat(int stat, string name, float by)
+    [InlineData(1, "maxHealth", 8, 99.33f, 99.33f)]
+    [InlineData(2, "maxStamina", 10, 99.33f, 99.33f)]
+    [InlineData(3, "damage", 2.5f, 99.33f, 99.33f)]
+    [InlineData(4, "runes", 1, 99.33f, 99.33f)]
+    [InlineData(5, "armor", 5, 95.08f, 99.33f)]
+    [InlineData(6, "mag", 5, 99.33f, 95.08f)]
+    public void EachPointRaisesItsStat(int stat, string name, float by, float armorResistance, float magResistance)
     {
         l.stats.giveExp(150);
         float before = Stat(name);
         l.stats.Increase(stat);
         Assert.Equal(before + by, Stat(name), 3);
         Assert.Equal(1, l.stats.expPoint);
-        Assert.Equal(100 - (0.009f * l.stats.armor) / (1 + 0.009f * l.stats.armor) * 100, l.stats.armorResistance, 3);
-        Assert.Equal(100 - (0.009f * l.stats.mag) / (1 + 0.009f * l.stats.mag) * 100, l.stats.magResistance, 3);
+        Assert.Equal(armorResistance, l.stats.armorResistance, 2);
+        Assert.Equal(magResistance, l.stats.magResistance, 2);
         Assert.Empty(Runtime.errors);
     }
 
