@@ -137,13 +137,11 @@ public static class EnemyKit
         Program.Run(2);
     }
 
-    // Saves at the save point, then starts the game again from the saved file: scene 1 anew.
-    public static Location SaveAndReload(Location l)
+    // Saves at the save point, then starts the game again from the saved file: scene 1 anew,
+    // what the case adds put back before its first frame.
+    public static Location SaveAndReload(Location l, Action<Location> add = null)
     {
         l.savePoint.save(false);
-        PlayerPrefs.Reload();
-        Game.Load(Scenes.FirstLocation);
-        Program.Run(1);
-        return Location.current;
+        return WorldKit.Restart(add);
     }
 }

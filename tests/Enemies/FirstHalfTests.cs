@@ -54,11 +54,14 @@ public class FirstHalfTests
         Assert.True(es.giveExp == l.stats.exp, kind + " gives " + es.giveExp + " exp, hero has " + l.stats.exp);
         Assert.True(es.bestiaryButton.interactable);
 
-        l = EnemyKit.SaveAndReload(l);
-        e = Place(l, kind);
+        // Started again, the save point that loads its enemies (loadEnemies) opens the page.
+        l = EnemyKit.SaveAndReload(l, s =>
+        {
+            s.savePoint.loadEnemies = true;
+            e = Place(s, kind);
+        });
         Program.Run(2);
         Assert.False(e.activeSelf, kind + " stays dead");
-        EnemyKit.Stats(e).enemyLoad();
         Assert.True(EnemyKit.Stats(e).bestiaryButton.interactable);
         Assert.Empty(Runtime.errors);
     }

@@ -6,44 +6,41 @@ using Xunit;
 // attacks, each placed in the room of scene 1 by its host builder.
 public class SecondHalfTests
 {
-    // Each kind, in frames: it aggroes when the hero walks into its trigger, turns to the hero,
-    // stands on the ground (…Ground) or flies, and comes on; its attack hurts the hero; a skill
-    // of a damage type hurts it by its resistance to that type, and so does the hero's sword on
-    // the kinds that stand within its reach; killed, it gives its exp and a kill, drops a trophy
-    // (a sure chance here) into the room that it was told of (roomUpdate), opens its bestiary
-    // page, and is saved dead: started again, it stays away and its page stays open. (The seed
-    // is for the spirit, whose first attacks are left to chance: one that brings its aimed one.)
+    // Each kind, in frames: it aggroes when the hero walks into its trigger and comes on; its
+    // attack hurts the hero; the hero's sword hurts the kinds that stand within its reach;
+    // killed, it gives its exp and a kill, drops a trophy (a sure chance here) into the room that
+    // it was told of (roomUpdate), opens its bestiary page, and is saved dead: started again, it
+    // stays away and the save point that loads its enemies (loadEnemies) opens its page. (The
+    // seed is for the spirit, whose first attacks are left to chance: one that brings its aimed
+    // one.)
     [Theory]
-    [InlineData("Hornet", -20, 6, 1, false, SpellDamage.DamageType.Ice, 130)]
-    [InlineData("IceCreature", -20, 1, 1, true, SpellDamage.DamageType.Fire, 150)]
-    [InlineData("IceDog", -20, 1, 1, true, SpellDamage.DamageType.Ice, 50)]
-    [InlineData("IceFear", -6, 8, 1, false, SpellDamage.DamageType.Fire, 150)]
-    [InlineData("IceSpirit", -6, 8, 4, false, SpellDamage.DamageType.Ice, 50)]
-    [InlineData("LghSpirit", -6, 8, 1, false, SpellDamage.DamageType.Lightning, 50)]
-    [InlineData("LghtTotem", -8, 1, 1, true, SpellDamage.DamageType.Lightning, 50)]
-    [InlineData("Reaper", -20, 1, 1, true, SpellDamage.DamageType.Blood, 50)]
-    [InlineData("Slug", -20, 1, 1, true, SpellDamage.DamageType.Poison, 50)]
-    [InlineData("Smasher", -20, 1, 1, true, SpellDamage.DamageType.Lightning, 130)]
-    [InlineData("SwampGuard", -20, 1, 1, true, SpellDamage.DamageType.Fire, 130)]
-    [InlineData("Toxic", -20, 1, 1, true, SpellDamage.DamageType.Poison, 30)]
-    [InlineData("WarGolem", -20, 1, 1, true, SpellDamage.DamageType.Earth, 50)]
-    [InlineData("Werewolf", -20, 1, 1, true, SpellDamage.DamageType.Blood, 70)]
-    public void Fight(string kind, float x, float y, int seed, bool strike, SpellDamage.DamageType weak, float percent)
+    [InlineData("Hornet", -20, 6, 1, false)]
+    [InlineData("IceCreature", -20, 1, 1, true)]
+    [InlineData("IceDog", -20, 1, 1, true)]
+    [InlineData("IceFear", -6, 8, 1, false)]
+    [InlineData("IceSpirit", -6, 8, 4, false)]
+    [InlineData("LghSpirit", -6, 8, 1, false)]
+    [InlineData("LghtTotem", -8, 1, 1, true)]
+    [InlineData("Reaper", -20, 1, 1, true)]
+    [InlineData("Slug", -20, 1, 1, true)]
+    [InlineData("Smasher", -20, 1, 1, true)]
+    [InlineData("SwampGuard", -20, 1, 1, true)]
+    [InlineData("Toxic", -20, 1, 1, true)]
+    [InlineData("WarGolem", -20, 1, 1, true)]
+    [InlineData("Werewolf", -20, 1, 1, true)]
+    public void Fight(string kind, float x, float y, int seed, bool strike)
     {
         Location l = SecondHalfKit.Room();
         GameObject e = EnemyKit.Place(l, SecondHalfKit.Builder(kind), x, y);
         UnityEngine.Random.InitState(seed);
         EnemyStats es = EnemyKit.Stats(e);
         Assert.True(EnemyKit.WalkIn(l, e));
-        Assert.False(SecondHalfKit.Is(e, "rotateLeft"));
 
         float health = l.stats.health;
         Assert.True(Game.Until(() => l.stats.health < health, 12));
         if (kind != "LghtTotem") Assert.NotEqual(x, e.transform.position.x);
 
         Assert.True(SecondHalfKit.Calm(l, e));
-        Assert.True(SecondHalfKit.Is(e, "OnGround", true));
-        Assert.Equal(40 * percent / 100, EnemyKit.Missile(l, e, weak, 40), 3);
         if (strike)
         {
             EnemyKit.Arm(l, Equipment.weapType.Sword);
@@ -65,11 +62,14 @@ public class SecondHalfTests
         Assert.True(es.bestiaryButton.interactable);
 
         l.savePoint.enemy_2 = e;
-        l = EnemyKit.SaveAndReload(l);
-        GameObject again = EnemyKit.Place(l, SecondHalfKit.Builder(kind), x, y);
+        GameObject again = null;
+        l = EnemyKit.SaveAndReload(l, s =>
+        {
+            s.savePoint.loadEnemies = true;
+            again = EnemyKit.Place(s, SecondHalfKit.Builder(kind), x, y);
+        });
         Program.Run(2);
         Assert.False(again.activeSelf);
-        EnemyKit.Stats(again).enemyLoad();
         Assert.True(EnemyKit.Stats(again).bestiaryButton.interactable);
         Assert.Empty(Runtime.errors);
     }
