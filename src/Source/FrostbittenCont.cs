@@ -617,7 +617,7 @@ private void dead()
     enStats.hero.GetComponent<HeroStats>().kills = enStats.hero.GetComponent<HeroStats>().kills + 1;
     enStats.bestiaryButton.GetComponent<EnemyBestiary>().IsOpen = true;
     enStats.bestiaryButton.interactable = true;
-    if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Czech)
+    if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
         {
         enStats.bestiaryButton.GetComponent<EnemyBestiary>().buttonText.text = enStats.bestiaryButton.GetComponent<EnemyBestiary>().stateText;
         }
@@ -643,7 +643,7 @@ private void dead()
             GameObject trophy = Instantiate(trophyObject_1, new Vector2(transform.position.x, transform.position.y + 4), Quaternion.identity, room.transform.parent);
             trophy.GetComponent<GetEquip>().itemScript = trophyScript_1;
             enStats.trophyText_1.GetComponent<EnemyBestiary>().IsOpen = true;
-            if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Czech)
+            if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                 enStats.trophyText_1.text = enStats.trophyText_1.GetComponent<EnemyBestiary>().stateText;
                 }
@@ -657,7 +657,7 @@ private void dead()
             GameObject trophy = Instantiate(trophyObject_2, new Vector2(transform.position.x, transform.position.y + 4), Quaternion.identity, room.transform.parent);
             trophy.GetComponent<GetEquip>().itemScript = trophyScript_2;
             enStats.trophyText_2.GetComponent<EnemyBestiary>().IsOpen = true;
-            if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Czech)
+            if (Application.systemLanguage == SystemLanguage.Russian || Application.systemLanguage == SystemLanguage.Ukrainian || Application.systemLanguage == SystemLanguage.Belarusian)
                 {
                 enStats.trophyText_2.text = enStats.trophyText_2.GetComponent<EnemyBestiary>().stateText;
                 }

@@ -147,4 +147,22 @@ public class LanguageTests
         });
         Assert.Empty(Runtime.errors);
     }
+
+    // The page that a frost-bitten one's death opens reads the same three languages as every
+    // other kind's.
+    [Theory]
+    [InlineData("be_BY.UTF-8", "Обмороженный")]
+    [InlineData("cs_CZ.UTF-8", "Frostbitten")]
+    public void AFrostbittensPageOpensInTheSystemLanguage(string lang, string text)
+    {
+        Game.Language(lang, () =>
+        {
+            Location l = EnemyKit.Scene();
+            EnemyStats es = EnemyKit.Stats(FirstHalfTests.Place(l, "Frostbitten"));
+            es.bestiaryButton.GetComponent<EnemyBestiary>().stateText = "Обмороженный";
+            EnemyKit.Kill(l, es.gameObject);
+            Assert.Equal(text, es.bestiaryButton.GetComponent<EnemyBestiary>().buttonText.text);
+        });
+        Assert.Empty(Runtime.errors);
+    }
 }
