@@ -432,7 +432,7 @@ public partial class Location
         Build.FillAssets(box);
         Build.FillAssets(box.item_1.GetComponent<GetEquip>());
         Build.FillAssets(box.item_2.GetComponent<GetEquip>());
-        if (savePoint.box_1 == null) savePoint.box_1 = itemBox;
+        Keep("box_", itemBox);
     }
 
     // Something to pick up in the room (GetEquip): an item of the catalogue, number of it.

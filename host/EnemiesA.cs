@@ -69,13 +69,13 @@ public static partial class Enemies
         Set(cont, "chanceToDrop", chance);
     }
 
-    // The enemy waits, inactive, until the hero comes into the room (EnemyActive at the room's
-    // start); one killed stays away, as its key is saved.
+    // The enemy waits, inactive, until the hero comes near (EnemyActive, a trigger that reaches 50
+    // each way from it); one killed stays away, as its key is saved.
     public static void Waking(Location l, GameObject e)
     {
         e.SetActive(false);
-        var wake = Build.Obj(e.name + "Active", l.roomObjects, 0, 1);
-        Build.Box(wake, 32, 8, true);
+        var wake = Build.Obj(e.name + "Active", l.roomObjects, e.transform.position.x, 1);
+        Build.Box(wake, 100, 8, true);
         Build.Add<EnemyActive>(wake).enemy = e;
     }
 

@@ -3,13 +3,17 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-// Scene 1, the first location, built in code in the plainest form that lets the scripts run:
-// the camera, the hero, the game canvas with its panels, the catalogue of equipment, runes and
-// items that SavePoint and Equipment index, and one room with ground, a save point, a sword to
-// pick up, a ghoul with its aggro trigger, and a way out to the menu.
+// A location, built in code in the plainest form that lets the scripts run: the camera, the
+// hero, the game canvas with its panels, the catalogue of equipment, runes and items that
+// SavePoint and Equipment index, the room and the level with a save point, and what the
+// location holds. Scene 1, the first location, has one room with ground, a save point, a sword
+// to pick up, a ghoul with its aggro trigger, and a way out to the menu; the further locations
+// (host/Locations.cs) are built on the same common parts.
 public partial class Location
 {
     public static Location current;
+
+    public int scene;
 
     public GameObject cam, hero, canvas, worldCanvas, room, roomObjects, ground, catalogue;
     public HeroController controller;
@@ -52,9 +56,10 @@ public partial class Location
         "slashObj", "fireAttack", "iceAttack", "LightningAttack", "otherAttack", "Object_1", "Object_2", "Object_3", "Object_4", "Object_5", "Object_6"
     };
 
-    public static Location Make()
+    public static Location Make(int scene = Scenes.FirstLocation)
     {
         var l = new Location();
+        l.scene = scene;
         current = l;
         l.MakeCamera();
         l.MakeHero();
@@ -62,7 +67,7 @@ public partial class Location
         l.MakeHeroParts();
         l.MakeCatalogue();
         l.MakeRoom();
-        l.MakeItemBox();
+        if (scene == Scenes.FirstLocation) l.MakeItemBox();
         l.MakeSkills();
         l.MakeStory();
         l.Finish();
@@ -190,18 +195,22 @@ public partial class Location
         stats.canvas = canvas;
     }
 
+    // The room (the enemies, remade from its template when the hero comes back in), the level
+    // (what stays) with the save point, and what the location holds.
     void MakeRoom()
     {
         room = Build.Obj("Room");
         roomObjects = Build.Obj("RoomObjects", room);
         Build.Add<LinkToObjects>(room).Obj_1 = roomObjects;
         stats.nextRoomObjects = room;
+        level = Build.Obj("Level");
 
-        ground = Build.Obj("Ground", roomObjects, 0, -1);
+        ground = Build.Obj("Ground", scene == Scenes.FirstLocation ? roomObjects : level, 0, -1);
         ground.tag = "Ground";
         Build.Box(ground, 200, 2);
 
-        var sp = Build.Obj("SavePoint", roomObjects, -10, 1);
+        float at = scene == Scenes.FirstLocation ? -10 : 5;
+        var sp = Build.Obj("SavePoint", roomObjects, at, 1);
         Build.Box(sp, 2, 3, true);
         savePoint = Build.Add<SavePoint>(sp);
         savePoint.hero = hero;
@@ -210,9 +219,14 @@ public partial class Location
         savePoint.items = items;
         savePoint.maps = new GameObject[0];
         savePoint.pointNumber = 1;
-        savePoint.sceneNumber = 1;
-        savePoint.savePosition = Build.Obj("SavePosition", sp, -10, 1).transform;
+        savePoint.sceneNumber = scene;
+        savePoint.savePosition = Build.Obj("SavePosition", sp, at, 1).transform;
         savePoint.confirmSave = Build.Ui<Image>("ConfirmSave", canvas, false).gameObject;
+        if (scene != Scenes.FirstLocation)
+        {
+            Places[scene](this);
+            return;
+        }
 
         var swordObj = Build.Obj("Sword", roomObjects, 8, 0.5f);
         Build.Box(swordObj, 1, 1, true);
@@ -223,17 +237,16 @@ public partial class Location
         ghoul = Enemies.Ghoul(this, 25, 1);
         savePoint.enemy_1 = ghoul;
 
-        exit = Build.Obj("ExitToMenu", roomObjects, 60, 1);
-        Build.Box(exit, 2, 6, true);
-        var trans = Build.Add<transLocation>(exit);
-        trans.sceneNumber = 0;
-        trans.Control = canv.ControlObject;
+        exit = Exit("ExitToMenu", roomObjects, 60, Scenes.Menu).gameObject;
+        Places[scene](this);
     }
 
     void Finish()
     {
-        foreach (var c in new Component[] { controller, magic, hero.GetComponent<StatusBarScript>(), canv, sword, exit.GetComponent<transLocation>() })
+        foreach (var c in new Component[] { controller, magic, hero.GetComponent<StatusBarScript>(), canv })
             Build.Fill(c);
+        if (sword != null) Build.Fill(sword);
+        foreach (transLocation t in exits) Build.Fill(t);
         Build.Fill(stats, Slots);
         Build.FillAssets(savePoint);
         foreach (GameObject e in equipment) Build.Fill(e.GetComponent<Equipment>(), EquipmentParts);

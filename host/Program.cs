@@ -112,6 +112,12 @@ public static class Program
             Console.WriteLine("? no active button " + name);
             return false;
         }
+        Image image = button.GetComponent<Image>();
+        if (image != null && !image.enabled)
+        {
+            Console.WriteLine("? button " + name + " is not shown");
+            return false;
+        }
         if (!button.interactable)
         {
             Console.WriteLine("button " + name + " is not interactable");

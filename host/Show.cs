@@ -48,7 +48,7 @@ public static class Show
             string agr = cont != null ? " agr " + cont.GetType().GetField("agr").GetValue(cont) : "";
             s.AppendLine("enemy " + kind + " at (" + F(g.transform.position.x) + ", " + F(g.transform.position.y) + ") health " + F(es.health) + agr + (es.health <= 0 ? " dead" : ""));
         }
-        var buttons = shown.Where(g => g.GetComponent<Button>() != null).Select(g => g.name + (g.GetComponent<Button>().interactable ? "" : "(off)"));
+        var buttons = shown.Where(g => g.GetComponent<Button>() != null && (g.GetComponent<Image>() == null || g.GetComponent<Image>().enabled)).Select(g => g.name + (g.GetComponent<Button>().interactable ? "" : "(off)"));
         s.AppendLine("buttons: " + string.Join(" ", buttons));
         foreach (GameObject g in shown)
         {

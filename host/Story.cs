@@ -92,13 +92,7 @@ public partial class Location
     {
         var p = Build.Add<PlotObject>(o);
         p.plotName = plotName;
-        for (int i = 1; i <= 10; i++)
-        {
-            var slot = typeof(SavePoint).GetField("plot_" + i);
-            if (slot.GetValue(savePoint) as GameObject != null) continue;
-            slot.SetValue(savePoint, o);
-            break;
-        }
+        Keep("plot_", o);
         return p;
     }
 

@@ -1,22 +1,28 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-// Scene 1's persistent world, rooms and map. A room (HeroStats.nextRoomObjects) is made anew
+// A location's persistent world, rooms and map. A room (HeroStats.nextRoomObjects) is made anew
 // each time the hero enters it, by TransRoom from an inactive template, so what it holds comes
-// back (its ground, its enemies); the level holds what stays: the save points, the exit, the
+// back (its ground, its enemies); the level holds what stays: the save points, the exits, the
 // doors, the map zones, the things to pick up and the world pieces that the save points save.
 // Here: the save point's prompt and its "saved" notice, the black back and load screen of the
-// transitions, the map with a piece for each room and a marker of the path out, a second room
-// behind a door and the way back, a box with loot in it, a teleport with its menu, the exit's
-// own save, and a death zone at the bottom of the pit under the level.
+// transitions, the map with a piece for each room and a marker of the path to the next
+// location, a teleport with its menu (a button for each location), the exits with their own
+// saves; in scene 1 a second room behind a door and the way back, a box with loot in it, and a
+// death zone at the bottom of the pit under the level.
 public partial class Location
 {
-    public GameObject level, area2, room2, room1Template, blackBack, loadScreen;
+    public GameObject level, area2, room2, room1Template, roomTemplate, blackBack, loadScreen;
+    public List<transLocation> exits = new List<transLocation>();
+    public transLocation wayOn;
+    // How far east a further location reaches: its ground and its map run to here.
+    public float length = 200;
     public GameObject saveUI, teleportUI, teleportMenu, doorToRoom2, doorBack, deathZone;
     public saveMaps mapAll, menuMapAll;
-    public saveMaps[] mapPieces = new saveMaps[2], menuMapPieces = new saveMaps[2];
+    public saveMaps[] mapPieces, menuMapPieces;
     public Image playerPos;
     public pathToNextLoc pathOut;
     public SavePoint exitSave, teleportSave;
@@ -24,55 +30,90 @@ public partial class Location
     public BoxScript box;
     public GetEquip boxLoot;
 
-    // The map pieces' names, one for each room; the teleport opens with its room's piece.
-    public static readonly string[] MapNames = { "Map_1_1", "Map_1_2" };
+    // The map pieces' names, one for each room of a location; the teleport opens with its
+    // location's first piece.
+    public static string[] MapNames(int scene)
+    {
+        return scene == Scenes.FirstLocation ? new[] { "Map_1_1", "Map_1_2" } : new[] { "Map_" + scene + "_1" };
+    }
+
+    // A way out of the location to another scene (transLocation); the hero comes out at the save
+    // point of that scene with the point number 1. MakeWorld gives it its own save and fade.
+    public transLocation Exit(string name, GameObject parent, float x, int toScene)
+    {
+        var go = Build.Obj(name, parent, x, 1);
+        Build.Box(go, 2, 6, true);
+        var trans = Build.Add<transLocation>(go);
+        trans.sceneNumber = toScene;
+        trans.pointNumber = toScene == Scenes.Menu ? 0 : 1;
+        trans.Control = canv.ControlObject;
+        exits.Add(trans);
+        return trans;
+    }
+
+    // The way on to the next location, at the far end of this one.
+    public transLocation WayOn(float x)
+    {
+        length = x;
+        return wayOn = Exit("WayOn", level, x, scene + 1);
+    }
 
     void MakeWorld()
     {
-        level = Build.Obj("Level");
         var stay = Runtime.Objects.Where(g => g.transform.parent == roomObjects.transform
             && (g.GetComponent<GetEquip>() != null || g.GetComponent<BoxScript>() != null)).ToList();
-        foreach (GameObject g in stay.Concat(new[] { savePoint.gameObject, exit }))
+        stay.Add(savePoint.gameObject);
+        stay.AddRange(exits.Select(t => t.gameObject));
+        foreach (GameObject g in stay)
             g.transform.SetParent(level.transform);
         blackBack = Build.Ui<Image>("BlackBack", canvas).gameObject;
         Build.Add<Animator>(blackBack);
         loadScreen = Build.Ui<Image>("LoadScreen", canvas, false).gameObject;
-        deathZone = Build.Obj("DeathZone", level, -60, -30);
-        Build.Box(deathZone, 400, 4, true);
-        Build.Add<DeathZone>(deathZone);
-        var pitBottom = Build.Obj("PitBottom", level, -60, -33);
-        pitBottom.tag = "Ground";
-        Build.Box(pitBottom, 400, 2);
+        if (scene == Scenes.FirstLocation)
+        {
+            deathZone = Build.Obj("DeathZone", level, -60, -30);
+            Build.Box(deathZone, 400, 4, true);
+            Build.Add<DeathZone>(deathZone);
+            var pitBottom = Build.Obj("PitBottom", level, -60, -33);
+            pitBottom.tag = "Ground";
+            Build.Box(pitBottom, 400, 2);
+        }
+        else
+        {
+            // the ground from the wall at the start to the way on
+            ground.transform.position = new Vector3(length / 2, -1, 0);
+            ground.GetComponent<BoxCollider2D>().size = new Vector2(length + 40, 2);
+            var wall = Build.Obj("StartWall", level, -12, 10);
+            Build.Box(wall, 2, 24);
+        }
 
         MakeMap();
-        MakeArea2();
+        if (scene == Scenes.FirstLocation) MakeArea2();
 
         GameObject confirm = savePoint.confirmSave;
         Build.Button("OK", confirm, () => confirm.SetActive(false));
         savePoint.maps = mapPieces.Concat(menuMapPieces).Select(m => m.gameObject).ToArray();
         savePoint.numberOfMaps = savePoint.maps.Length;
-        for (int i = 1; i <= 40; i++)
-        {
-            var slot = typeof(SavePoint).GetField("box_" + i);
-            if (slot.GetValue(savePoint) as GameObject != null) continue;
-            slot.SetValue(savePoint, box.gameObject);
-            break;
-        }
         saveUI = Prompt("SaveUI", savePoint.gameObject);
         Build.Button("Save", saveUI.GetComponent<PromptClip>().contents, () => savePoint.save(true));
 
-        exitSave = Build.Add<SavePoint>(exit);
-        Catalogue(exitSave);
-        exitSave.pointNumber = 2;
-        exitSave.sceneNumber = Scenes.FirstLocation;
-        exitSave.savePosition = Build.Obj("ExitPosition", exit, 56, 1).transform;
-        var trans = exit.GetComponent<transLocation>();
-        // The exit fades out on its own black background, whose clip ends in locTrans().
-        trans.blackBack = Build.Ui<Image>("ExitFade", canvas).gameObject;
-        Build.Add<Animator>(trans.blackBack);
-        trans.loadScreen = loadScreen;
-        trans.pathToNextLocName = "" + trans.sceneNumber;
-        Build.Add<FadeClip>(exit).trans = trans;
+        // Each exit saves where the hero stands before it (point 2) and fades out on its own
+        // black background, whose clip ends in locTrans().
+        foreach (transLocation trans in exits)
+        {
+            var save = Build.Add<SavePoint>(trans.gameObject);
+            Catalogue(save);
+            save.pointNumber = 2;
+            save.sceneNumber = scene;
+            float x = trans.transform.position.x;
+            save.savePosition = Build.Obj(trans.name + "Position", trans.gameObject, x - System.Math.Sign(x) * 4, 1).transform;
+            trans.blackBack = Build.Ui<Image>(trans.name + "Fade", canvas).gameObject;
+            Build.Add<Animator>(trans.blackBack);
+            trans.loadScreen = loadScreen;
+            trans.pathToNextLocName = "" + trans.sceneNumber;
+            Build.Add<FadeClip>(trans.gameObject).trans = trans;
+        }
+        if (exit != null) exitSave = exit.GetComponent<SavePoint>();
 
         MakeTeleport();
 
@@ -80,24 +121,30 @@ public partial class Location
         room1Template = Object.Instantiate(room);
         room1Template.name = "Room1";
         room1Template.SetActive(false);
+        roomTemplate = room1Template;
+        if (scene != Scenes.FirstLocation) return;
         doorToRoom2 = Door("DoorToRoom2", level, -40, room2, -186);
         doorBack = Door("DoorBack", area2, -182, room1Template, -36);
     }
 
     void MakeMap()
     {
+        mapPieces = new saveMaps[MapNames(scene).Length];
+        menuMapPieces = new saveMaps[mapPieces.Length];
         mapAll = MapPanel(canv.mapObject, "Map", mapPieces);
         menuMapAll = MapPanel(Build.Ui<Image>("MenuMap", canv.heroMenuObject).gameObject, "MenuMap", menuMapPieces);
         playerPos = Build.Ui<Image>("PlayerPos", canv.mapObject);
         var path = Build.Ui<Image>("PathToNextLoc", canv.mapObject);
         path.enabled = false;
         pathOut = Build.Add<pathToNextLoc>(path.gameObject);
-        pathOut.sceneNumber = "" + exit.GetComponent<transLocation>().sceneNumber;
-        MapZone("MapZone1", level, 0, 200, 0);
+        pathOut.sceneNumber = "" + (scene + 1);
+        if (scene == Scenes.FirstLocation) MapZone("MapZone1", level, 0, 200, 0);
+        else MapZone("MapZone1", level, length / 2, length + 40, 0);
     }
 
     saveMaps MapPanel(GameObject panel, string name, saveMaps[] pieces)
     {
+        string[] names = MapNames(scene);
         var all = Build.Add<saveMaps>(Build.Ui<Image>(name + "All", panel).gameObject);
         all.nameMap = "";
         all.TextPercentMap = Build.Text(name + "Percent", panel);
@@ -107,7 +154,7 @@ public partial class Location
             var image = Build.Ui<Image>(name + "Room" + (i + 1), panel);
             image.enabled = false;
             pieces[i] = Build.Add<saveMaps>(image.gameObject);
-            pieces[i].nameMap = MapNames[i];
+            pieces[i].nameMap = names[i];
             pieces[i].plusPercent = 100f / pieces.Length;
             pieces[i].allMap = all.gameObject;
         }
@@ -148,6 +195,7 @@ public partial class Location
         boxLoot.itemScript = equipment[9];
         boxLoot.equip = true;
         box.item_1 = loot;
+        Keep("box_", b);
 
         room2 = Build.Obj("Room2");
         var objects2 = Build.Obj("Room2Objects", room2);
@@ -158,25 +206,37 @@ public partial class Location
         room2.SetActive(false);
     }
 
+    // The teleport of the location, and its menu with a button for each location: the button of a
+    // location (and its map) shows once the hero has stood at its teleport, or, for the other
+    // locations, once the map piece of its teleport is saved (their own TeleportScript, as the
+    // other scenes' teleports are, opens them when the menu is first shown).
     void MakeTeleport()
     {
-        var tp = Build.Obj("Teleport", level, -20, 1);
+        float at = scene == Scenes.FirstLocation ? -20 : 15;
+        var tp = Build.Obj("Teleport", level, at, 1);
         Build.Box(tp, 2, 3, true);
         teleportSave = Build.Add<SavePoint>(tp);
         Catalogue(teleportSave);
         teleportSave.pointNumber = 10;
-        teleportSave.sceneNumber = Scenes.FirstLocation;
-        teleportSave.savePosition = Build.Obj("TeleportPosition", tp, -20, 1).transform;
+        teleportSave.sceneNumber = scene;
+        teleportSave.savePosition = Build.Obj("TeleportPosition", tp, at, 1).transform;
         teleport = Build.Add<TeleportScript>(tp);
         teleport.hero = hero;
-        teleport.nameTeleportMap = MapNames[0];
         teleport.blackBack = blackBack;
         teleport.loadScreen = loadScreen;
         teleportMenu = teleport.teleportMenu = Build.Ui<Image>("TeleportMenu", canvas, false).gameObject;
-        teleport.buttonInTeleportMenu = Build.Button("Location1", teleportMenu, () => teleport.teleport(Scenes.FirstLocation));
-        Build.Add<Image>(teleport.buttonInTeleportMenu.gameObject).enabled = false;
-        teleport.imageInTeleportMenu = Build.Ui<Image>("TeleportMap1", teleportMenu);
-        teleport.imageInTeleportMenu.enabled = false;
+        for (int n = Scenes.FirstLocation; n <= Scenes.LastLocation; n++)
+        {
+            int to = n;
+            var button = Build.Button("Location" + n, teleportMenu, () => teleport.teleport(to));
+            Build.Add<Image>(button.gameObject).enabled = false;
+            var map = Build.Ui<Image>("TeleportMap" + n, teleportMenu);
+            map.enabled = false;
+            var opens = n == scene ? teleport : Build.Add<TeleportScript>(button.gameObject);
+            opens.nameTeleportMap = MapNames(n)[0];
+            opens.buttonInTeleportMenu = button;
+            opens.imageInTeleportMenu = map;
+        }
         Build.Button("CloseTeleports", teleportMenu, () => teleportMenu.SetActive(false));
         teleportUI = Prompt("TeleportUI", tp);
         Build.Button("Teleports", teleportUI.GetComponent<PromptClip>().contents, () =>
@@ -184,6 +244,19 @@ public partial class Location
             teleport.JustOpenTeleport();
             teleportMenu.SetActive(true);
         });
+    }
+
+    // The save point keeps a piece of the world in its first free slot of a kind (box_, lever_,
+    // stone_, kickDown_, DestrWall_, ElementalWall_, FightZone_, plot_, enemy_).
+    public void Keep(string slot, GameObject piece)
+    {
+        for (int i = 1; ; i++)
+        {
+            var f = typeof(SavePoint).GetField(slot + i);
+            if (f.GetValue(savePoint) as GameObject != null) continue;
+            f.SetValue(savePoint, piece);
+            return;
+        }
     }
 
     // Every save point of the scene saves what the first one does: the catalogue, the map
@@ -205,7 +278,7 @@ public partial class Location
         return prompt;
     }
 
-    GameObject Door(string name, GameObject parent, float x, GameObject next, float toX)
+    public GameObject Door(string name, GameObject parent, float x, GameObject next, float toX)
     {
         var door = Build.Obj(name, parent, x, 1);
         Build.Box(door, 2, 6, true);

@@ -232,8 +232,8 @@ public class BossRuleTests
     public void ABossClipSetsItsEnemiesOn()
     {
         Location l = EnemyKit.Scene();
-        GameObject ghoul = Enemies.Ghoul(l, 70, 1), toxic = Enemies.Toxic(l, 80, 1);
-        var ag = Build.Add<bossesEnemyAg>(Build.Obj("BossCall", l.roomObjects, 75, 1));
+        GameObject ghoul = Enemies.Ghoul(l, 30, 1), toxic = Enemies.Toxic(l, 40, 1);
+        var ag = Build.Add<bossesEnemyAg>(Build.Obj("BossCall", l.roomObjects, 35, 1));
         ag.enemy_1 = ghoul;
         ag.enemy_2 = toxic;
         Program.Run(1);

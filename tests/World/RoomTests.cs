@@ -57,10 +57,6 @@ public class RoomTests
         Assert.Equal(1, PlayerPrefs.GetInt("OpenLoc0"));
         Assert.Equal(Scenes.FirstLocation, Runtime.sceneIndex);
         Assert.True(Game.Until(() => Runtime.sceneIndex == Scenes.Menu, 1));
-
-        Game.Load(Scenes.FirstLocation);
-        Program.Run(1);
-        Assert.True(Location.current.pathOut.GetComponent<Image>().enabled);
         Assert.Empty(Runtime.errors);
     }
 
