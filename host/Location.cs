@@ -224,7 +224,7 @@ public partial class Location
         savePoint.confirmSave = Build.Ui<Image>("ConfirmSave", canvas, false).gameObject;
         if (scene != Scenes.FirstLocation)
         {
-            Places[scene](this);
+            Place();
             return;
         }
 
@@ -238,7 +238,7 @@ public partial class Location
         savePoint.enemy_1 = ghoul;
 
         exit = Exit("ExitToMenu", roomObjects, 60, Scenes.Menu).gameObject;
-        Places[scene](this);
+        Place();
     }
 
     void Finish()

@@ -38,7 +38,7 @@ public partial class Location
         foreach (GameObject o in Runtime.Objects)
         {
             var es = o.GetComponent<EnemyStats>();
-            if (es == null || o.transform.parent != roomObjects.transform || es.bestiaryButton == null) continue;
+            if (es == null || o.transform.parent != roomObjects.transform && o.transform.parent != level.transform || es.bestiaryButton == null) continue;
             var page = es.bestiaryButton.GetComponent<EnemyBestiary>();
             foreach (string[] n in RussianNames)
                 if (page.EngStateText == n[0]) page.stateText = n[1];
