@@ -123,7 +123,10 @@ public partial class Location
         room1Template.SetActive(false);
         roomTemplate = room1Template;
         foreach (TransRoom door in arenaDoors)
+        {
             door.nextRoomObjects = scene == Scenes.FirstLocation ? room2 : roomTemplate;
+            door.blackBack = blackBack;
+        }
         if (scene != Scenes.FirstLocation) return;
         doorToRoom2 = Door("DoorToRoom2", level, -40, room2, -186);
         doorBack = Door("DoorBack", area2, -182, room1Template, -36);
