@@ -48,7 +48,7 @@ public static class Program
                 Console.WriteLine("pressed " + word[1]);
                 return true;
             case "hold":
-                Hold(Key(word[1]), float.Parse(word[2], CultureInfo.InvariantCulture));
+                Hold(word[1].Split('+').Select(Key).ToArray(), float.Parse(word[2], CultureInfo.InvariantCulture));
                 Console.WriteLine("held " + word[1] + " " + word[2] + " s");
                 return true;
             case "wait":
@@ -61,7 +61,7 @@ public static class Program
             case "quit":
                 return false;
             default:
-                Console.WriteLine("? commands: click NAME, press KEY, hold KEY SECONDS, wait SECONDS, show, quit");
+                Console.WriteLine("? commands: click NAME, press KEY, hold KEY[+KEY] SECONDS, wait SECONDS, show, quit");
                 return true;
         }
     }
@@ -80,11 +80,17 @@ public static class Program
         Run(1);
     }
 
+    // Holds a key, or several together (DownArrow+LeftShift), while the loop runs.
     public static void Hold(KeyCode key, float seconds)
     {
-        Input.SetKey(key, true);
+        Hold(new[] { key }, seconds);
+    }
+
+    public static void Hold(KeyCode[] keys, float seconds)
+    {
+        foreach (KeyCode key in keys) Input.SetKey(key, true);
         Wait(seconds);
-        Input.SetKey(key, false);
+        foreach (KeyCode key in keys) Input.SetKey(key, false);
         Run(1);
     }
 
