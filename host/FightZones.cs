@@ -8,7 +8,8 @@ using UnityEngine.UI;
 // FirstFightZone: the game's first fight, played by its script: a ghoul runs in, the lattice
 // shuts behind the hero, a dialogue (its button gives the control back and sets the ghoul on),
 // and once the ghoul is dead a second ghoul and a toxic one come; when they are dead the lattice
-// opens for good.
+// opens for good. Beside them: a jump zone, the ghoul of a clip, the enemies that a boss's clip
+// sets on.
 public static partial class Enemies
 {
     public static FightZone Zone(Location l, string name, float x, params GameObject[] enemies)
@@ -58,15 +59,71 @@ public static partial class Enemies
         return f;
     }
 
-    // An enemy that the first fight's script brings in and sets on: off, and neither the room's
-    // waking trigger nor its own agr trigger (the triggers whose field `enemy` is it) in play.
-    static GameObject Scripted(Location l, GameObject e)
+    // A zone where the enemies that EnemyJump knows jump, once set on and between their blows.
+    public static EnemyJump JumpZone(Location l, float x)
+    {
+        var z = Build.Obj("JumpZone", l.roomObjects, x, 1);
+        Build.Box(z, 4, 4, true);
+        var jump = Build.Add<EnemyJump>(z);
+        jump.jump = 30;
+        return jump;
+    }
+
+    // A ghoul that a clip brings: the clip (its animator on while the hero is near, ActiveUI)
+    // ends in SWITCH, which puts the ghoul in its place; it fights as any ghoul.
+    public static ghoulSwitch GhoulInClip(Location l, float x)
+    {
+        GameObject ghoul = Scripted(l, l.Enemy(Ghoul, x), true);
+        var clip = Build.Obj("GhoulInAnim", l.roomObjects, x, 1);
+        var sw = Build.Add<ghoulSwitch>(clip);
+        sw.ghoulInAnim = clip;
+        sw.ghoul_2 = ghoul;
+        var play = Build.Add<EnemyClip>(clip);
+        play.animator = Build.Add<Animator>(clip);
+        play.state = "On";
+        play.events = new[] { "SWITCH" };
+        play.at = new[] { 1.2f };
+        var near = Build.Obj("GhoulInAnimNear", l.roomObjects, x, 1);
+        Build.Box(near, 30, 8, true);
+        Build.Add<ActiveUI>(near).UIobj = clip;
+        return sw;
+    }
+
+    // A boss's start clip (while its animator is on) brings the enemies beside it in its arena
+    // (1.4 s in) and sets them on (bossesEnemyAg.animAgr, 1.5 s in); neither a waking trigger nor
+    // their own agr triggers are in play. Gone with the arena once the boss is dead.
+    public static bossesEnemyAg BossCall(Location l, GameObject boss, GameObject enemy_1, GameObject enemy_2)
+    {
+        var call = Build.Add<bossesEnemyAg>(boss);
+        var beside = Build.Obj(boss.name + "Beside", boss.transform.parent.gameObject);
+        beside.SetActive(false);
+        foreach (GameObject e in new[] { enemy_1, enemy_2 })
+        {
+            Scripted(l, e).transform.SetParent(beside.transform);
+            e.SetActive(true);
+        }
+        call.enemy_1 = enemy_1;
+        call.enemy_2 = enemy_2;
+        var clip = Build.Add<EnemyClip>(boss);
+        clip.animator = boss.GetComponent<Animator>();
+        clip.part = beside;
+        clip.from = 1.4f;
+        clip.to = float.MaxValue;
+        clip.events = new[] { "animAgr" };
+        clip.at = new[] { 1.5f };
+        return call;
+    }
+
+    // An enemy that a script brings in and sets on (the first fight's, a clip's): off, and neither
+    // the room's waking trigger nor, unless `agr`, its own agr trigger (the triggers whose field
+    // `enemy` is it) in play.
+    internal static GameObject Scripted(Location l, GameObject e, bool agr = false)
     {
         foreach (MonoBehaviour m in Runtime.Objects.Where(g => g.transform.parent == l.roomObjects.transform)
             .SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
         {
             var f = m.GetType().GetField("enemy");
-            if (f != null && (Object)f.GetValue(m) == e) m.gameObject.SetActive(false);
+            if (f != null && (Object)f.GetValue(m) == e && (!agr || m is EnemyActive)) m.gameObject.SetActive(false);
         }
         e.SetActive(false);
         return e;

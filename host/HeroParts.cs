@@ -38,8 +38,24 @@ public partial class Location
         bullet.speed = 40;
         bullet.type = SpellDamage.MissileType.destroy;
         Build.FillAssets(bullet);
+        Build.Add<destrMissile>(controller.PistolBullet); // gone once out of the camera's view
         controller.PistolBulletEffect = Build.Prefab("PistolBulletEffect");
         controller.PistolBulletSpawn = Build.Obj("PistolBulletSpawn", hero, 1, 1.2f).transform;
+
+        // The dust that the weapon raises where a swing strikes the ground (its collider on in
+        // the swing's middle).
+        var dust = Build.Obj("WeaponDust", hero, 1.5f, 0);
+        Build.Box(dust, 2, 0.6f, true).enabled = false;
+        var wd = Build.Add<weaponDust>(dust);
+        wd.hero = hero;
+        wd.weapDust = Build.Prefab("WeaponDustCloud");
+        Build.Add<EffectClip>(wd.weapDust).length = 0.5f;
+        wd.spawnPos = Build.Obj("WeaponDustSpawn", dust, 2, 0).transform;
+        wd.min = 0.7f;
+        wd.max = 1.2f;
+        wd.startActive = 0.6f;
+        wd.endActive = 1.2f;
+        wd.sound = new AudioClip("weaponDust");
 
         controller.kickDownSplash = Build.Prefab("KickDownSplash");
         controller.kickDownSplash.tag = "Missile";

@@ -82,6 +82,10 @@ public partial class Location
         Build.Add<Camera>(cam);
         Build.Add<Animator>(cam);
         Build.Add<AudioSource>(cam).clip = new AudioClip("locationMusic");
+        // The camera's view: what carries destrMissile is gone once it leaves it.
+        var view = Build.Obj("View", cam, 0, 2);
+        view.tag = "DestrMissiles";
+        Build.Box(view, 40, 24, true);
     }
 
     void MakeHero()
@@ -160,6 +164,14 @@ public partial class Location
         canv.ControlObject = Build.Ui<Image>("Control", canvas).gameObject;
         canv.mapObject = Build.Ui<Image>("Map", canvas).gameObject;
         canv.gameOverObj = Build.Ui<Image>("GameOver", canvas, false).gameObject;
+        // The game-over panel's clip sounds as it opens (canvasSoundEvent).
+        var gameOverSound = Build.Add<canvasSoundEvent>(canv.gameOverObj);
+        gameOverSound.canvas = canvas;
+        Build.FillAssets(gameOverSound);
+        var gameOverClip = Build.Add<EnemyClip>(canv.gameOverObj);
+        gameOverClip.animator = Build.Add<Animator>(canv.gameOverObj);
+        gameOverClip.events = new[] { "play_1" };
+        gameOverClip.at = new[] { 0.1f };
         canv.itemIndicator = Build.Ui<Image>("ItemIndicator", canvas, false);
         canv.subMenu = new GameObject[70];
         for (int i = 0; i < 70; i++) canv.subMenu[i] = Build.Ui<Image>("SubMenu" + i, canv.heroMenuObject, false).gameObject;
@@ -228,11 +240,7 @@ public partial class Location
             return;
         }
 
-        var swordObj = Build.Obj("Sword", roomObjects, 8, 0.5f);
-        Build.Box(swordObj, 1, 1, true);
-        sword = Build.Add<GetEquip>(swordObj);
-        sword.itemScript = equipment[0];
-        sword.equip = true;
+        sword = Gear("Sword", roomObjects, 8, equipment[0]);
 
         ghoul = Enemies.Ghoul(this, 25, 1);
         savePoint.enemy_1 = ghoul;

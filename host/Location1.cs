@@ -1,10 +1,45 @@
 using UnityEngine;
 
-// Scene 1: what it holds (see host/Locations.cs).
+// Scene 1: what it holds (see host/Locations.cs). The story's start: the prologue with its help
+// on the way west, the sword's help. West of the second room, on level ground: the first fight,
+// the regular enemies (a jump zone where the berserk chases the hero), a box with the sword's
+// fire rune, a dagger and a helmet, the ghoul of a clip, the kick-down skill and a platform that
+// breaks under it, and at the west end the Maneater, whose clip sets the enemies beside it on,
+// before the way on.
 public partial class Location
 {
+    public Prolog prolog;
+    public getSwordHelp swordHelp;
+
     void FirstLocation()
     {
-        WayOn(-300);
+        prolog = Prologue();
+        swordHelp = SwordHelp();
+
+        // the ground west of the second room (whose own ground reaches -220), to the way on
+        var west = Build.Obj("WestGround", level, -665, -1);
+        west.tag = "Ground";
+        Build.Box(west, 890, 2);
+
+        Keep("plot_", Enemies.FirstFight(this, -260).gameObject);
+        Enemies.JumpZone(this, -345);
+        Enemy(Enemies.Berserk, -360);
+        Enemy(Enemies.Archer, -450);
+        Enemy(Enemies.Citizen, -540);
+        LootBox("FireRuneBox", "Box_1_2", level, -580, runes[0]);
+        Gear("Dagger1", level, -600, equipment[2]);
+        Gear("Helmet1", level, -610, equipment[5]);
+        Enemy(Enemies.Arachnid, -680);
+        Enemies.GhoulInClip(this, -760);
+        SkillTrigger("KickDownSkill", -840, 1);
+        KickDownPlatform("KickDownPlatform", "KickDown_1_1", -850);
+
+        GameObject maneater = Boss(Enemies.Maneater, -980);
+        Enemies.Waking(this, maneater); // as the regular enemies, it waits until the hero comes near
+        Enemies.BossCall(this, maneater, Enemies.Ghoul(this, -940, 1), Enemies.Toxic(this, -930, 1));
+        // The hero comes from the east: a door before the arena's east wall takes him in too.
+        var bossRoom = maneater.GetComponent<ManeaterCont>().bossRoom;
+        arenaDoors.Add(Door("ManeaterDoorEast", bossRoom, -892, null, -1000).GetComponent<TransRoom>());
+        WayOn(-1100);
     }
 }

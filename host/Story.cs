@@ -5,9 +5,9 @@ using UnityEngine.UI;
 // The story's parts of scene 1: the bestiary opened from the hero menu (the enemies' pages of
 // host/EnemiesBestiary.cs, given their Russian names, and closed pages for the kinds of other
 // locations), New Game+ with its button, and the item indicator's text. Below them, the
-// builders of what a case adds to the room: the prologue, dialogues and their triggers, help
-// messages, skills to learn, the rating request, the help after the sword and the music after
-// a boss. Dialogue and message texts are written in Russian with their English text beside
+// builders of the story's pieces that a location (host/Location1.cs ...) or a case places: the
+// prologue, dialogues and their triggers, help messages, skills to learn, the rating request,
+// the help after the sword and the music after a boss. Dialogue and message texts are written in Russian with their English text beside
 // (EnglishText), as the scenes have them; their buttons do what the scenes' buttons do.
 public partial class Location
 {
@@ -187,13 +187,28 @@ public partial class Location
     }
 
     // The prologue at the first start, with the on-screen control buttons it hides, the fog that blocks
-    // the way, a box, four help triggers on the way and the first dialogue.
+    // the way, a box, four help triggers on the way that a new player walks (west from the start,
+    // through the second room) and the first dialogue. The prologue's screen plays its clip while it
+    // shows: the camera on the storm, the flash and the storm's sounds, a line of its own, the camera
+    // back on the hero (PrologScreen's events).
     public Prolog Prologue()
     {
         var p = Build.Add<Prolog>(Build.Obj("Prolog", roomObjects));
         p.hero = hero;
         p.prologBlackBack = Build.Ui<Image>("PrologBlackBack", canvas, false).gameObject;
         p.background = Build.Ui<Image>("PrologBackground", canvas, false).gameObject;
+        var screen = Build.Add<PrologScreen>(p.background);
+        screen.hero = hero;
+        screen.camPos = Build.Obj("PrologScreenCamPos", roomObjects, 0, 20).transform;
+        screen.flash = new AudioClip("flash");
+        screen.storm = new AudioClip("storm");
+        var line = screen.Dialog_2 = Build.Ui<Image>("Dialog2", canvas, false).gameObject;
+        Translated(Build.Text("Dialog2Text", line), "Гроза.", "A storm.");
+        Build.Button("Dialog2Close", line, () => line.SetActive(false));
+        var clip = Build.Add<EnemyClip>(p.background);
+        clip.animator = Build.Add<Animator>(p.background);
+        clip.events = new[] { "camScreenPos", "flashSound", "StormSound", "dialog_2", "camHeroPos" };
+        clip.at = new[] { 0, 1.5f, 2.5f, 4, 7.5f };
         p.blockFog = Build.Obj("BlockFog", roomObjects, -20, 1);
         p.blockFog.SetActive(false);
         p.jumpArrow = Build.Ui<Image>("JumpArrow", canv.ControlObject).gameObject;
@@ -203,10 +218,10 @@ public partial class Location
         p.mapButton = Build.Ui<Image>("MapButton", canv.ControlObject).gameObject;
         p.switchButton = Build.Ui<Image>("SwitchButton", canv.ControlObject).gameObject;
         p.box_13 = Build.Obj("Box13", roomObjects, 15, 1);
-        p.helpTrg_1 = HelpTrigger("HelpMove", -30, "Стрелки - ходьба", "Arrows walk");
-        p.helpTrg_2 = HelpTrigger("HelpJump", -35, "Пробел - прыжок", "Space jumps");
-        p.helpTrg_4 = HelpTrigger("HelpRoll", -40, "Shift - перекат", "Shift rolls");
-        p.helpTrg_5 = HelpTrigger("HelpMenu", -45, "Esc - меню героя", "Esc opens the hero menu");
+        p.helpTrg_1 = HelpTrigger("HelpMove", -2, "Стрелки - ходьба", "Arrows walk");
+        p.helpTrg_2 = HelpTrigger("HelpJump", -30, "Пробел - прыжок", "Space jumps");
+        p.helpTrg_4 = HelpTrigger("HelpRoll", -192, "Shift - перекат", "Shift rolls");
+        p.helpTrg_5 = HelpTrigger("HelpMenu", -210, "Esc - меню героя", "Esc opens the hero menu");
         p.Dialog_1 = Dialogue("Dialog1", "Где я?", "Where am I?");
         return p;
     }

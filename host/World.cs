@@ -69,6 +69,11 @@ public partial class Location
         blackBack = Build.Ui<Image>("BlackBack", canvas).gameObject;
         Build.Add<Animator>(blackBack);
         loadScreen = Build.Ui<Image>("LoadScreen", canvas, false).gameObject;
+        // A tip on the load screen, one of three at random.
+        var tips = Build.Add<RandomHelp>(loadScreen);
+        tips.numberOfHelps = 3;
+        tips.helps = new GameObject[3];
+        for (int i = 0; i < 3; i++) tips.helps[i] = Build.Ui<Image>("Tip" + (i + 1), loadScreen, false).gameObject;
         if (scene == Scenes.FirstLocation)
         {
             deathZone = Build.Obj("DeathZone", level, -60, -30);
@@ -187,20 +192,8 @@ public partial class Location
         Build.Box(limit, 40, 14, true);
         Build.Add<camLimit>(limit).x = true;
 
-        var b = Build.Obj("Box", area2, -200, 0.5f);
-        Build.Box(b, 1.5f, 1, true);
-        Build.Add<Animator>(b);
-        box = Build.Add<BoxScript>(b);
-        box.hero = hero;
-        box.boxName = "Box_1_1";
-        box.boxOpen = new AudioClip("boxOpen");
-        var loot = Build.Obj("BoxLoot", area2, -200, 0.5f);
-        Build.Box(loot, 1, 1, true).enabled = false;
-        boxLoot = Build.Add<GetEquip>(loot);
-        boxLoot.itemScript = equipment[9];
-        boxLoot.equip = true;
-        box.item_1 = loot;
-        Keep("box_", b);
+        box = LootBox("Box", "Box_1_1", area2, -200, equipment[9]);
+        boxLoot = box.item_1.GetComponent<GetEquip>();
 
         room2 = Build.Obj("Room2");
         var objects2 = Build.Obj("Room2Objects", room2);
@@ -209,6 +202,50 @@ public partial class Location
         ground2.tag = "Ground";
         Build.Box(ground2, 40, 2);
         room2.SetActive(false);
+    }
+
+    // A piece of equipment or a rune to pick up (GetEquip): walking over it opens it in the
+    // catalogue.
+    public GetEquip Gear(string name, GameObject parent, float x, GameObject piece)
+    {
+        var go = Build.Obj(name, parent, x, 0.5f);
+        Build.Box(go, 1, 1, true);
+        var get = Build.Add<GetEquip>(go);
+        get.itemScript = piece;
+        get.equip = true;
+        return get;
+    }
+
+    // A box that a strike opens (BoxScript), with a piece of equipment or a rune in it whose
+    // collider is off until then; the save point keeps it.
+    public BoxScript LootBox(string name, string boxName, GameObject parent, float x, GameObject piece)
+    {
+        var b = Build.Obj(name, parent, x, 0.5f);
+        Build.Box(b, 1.5f, 1, true);
+        Build.Add<Animator>(b);
+        var box = Build.Add<BoxScript>(b);
+        box.hero = hero;
+        box.boxName = boxName;
+        box.boxOpen = new AudioClip("boxOpen");
+        var loot = Gear(name + "Loot", parent, x, piece);
+        loot.GetComponent<BoxCollider2D>().enabled = false;
+        box.item_1 = loot.gameObject;
+        Keep("box_", b);
+        return box;
+    }
+
+    // A platform that breaks under the hero's kick down (its splash); the save point keeps it.
+    public kickDownPlatform KickDownPlatform(string name, string kickDownName, float x)
+    {
+        var go = Build.Obj(name, level, x, 1);
+        Build.Box(go, 2, 2, true);
+        Build.Add<Animator>(go);
+        var platform = Build.Add<kickDownPlatform>(go);
+        platform.kickDownName = kickDownName;
+        platform.hero = hero;
+        Build.FillAssets(platform);
+        Keep("kickDown_", go);
+        return platform;
     }
 
     // The teleport of the location, and its menu with a button for each location: the button of a

@@ -6,10 +6,15 @@ using UnityEngine.Advertisements;
 // Starts the game as the host does, on a fresh PlayerPrefs file, for one test.
 public static class Game
 {
-    public static void Fresh()
+    // Past the story's start unless told (the plot keys that a save after the tutorial holds:
+    // the prologue played, its help and the sword's shown), as most cases have it.
+    public static void Fresh(bool pastTheStart = true)
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
         PlayerPrefs.Reload();
+        if (pastTheStart)
+            foreach (string key in new[] { "Prolog", "HelpMove", "HelpJump", "HelpRoll", "HelpMenu", "SwordHelp" })
+                PlayerPrefs.SetInt(key, 1);
         Runtime.errors.Clear();
         AudioSource.played.Clear();
         UnityEngine.Random.InitState(1);

@@ -137,6 +137,19 @@ public static class EnemyKit
         Program.Run(2);
     }
 
+    // The room (as HeroStats.nextRoomObjects) that the enemy's death drops its trophy into: a fight
+    // zone at the hero tells it as it sets the enemy on, for the kinds that FightZone knows; the
+    // others are told by hand (roomUpdate).
+    public static void DropInto(Location l, GameObject e, GameObject room)
+    {
+        l.stats.nextRoomObjects = room;
+        if (Array.IndexOf(new[] { "Ghoul", "Berserk", "Frostbitten", "IceCreature", "IceSpirit", "Toxic" }, e.name) >= 0)
+            Cont(e).GetType().GetMethod("roomUpdate").Invoke(Cont(e), null);
+        else
+            Enemies.Zone(l, "DropZone", l.hero.transform.position.x, e);
+        Program.Run(2);
+    }
+
     // Saves at the save point, then starts the game again from the saved file: scene 1 anew,
     // what the case adds put back before its first frame.
     public static Location SaveAndReload(Location l, Action<Location> add = null)

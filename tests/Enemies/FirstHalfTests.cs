@@ -71,7 +71,7 @@ public class EnemyRuleTests
 {
     // A hit from afar aggroes an idle enemy (EnemyStats tells its kind), a jump zone lifts those
     // that jump (EnemyJump), and its death drops a trophy by chance into the room it was told
-    // of last (roomUpdate).
+    // of last (by a fight zone).
     [Theory]
     [InlineData("Ghoul", true)]
     [InlineData("Archer", true)]
@@ -107,10 +107,8 @@ public class EnemyRuleTests
 
         MonoBehaviour c = EnemyKit.Cont(e);
         c.GetType().GetField("chanceToDrop").SetValue(c, 100);
-        var next = Build.Obj("NextRoom", null);
-        Build.Add<LinkToObjects>(next).Obj_1 = Build.Obj("NextRoomObjects", next);
-        l.stats.nextRoomObjects = next;
-        c.GetType().GetMethod("roomUpdate").Invoke(c, null);
+        GameObject next = SecondHalfKit.NextRoom(l);
+        EnemyKit.DropInto(l, e, next);
         EnemyKit.Kill(l, e);
         GetEquip trophy = Runtime.Objects.Select(g => g.GetComponent<GetEquip>()).Single(t => t != null && t.transform.parent == next.transform);
         Assert.NotNull(trophy);
@@ -275,7 +273,7 @@ public class EnemyRuleTests
         Assert.False(fencer.activeSelf);
         GameObject archer = Enemies.Archer(l, 40);
         PlayerPrefs.SetInt("Archer", 1);
-        Runtime.Objects.First(g => g.name == "ArcherActive").GetComponent<EnemyActive>().noKey = true;
+        Runtime.Objects.Select(g => g.GetComponent<EnemyActive>()).First(a => a != null && a.enemy == archer).noKey = true;
         Program.Run(1);
         Assert.True(archer.activeSelf);
 

@@ -9,7 +9,7 @@ public class SecondHalfTests
     // Each kind, in frames: it aggroes when the hero walks into its trigger and comes on; its
     // attack hurts the hero; the hero's sword hurts the kinds that stand within its reach;
     // killed, it gives its exp and a kill, drops a trophy (a sure chance here) into the room that
-    // it was told of (roomUpdate), opens its bestiary page, and is saved dead: started again, it
+    // it was told of (by a fight zone), opens its bestiary page, and is saved dead: started again, it
     // stays away and the save point that loads its enemies (loadEnemies) opens its page. (The
     // seed is for the spirit, whose first attacks are left to chance: one that brings its aimed
     // one.)
@@ -49,7 +49,7 @@ public class SecondHalfTests
 
         SecondHalfKit.Set(e, "chanceToDrop", 100);
         GameObject room = SecondHalfKit.NextRoom(l);
-        SecondHalfKit.Call(e, "roomUpdate");
+        EnemyKit.DropInto(l, e, room);
         float exp = l.stats.exp;
         SecondHalfKit.Calm(l, e);
         EnemyKit.Kill(l, e);

@@ -53,7 +53,7 @@ public class AdTimerTests
     [Fact]
     public void BeforeTheFirstSaveTheTimerCountsFromNought()
     {
-        Game.Fresh();
+        Game.Fresh(false);
         PlayerPrefs.SetFloat("adtimer", 100);
         PlayerPrefs.SetInt("adrdy", 1);
         HeroController c = StoryScene.Load().controller;

@@ -9,9 +9,9 @@ public class PrologueTests
     [Fact]
     public void FirstStartPlaysThePrologueUntilItIsSaved()
     {
-        Game.Fresh();
-        Prolog p = null;
-        Location l = StoryScene.Load(x => p = x.Prologue());
+        Game.Fresh(false);
+        Location l = StoryScene.Load();
+        Prolog p = l.prolog;
         Animator anim = l.hero.GetComponent<Animator>();
         Assert.False(l.controller.ControlOn);
         Assert.False(l.canv.ControlObject.activeSelf);
@@ -38,7 +38,8 @@ public class PrologueTests
         Assert.True(l.controller.ControlOn && l.canv.ControlObject.activeSelf);
         l.savePoint.save(false);
 
-        l = StoryScene.Load(x => p = x.Prologue());
+        l = StoryScene.Load();
+        p = l.prolog;
         Program.Wait(8.5f);
         Assert.True(l.controller.ControlOn && l.canv.ControlObject.activeSelf && l.cam.GetComponent<AudioSource>().enabled);
         Assert.False(p.Dialog_1.activeSelf || p.prologBlackBack.activeSelf);
@@ -49,10 +50,10 @@ public class PrologueTests
     [Fact]
     public void InNewGamePlusThePrologueKeepsTheControlsAndSkipsTheHelp()
     {
-        Game.Fresh();
+        Game.Fresh(false);
         PlayerPrefs.SetInt("NG+", 2);
-        Prolog p = null;
-        Location l = StoryScene.Load(x => p = x.Prologue());
+        Location l = StoryScene.Load();
+        Prolog p = l.prolog;
         Assert.False(l.controller.ControlOn);
         Assert.False(p.blockFog.activeSelf || p.box_13.activeSelf);
         Assert.True(p.jumpArrow.activeSelf && p.attackButton.activeSelf && p.heroMenuButton.activeSelf);
@@ -144,16 +145,18 @@ public class StoryTriggerTests
     [Fact]
     public void SwordHelpFollowsThePickUpButNotInNewGamePlus()
     {
-        getSwordHelp h = null;
-        StoryScene.Fresh(x => h = x.SwordHelp());
+        Game.Fresh();
+        PlayerPrefs.DeleteKey("SwordHelp");
+        getSwordHelp h = StoryScene.Load().swordHelp;
         StoryScene.Walk(0.6f);
         Program.Wait(0.5f);
         Assert.True(h.message.activeSelf && !h.gameObject.activeSelf && h.GetComponent<PlotObject>().isTrue);
         Assert.Equal(0, Time.timeScale);
 
         Game.Fresh();
+        PlayerPrefs.DeleteKey("SwordHelp");
         PlayerPrefs.SetInt("NG+", 2);
-        StoryScene.Load(x => h = x.SwordHelp());
+        h = StoryScene.Load().swordHelp;
         StoryScene.Walk(0.6f);
         Program.Wait(0.5f);
         Assert.False(h.message.activeSelf);
@@ -344,19 +347,11 @@ public class CutsceneTests
     {
         Game.Fresh();
         PlayerPrefs.SetInt("Sound", 1);
-        PrologScreen s = null;
-        Location l = StoryScene.Load(x =>
-        {
-            s = Build.Add<PrologScreen>(Build.Obj("PrologScreen", x.canvas));
-            s.hero = x.hero;
-            s.camPos = Build.Obj("ScreenCamPos", null, 40, 20).transform;
-            s.flash = new AudioClip("flash");
-            s.storm = new AudioClip("storm");
-            s.Dialog_2 = x.Dialogue("Dialog2", "Гроза.", "A storm.");
-        });
+        Location l = StoryScene.Load();
+        PrologScreen s = l.prolog.background.GetComponent<PrologScreen>();
         s.camScreenPos();
         Assert.False(l.controller.camFollow || l.controller.camFollowX || l.controller.camFollowY);
-        Assert.Equal(40, l.cam.transform.position.x);
+        Assert.Equal(s.camPos.position, l.cam.transform.position);
         s.flashSound();
         s.StormSound();
         Assert.Equal(new[] { "flash", "storm" }, AudioSource.played.FindAll(p => p.clip == s.flash || p.clip == s.storm).ConvertAll(p => p.clip.name));

@@ -40,23 +40,26 @@ public class RoomTests
         Assert.Empty(Runtime.errors);
     }
 
-    // The exit saves, then keeps the scene it leads to and the path found for the map, stops
-    // the game and loads that scene once the screen is black.
+    // The exit (the way on, at the west end) saves, then keeps the scene it leads to and the path
+    // found for the map, stops the game and loads that scene once the screen is black; back in
+    // the first location, the map marks the path out.
     [Fact]
     public void TheExitSavesAndLoadsTheSceneItLeadsTo()
     {
         Location l = Game.Location();
         Assert.False(l.pathOut.GetComponent<Image>().enabled);
-        WorldKit.Put(l, 56);
-        Program.Hold(KeyCode.RightArrow, 0.3f);
+        WorldKit.Put(l, -1096);
+        Program.Hold(KeyCode.LeftArrow, 0.3f);
         Assert.Equal(0, Time.timeScale);
         Assert.True(l.controller.UnDead && !l.canv.ControlObject.activeSelf);
-        Assert.True(l.exit.GetComponent<transLocation>().blackBack.GetComponent<Animator>().GetBool("On"));
+        Assert.True(l.wayOn.blackBack.GetComponent<Animator>().GetBool("On"));
         Assert.True(l.savePoint.confirmSave.activeSelf);
-        Assert.Equal(0, PlayerPrefs.GetInt("sceneNumber"));
-        Assert.Equal(1, PlayerPrefs.GetInt("OpenLoc0"));
+        Assert.Equal(2, PlayerPrefs.GetInt("sceneNumber"));
         Assert.Equal(Scenes.FirstLocation, Runtime.sceneIndex);
-        Assert.True(Game.Until(() => Runtime.sceneIndex == Scenes.Menu, 1));
+        Assert.True(Game.Until(() => Runtime.sceneIndex == 2, 1));
+        Game.Load(Scenes.FirstLocation);
+        Program.Run(1);
+        Assert.True(Location.current.pathOut.GetComponent<Image>().enabled);
         Assert.Empty(Runtime.errors);
     }
 

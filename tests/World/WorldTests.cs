@@ -268,7 +268,7 @@ public class WorldTests
     public void TheDeathZoneKillsTheHero()
     {
         Location l = Game.Location();
-        l.hero.transform.position = new Vector3(-230, 1, 0);
+        l.hero.transform.position = new Vector3(-150, 1, 0);
         Assert.True(Game.Until(() => l.controller.Dead, 3));
         Assert.True(Game.Until(() => l.canv.gameOverObj.activeSelf, 2));
         Assert.Empty(Runtime.errors);
