@@ -10,6 +10,7 @@ public partial class Location
 {
     public Prolog prolog;
     public getSwordHelp swordHelp;
+    public FirstFightZone firstFight;
 
     void FirstLocation()
     {
@@ -21,7 +22,8 @@ public partial class Location
         west.tag = "Ground";
         Build.Box(west, 890, 2);
 
-        Keep("plot_", Enemies.FirstFight(this, -260).gameObject);
+        firstFight = Enemies.FirstFight(this, -260);
+        Keep("plot_", firstFight.gameObject);
         Enemies.JumpZone(this, -345);
         Enemy(Enemies.Berserk, -360);
         Enemy(Enemies.Archer, -450);

@@ -68,6 +68,38 @@ public class PrologueTests
     }
 }
 
+public class NewGameTests
+{
+    // A new game from the menu: the prologue's dialogue, then west along the help that it shows
+    // into the first fight, where the first ghoul runs in and, after the dialogue's button, fights.
+    [Fact]
+    public void ANewGameWalksIntoTheFirstFight()
+    {
+        Game.Fresh(false);
+        Game.Load(Scenes.Menu);
+        Program.Run(1);
+        Assert.True(Program.Click("NewGame"));
+        Assert.True(Program.Click("Continue"));
+        Assert.True(Game.Until(() => Game.Shown("Dialog1") != null, 10));
+        Location l = Location.current;
+        FirstFightZone z = l.firstFight;
+        Assert.True(Program.Click("Dialog1Close"));
+        foreach (string help in new[] { "HelpMove", "HelpJump", "HelpRoll", "HelpMenu" })
+        {
+            Input.SetKey(KeyCode.LeftArrow, true);
+            Assert.True(Game.Until(() => Game.Shown(help + "Message") != null, 15), help);
+            Assert.True(Program.Click(help + "MessageOk"));
+        }
+        Assert.True(Game.Until(() => z.ghoul_1.activeSelf, 5));
+        Input.SetKey(KeyCode.LeftArrow, false);
+        Assert.False(l.controller.ControlOn);
+        Assert.True(Game.Until(() => z.dialogue_1.activeSelf, 5));
+        Assert.True(Program.Click("FirstFightGo"));
+        Assert.True(z.ghoul_1.GetComponent<GhoulCont>().agr && l.controller.ControlOn);
+        Assert.Empty(Runtime.errors);
+    }
+}
+
 public class StoryTriggerTests
 {
     [Fact]
