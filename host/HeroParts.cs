@@ -38,6 +38,10 @@ public partial class Location
         bullet.speed = 40;
         bullet.type = SpellDamage.MissileType.destroy;
         Build.FillAssets(bullet);
+        // gone after a second's flight, so that it hits nothing out of sight
+        var flight = Build.Add<ObjDestroy>(controller.PistolBullet);
+        flight.timeToDestroy = 1;
+        flight.TimerOn = true;
         controller.PistolBulletEffect = Build.Prefab("PistolBulletEffect");
         controller.PistolBulletSpawn = Build.Obj("PistolBulletSpawn", hero, 1, 1.2f).transform;
 

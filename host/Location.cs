@@ -136,7 +136,9 @@ public partial class Location
         stats.stamina = stats.maxStamina = stats.MainStamina = 100;
         stats.damage = stats.MainDamage = 20;
         stats.runes = stats.MainRunes = 10;
+        // the flash where a blow lands, coloured by the element of the weapon's rune
         stats.dmgEffect = Build.Prefab("DmgEffect");
+        Build.Add<SpriteRenderer>(stats.dmgEffect);
     }
 
     // A UI element kept as a prefab (texts that the scripts instantiate).

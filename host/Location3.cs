@@ -1,10 +1,108 @@
 using UnityEngine;
 
-// Scene 3: what it holds (see host/Locations.cs).
+// Scene 3, the swamp: what it holds (see host/Locations.cs).
 public partial class Location
 {
     void Location3()
     {
-        WayOn(300);
+        // A slug in its swamp; the way it runs to the hero crosses a jump zone. Then the first
+        // pistol to pick up, for the hornet that flies above.
+        Enemy(Enemies.Slug, 90);
+        JumpZone(82);
+        EquipPickup(equipment[4], 150);
+        Enemy(Enemies.Hornet, 200, 6);
+        // A wall of fire, and the help before it.
+        HelpTrigger("HelpFireWall", 260, "Огненную стену разрушит огненное умение меча (1)", "A fire wall gives way to the sword's fire skill (1)");
+        FireWall(270);
+        Enemy(Enemies.LghtTotem, 340);
+        // The high jump to learn, the mark of where it leads, and a platform to jump up to.
+        var highJump = SkillTrigger("HighJump", 420, 4);
+        HighJumpMark(440, highJump.gameObject);
+        Platform(470);
+        Enemy(Enemies.LghSpirit, 540, 8);
+        RuneBox(610, runes[10]);
+        Enemy(Enemies.SwampGuard, 680);
+        // A fire mage and a fire golem that a fight zone sets on together; the save point keeps
+        // the zone and the pages of its enemies.
+        GameObject mage = Enemies.FireMage(this, 785), golem = Enemies.FireGolem(this, 795);
+        Keep("FightZone_", Enemies.Zone(this, "FightZone_3_1", 760, mage, golem).gameObject);
+        Keep("enemy_", mage);
+        Keep("enemy_", golem);
+        Enemy(Enemies.Giant, 880);
+        // The bosses in their arenas, the rating request between them, and the way on.
+        Boss(Enemies.SwampMon, 1080);
+        RateRequest("RateRequest3", 1200);
+        Boss(Enemies.StoneGuards, 1320);
+        WayOn(1460);
+
+        // A piece of equipment or a rune lying on the ground (GetEquip).
+        GameObject EquipPickup(GameObject piece, float x)
+        {
+            var go = Build.Obj(NoSpaces(piece.name) + "Pickup", roomObjects, x, 0.5f);
+            Build.Box(go, 1, 1, true);
+            var get = Build.Add<GetEquip>(go);
+            get.itemScript = piece;
+            get.equip = true;
+            return go;
+        }
+
+        // A box with a rune in it: a hit with the weapon opens it, and a moment later the rune
+        // can be picked up.
+        void RuneBox(float x, GameObject rune)
+        {
+            var b = Build.Obj("RuneBox", roomObjects, x, 0.5f);
+            Build.Box(b, 1.5f, 1, true);
+            Build.Add<Animator>(b);
+            var box = Build.Add<BoxScript>(b);
+            box.hero = hero;
+            box.boxName = "Box_3_1";
+            box.item_1 = EquipPickup(rune, x);
+            box.item_1.GetComponent<BoxCollider2D>().enabled = false;
+            Build.FillAssets(box);
+            Keep("box_", b);
+        }
+
+        // A wall of fire that the sword's first fire skill (its fireballs, SkillLevel 1) breaks.
+        void FireWall(float x)
+        {
+            var w = Build.Obj("FireWall", roomObjects, x, 1);
+            Build.Box(w, 1, 2, true);
+            Build.Add<Animator>(w);
+            var wall = Build.Add<ElementalWall>(w);
+            wall.hero = hero;
+            wall.elemWallName = "FireWall_3_1";
+            wall.WallType = ElementalWall.wallType.Fire;
+            wall.levelWall = 1;
+            Build.FillAssets(wall);
+            Keep("ElementalWall_", w);
+        }
+
+        // A mark of where to try the high jump, shown once the skill is learnt (its trigger gone).
+        void HighJumpMark(float x, GameObject skill)
+        {
+            Build.Add<highJumpCheck>(Build.Obj("HighJumpMark", roomObjects, x, 1)).rune = skill;
+        }
+
+        // A platform over the way, solid while the hero is near it (ActiveCollider), on the
+        // ground or in the air of a jump up to it.
+        void Platform(float x)
+        {
+            var platform = Build.Obj("Platform", roomObjects, x, 6);
+            platform.tag = "Ground";
+            Build.Box(platform, 4, 0.5f).enabled = false;
+            var zone = Build.Obj("PlatformZone", roomObjects, x, 14);
+            Build.Box(zone, 12, 30, true);
+            var active = Build.Add<ActiveCollider>(zone);
+            active.obj = platform;
+            active.boxColl = true;
+        }
+
+        // Where the enemies that jump leap up (EnemyJump).
+        void JumpZone(float x)
+        {
+            var zone = Build.Obj("JumpZone", roomObjects, x, 1);
+            Build.Box(zone, 4, 4, true);
+            Build.Add<EnemyJump>(zone).jump = 30;
+        }
     }
 }
