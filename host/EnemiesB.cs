@@ -559,7 +559,6 @@ public static partial class Enemies
                 dialogue.SetActive(false);
                 l.canv.ControlObject.SetActive(true);
                 l.controller.contOn(true);
-                ma.START();
                 c.AGR();
                 cloud.SetActive(true);
             });

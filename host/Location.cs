@@ -193,6 +193,9 @@ public partial class Location
         foreach (var b in new[] { canv.KickDownSkill_Button, canv.DoubleJumpSkill_Button, canv.FrostResistanceSkill_Button, canv.HighJumpSkill_Button })
             b.interactable = false;
         stats.canvas = canvas;
+        // New Game+'s button, closed until the story's end opens it (built before the locations' pieces)
+        nonNgButton = Build.Ui<Image>("NewGamePlusClosed", canv.heroMenuObject).gameObject;
+        ngButton = Build.Button("NewGamePlus", canv.heroMenuObject, () => { newGamePlus.inNG_Plus(); canv.loadLastScene(); }, false).gameObject;
     }
 
     // The room (the enemies, remade from its template when the hero comes back in), the level

@@ -56,8 +56,6 @@ public partial class Location
             newGamePlus.trophy_1[i] = Page(Build.Text("Page" + i + "Trophy1", others).gameObject, "Page" + i + "Trophy1");
             newGamePlus.trophy_2[i] = Page(Build.Text("Page" + i + "Trophy2", others).gameObject, "Page" + i + "Trophy2");
         }
-        nonNgButton = Build.Ui<Image>("NewGamePlusClosed", canv.heroMenuObject).gameObject;
-        ngButton = Build.Button("NewGamePlus", canv.heroMenuObject, () => { newGamePlus.inNG_Plus(); canv.loadLastScene(); }, false).gameObject;
 
         canv.itemIndicatorText = Build.Text("ItemIndicatorText", canv.itemIndicator.gameObject);
     }
