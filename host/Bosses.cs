@@ -44,8 +44,9 @@ public static partial class Enemies
             {
                 var wall = Build.Obj(name + "Wall", room, end, 20);
                 wall.tag = "Finish";
-                Build.Box(wall, 2, 42);
-                Build.Box(wall, 4, 42, true);
+                // thick enough that no dash (Geldar's: 2.5 a step) passes through it in one step
+                Build.Box(wall, 6, 42);
+                Build.Box(wall, 8, 42, true);
             }
             Try(cont, "bossRoom", room);
             Try(cont, "bossRoomParent", Build.Obj(name + "Shots", room, x, 1));
