@@ -8,8 +8,8 @@ public partial class Location
         // A slug in its swamp; the way it runs to the hero crosses a jump zone. Then the first
         // pistol to pick up, for the hornet that flies above.
         Enemy(Enemies.Slug, 90);
-        JumpZone(82);
-        EquipPickup(equipment[4], 150);
+        Enemies.JumpZone(this, 82);
+        Gear("Pistol1", level, 150, equipment[4]);
         Enemy(Enemies.Hornet, 200, 6);
         // A wall of fire, and the help before it.
         HelpTrigger("HelpFireWall", 260, "Огненную стену разрушит огненное умение меча (1)", "A fire wall gives way to the sword's fire skill (1)");
@@ -20,7 +20,7 @@ public partial class Location
         HighJumpMark(440, highJump.gameObject);
         Platform(470);
         Enemy(Enemies.LghSpirit, 540, 8);
-        RuneBox(610, runes[10]);
+        LootBox("RuneBox", "Box_3_1", level, 610, runes[10]);
         Enemy(Enemies.SwampGuard, 680);
         // A fire mage and a fire golem that a fight zone sets on together; the save point keeps
         // the zone and the pages of its enemies.
@@ -34,33 +34,6 @@ public partial class Location
         RateRequest("RateRequest3", 1200);
         Boss(Enemies.StoneGuards, 1320);
         WayOn(1460);
-
-        // A piece of equipment or a rune lying on the ground (GetEquip).
-        GameObject EquipPickup(GameObject piece, float x)
-        {
-            var go = Build.Obj(NoSpaces(piece.name) + "Pickup", roomObjects, x, 0.5f);
-            Build.Box(go, 1, 1, true);
-            var get = Build.Add<GetEquip>(go);
-            get.itemScript = piece;
-            get.equip = true;
-            return go;
-        }
-
-        // A box with a rune in it: a hit with the weapon opens it, and a moment later the rune
-        // can be picked up.
-        void RuneBox(float x, GameObject rune)
-        {
-            var b = Build.Obj("RuneBox", roomObjects, x, 0.5f);
-            Build.Box(b, 1.5f, 1, true);
-            Build.Add<Animator>(b);
-            var box = Build.Add<BoxScript>(b);
-            box.hero = hero;
-            box.boxName = "Box_3_1";
-            box.item_1 = EquipPickup(rune, x);
-            box.item_1.GetComponent<BoxCollider2D>().enabled = false;
-            Build.FillAssets(box);
-            Keep("box_", b);
-        }
 
         // A wall of fire that the sword's first fire skill (its fireballs, SkillLevel 1) breaks.
         void FireWall(float x)
@@ -95,14 +68,6 @@ public partial class Location
             var active = Build.Add<ActiveCollider>(zone);
             active.obj = platform;
             active.boxColl = true;
-        }
-
-        // Where the enemies that jump leap up (EnemyJump).
-        void JumpZone(float x)
-        {
-            var zone = Build.Obj("JumpZone", roomObjects, x, 1);
-            Build.Box(zone, 4, 4, true);
-            Build.Add<EnemyJump>(zone).jump = 30;
         }
     }
 }

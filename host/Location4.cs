@@ -11,34 +11,6 @@ public partial class Location
 {
     void Location4()
     {
-        // Something to pick up (GetEquip): a piece of equipment or a rune.
-        GetEquip Equip(GameObject piece, float x)
-        {
-            var go = Build.Obj(piece.name + "Pickup", roomObjects, x, 0.5f);
-            Build.Box(go, 1, 1, true);
-            var g = Build.Add<GetEquip>(go);
-            g.itemScript = piece;
-            g.equip = true;
-            return g;
-        }
-
-        // A box with loot in it: a strike opens it, and a moment later (BoxScript switches its
-        // collider on) the loot can be picked up.
-        BoxScript Box(string boxName, GameObject piece, float x)
-        {
-            var b = Build.Obj(boxName, roomObjects, x, 0.5f);
-            Build.Box(b, 1.5f, 1, true);
-            Build.Add<Animator>(b);
-            var box = Build.Add<BoxScript>(b);
-            box.hero = hero;
-            box.boxName = boxName;
-            box.item_1 = Equip(piece, x).gameObject;
-            box.item_1.GetComponent<BoxCollider2D>().enabled = false;
-            Build.FillAssets(box);
-            Keep("box_", b);
-            return box;
-        }
-
         // The ice zone: it hurts while the hero stands in it, until he has the frost resistance.
         IceZone Ice(float x, float width)
         {
@@ -48,20 +20,6 @@ public partial class Location
             var zone = Build.Add<IceZone>(z);
             Build.FillAssets(zone);
             return zone;
-        }
-
-        // A platform that breaks under the kick down; the save point keeps it broken.
-        kickDownPlatform Platform(string kickDownName, float x)
-        {
-            var p = Build.Obj(kickDownName, roomObjects, x, 1);
-            Build.Box(p, 2, 2, true);
-            Build.Add<Animator>(p);
-            var platform = Build.Add<kickDownPlatform>(p);
-            platform.hero = hero;
-            platform.kickDownName = kickDownName;
-            Build.FillAssets(platform);
-            Keep("kickDown_", p);
-            return platform;
         }
 
         // The ice boulder, high on the slope: its fall (startDestr) takes the control and the
@@ -83,7 +41,7 @@ public partial class Location
             return fall;
         }
 
-        Equip(equipment[7], 40);
+        Gear("Boots1", level, 40, equipment[7]);
         Enemy(Enemies.IceCreature, 100);
         Enemy(Enemies.IceSpirit, 190, 8);
         Ice(285, 30);
@@ -103,9 +61,9 @@ public partial class Location
             boulder.startDestr();
         });
 
-        Platform("kickDown_4_1", 680);
+        KickDownPlatform("KickDownPlatform", "kickDown_4_1", 680);
         Enemy(Enemies.EliteMage, 760);
-        Box("Box_4_1", runes[13], 840);
+        LootBox("RuneBox", "Box_4_1", level, 840, runes[13]);
         Boss(Enemies.Crazy, 1000);
         Boss(Enemies.IceMonster, 1250);
         Boss(Enemies.Geldar, 1500);
