@@ -36,7 +36,7 @@ public static partial class Enemies
     // One clip of the enemy's animator: while the bool `state` is on (no state: while the
     // animator is enabled) it switches `hit` on from `from` to `to` seconds in, and calls its
     // events, given as name and time pairs ("PUSH_1", 0.6f, ...).
-    static EnemyClip AnimClip(GameObject e, string state, Object hit, float from, float to, params object[] events)
+    public static EnemyClip AnimClip(GameObject e, string state, Object hit, float from, float to, params object[] events)
     {
         var clip = Build.Add<EnemyClip>(e);
         clip.animator = e.GetComponent<Animator>();
@@ -617,6 +617,7 @@ public static partial class Enemies
         b.tag = "EnemyDamage";
         Build.Box(b, 1.5f, 1.5f, true);
         Hurt(b, 10).hero = l.hero;
+        Build.Add<Rigidbody2D>(b).bodyType = RigidbodyType2D.Kinematic; // it meets the ends of its track
         var m = Build.Add<cycleMoveObject>(b);
         m.minTime = 1.5f;
         m.maxTime = 3;

@@ -1,10 +1,138 @@
 using UnityEngine;
 
-// Scene 2: what it holds (see host/Locations.cs).
+// Scene 2, the fated city (see host/Locations.cs): a talk on coming in and a spear, then the
+// regular kinds one at a time with the world's pieces and hazards between them (a fire snake, a
+// lever that opens the wall across the way, a blade whose cut bleeds and the blood pool that the
+// hero's blood fills, a fight zone with a smasher and a fencer, a stone and its cut-scene,
+// armour, a cracked wall with a box in the passage behind it, the double jump); then the
+// champion, the hammer's fire rune in a box, the illusion, and the way on.
 public partial class Location
 {
     void Location2()
     {
-        WayOn(300);
+        DialogueTrigger("FatedCity", 40, "Город мёртв... но кто-то ждёт меня впереди.", "The city is dead... but someone waits for me ahead.");
+        EquipPickup(equipment[3], 70);
+        Enemy(Enemies.Dissected, 140);
+        Enemy(Enemies.Reaper, 230);
+        Enemies.FireSnake(this, 320, 1);
+        Lever("CityLever", 400, 410);
+        Enemy(Enemies.Werewolf, 490);
+        // The blade cuts and the cut bleeds: the blood that fills the pool beyond it.
+        var cut = Enemies.CycleBlade(this, 570, 1, 6).GetComponent<EnemyDamage>();
+        cut.debuff = EnemyDamage.Debuff.Bleeding;
+        cut.DebuffChance = 100;
+        cut.DebuffTime = 40;
+        cut.DebuffDamage = 0.25f;
+        Pool(584, Pickup(BloodVial, 584, 0.5f));
+        var zone = Enemies.Zone(this, "CityFightZone", 680, Enemy(Enemies.Smasher, 705), Enemy(Enemies.Fencer, 715));
+        Keep("FightZone_", zone.gameObject);
+        Stone("CityStone", 800);
+        EquipPickup(equipment[6], 840);
+        Enemy(Enemies.WarGolem, 910);
+        SecretWall("CityWall", 980, LootBox("CitySecretBox", 982, Pickup(StrongHealRune, 982, 0.5f)));
+        Enemy(Enemies.Exper, 1060);
+        SkillTrigger("DoubleJump", 1110, 2);
+        Boss(Enemies.Champ, 1240);
+        LootBox("CityRuneBox", 1380, EquipPickup(runes[4], 1380));
+        Boss(Enemies.Illusion, 1520);
+        WayOn(1680);
+    }
+
+    // A piece of equipment or a rune to pick up (GetEquip).
+    public GameObject EquipPickup(GameObject piece, float x)
+    {
+        var go = Build.Obj(NoSpaces(piece.name) + "Pickup", roomObjects, x, 0.5f);
+        Build.Box(go, 1, 1, true);
+        var g = Build.Add<GetEquip>(go);
+        g.itemScript = piece;
+        g.equip = true;
+        return go;
+    }
+
+    // A box (BoxScript) with something to pick up in it: a strike opens it, and a moment later
+    // (BoxScript switches its collider on) it can be picked up.
+    public GameObject LootBox(string name, float x, GameObject loot)
+    {
+        var b = Build.Obj(name, roomObjects, x, 0.5f);
+        Build.Box(b, 1.5f, 1, true);
+        Build.Add<Animator>(b);
+        var box = Build.Add<BoxScript>(b);
+        box.hero = hero;
+        box.boxName = name;
+        box.item_1 = loot;
+        loot.GetComponent<BoxCollider2D>().enabled = false;
+        Build.FillAssets(box);
+        Keep("box_", b);
+        return b;
+    }
+
+    // A lever (LeverScript) and the wall across the way that it opens: struck, it starts the
+    // wall's clip, which takes the wall out of the way (its collider off once the clip is through).
+    public LeverScript Lever(string name, float x, float wallX)
+    {
+        var o = Build.Obj(name, roomObjects, x, 1);
+        Build.Box(o, 1, 2, true);
+        Build.Add<Animator>(o);
+        var lever = Build.Add<LeverScript>(o);
+        lever.hero = hero;
+        lever.leverName = name;
+        lever.cycleTime = 0.3f;
+        lever.wall = Build.Obj(name + "Wall", roomObjects, wallX, 10);
+        Build.Add<Animator>(lever.wall).enabled = false;
+        Enemies.AnimClip(lever.wall, "", Build.Box(lever.wall, 2, 24), 0, 1.3f);
+        Build.FillAssets(lever);
+        Keep("lever_", o);
+        return lever;
+    }
+
+    // A stone (stonesScript): struck, it moves its platform in a cut-scene (the camera on the
+    // platform and the control off for 10 s); its clip shakes the camera as the platform goes.
+    public stonesScript Stone(string name, float x)
+    {
+        var o = Build.Obj(name, roomObjects, x, 1);
+        Build.Box(o, 1, 2, true);
+        Build.Add<Animator>(o);
+        var stone = Build.Add<stonesScript>(o);
+        stone.hero = hero;
+        stone.stoneName = name;
+        stone.stonePlatform = Build.Obj(name + "Platform", roomObjects, x, 6);
+        Build.FillAssets(stone);
+        Enemies.AnimClip(o, "Active", null, 0, 0, "LightShake", 3f, "StrongShake", 6f);
+        Keep("stone_", o);
+        return stone;
+    }
+
+    // The blood pool (BloodPool): it fills while the bleeding hero stands in it; full, its clip
+    // drains it and lays bare the box at its bottom (ActiveBox), whose loot is then picked up.
+    public BloodPool Pool(float x, GameObject loot)
+    {
+        var o = Build.Obj("BloodPool", roomObjects, x, 1);
+        Build.Box(o, 4, 2, true);
+        Build.Add<Animator>(o);
+        var pool = Build.Add<BloodPool>(o);
+        pool.hero = hero;
+        pool.box = loot;
+        loot.GetComponent<BoxCollider2D>().enabled = false;
+        Build.FillAssets(pool);
+        Enemies.AnimClip(o, "Open", null, 0, 0, "BLOODCYCLE", 0.3f, "BOXCYCLE", 1f, "ActiveBox", 1.5f);
+        savePoint.bloodPool = o;
+        return pool;
+    }
+
+    // A cracked wall (destroyedWall) that a strike breaks, opening the passage behind it
+    // (TransToSecretRoom) with what it hides.
+    public destroyedWall SecretWall(string name, float x, GameObject hidden)
+    {
+        var o = Build.Obj(name, roomObjects, x, 1);
+        Build.Box(o, 1, 2, true);
+        Build.Add<Animator>(o).enabled = false;
+        var wall = Build.Add<destroyedWall>(o);
+        wall.hero = hero;
+        wall.wallName = name;
+        wall.TransToSecretRoom = Build.Obj(name + "Passage", roomObjects, x + 1, 1);
+        hidden.transform.SetParent(wall.TransToSecretRoom.transform);
+        Build.FillAssets(wall);
+        Keep("DestrWall_", o);
+        return wall;
     }
 }
