@@ -28,7 +28,7 @@ public partial class Location
         Enemy(Enemies.Berserk, -360);
         Enemy(Enemies.Archer, -450);
         Enemy(Enemies.Citizen, -540);
-        LootBox("FireRuneBox", "Box_1_2", level, -580, runes[0]);
+        LootBox("FireRuneBox", "Box_1_2", level, -580, Gear("FireSwordRune", level, -580, runes[0]).gameObject);
         Gear("Dagger1", level, -600, equipment[2]);
         Gear("Helmet1", level, -610, equipment[5]);
         Enemy(Enemies.Arachnid, -680);

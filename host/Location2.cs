@@ -11,7 +11,7 @@ public partial class Location
     void Location2()
     {
         DialogueTrigger("FatedCity", 40, "Город мёртв... но кто-то ждёт меня впереди.", "The city is dead... but someone waits for me ahead.");
-        EquipPickup(equipment[3], 70);
+        Gear("Spear1", level, 70, equipment[3]);
         Enemy(Enemies.Dissected, 140);
         Enemy(Enemies.Reaper, 230);
         Enemies.FireSnake(this, 320, 1);
@@ -27,43 +27,15 @@ public partial class Location
         var zone = Enemies.Zone(this, "CityFightZone", 680, Enemy(Enemies.Smasher, 705), Enemy(Enemies.Fencer, 715));
         Keep("FightZone_", zone.gameObject);
         Stone("CityStone", 800);
-        EquipPickup(equipment[6], 840);
+        Gear("Armour1", level, 840, equipment[6]);
         Enemy(Enemies.WarGolem, 910);
-        SecretWall("CityWall", 980, LootBox("CitySecretBox", 982, Pickup(StrongHealRune, 982, 0.5f)));
+        SecretWall("CityWall", 980, LootBox("CitySecretBox", "CitySecretBox", level, 982, Pickup(StrongHealRune, 982, 0.5f)).gameObject);
         Enemy(Enemies.Exper, 1060);
         SkillTrigger("DoubleJump", 1110, 2);
         Boss(Enemies.Champ, 1240);
-        LootBox("CityRuneBox", 1380, EquipPickup(runes[4], 1380));
+        LootBox("CityRuneBox", "CityRuneBox", level, 1380, Gear("FireHammerRune", level, 1380, runes[4]).gameObject);
         Boss(Enemies.Illusion, 1520);
         WayOn(1680);
-    }
-
-    // A piece of equipment or a rune to pick up (GetEquip).
-    public GameObject EquipPickup(GameObject piece, float x)
-    {
-        var go = Build.Obj(NoSpaces(piece.name) + "Pickup", roomObjects, x, 0.5f);
-        Build.Box(go, 1, 1, true);
-        var g = Build.Add<GetEquip>(go);
-        g.itemScript = piece;
-        g.equip = true;
-        return go;
-    }
-
-    // A box (BoxScript) with something to pick up in it: a strike opens it, and a moment later
-    // (BoxScript switches its collider on) it can be picked up.
-    public GameObject LootBox(string name, float x, GameObject loot)
-    {
-        var b = Build.Obj(name, roomObjects, x, 0.5f);
-        Build.Box(b, 1.5f, 1, true);
-        Build.Add<Animator>(b);
-        var box = Build.Add<BoxScript>(b);
-        box.hero = hero;
-        box.boxName = name;
-        box.item_1 = loot;
-        loot.GetComponent<BoxCollider2D>().enabled = false;
-        Build.FillAssets(box);
-        Keep("box_", b);
-        return b;
     }
 
     // A lever (LeverScript) and the wall across the way that it opens: struck, it starts the

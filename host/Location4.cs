@@ -63,7 +63,7 @@ public partial class Location
 
         KickDownPlatform("KickDownPlatform", "kickDown_4_1", 680);
         Enemy(Enemies.EliteMage, 760);
-        LootBox("RuneBox", "Box_4_1", level, 840, runes[13]);
+        LootBox("RuneBox", "Box_4_1", level, 840, Gear("IceSpearRune", level, 840, runes[13]).gameObject);
         Boss(Enemies.Crazy, 1000);
         Boss(Enemies.IceMonster, 1250);
         Boss(Enemies.Geldar, 1500);

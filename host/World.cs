@@ -192,7 +192,7 @@ public partial class Location
         Build.Box(limit, 40, 14, true);
         Build.Add<camLimit>(limit).x = true;
 
-        box = LootBox("Box", "Box_1_1", area2, -200, equipment[9]);
+        box = LootBox("Box", "Box_1_1", area2, -200, Gear("BoxLoot", area2, -200, equipment[9]).gameObject);
         boxLoot = box.item_1.GetComponent<GetEquip>();
 
         room2 = Build.Obj("Room2");
@@ -216,9 +216,9 @@ public partial class Location
         return get;
     }
 
-    // A box that a strike opens (BoxScript), with a piece of equipment or a rune in it whose
-    // collider is off until then; the save point keeps it.
-    public BoxScript LootBox(string name, string boxName, GameObject parent, float x, GameObject piece)
+    // A box that a strike opens (BoxScript), with something to pick up in it (a piece of
+    // equipment, a rune or an item) whose collider is off until then; the save point keeps it.
+    public BoxScript LootBox(string name, string boxName, GameObject parent, float x, GameObject loot)
     {
         var b = Build.Obj(name, parent, x, 0.5f);
         Build.Box(b, 1.5f, 1, true);
@@ -226,10 +226,9 @@ public partial class Location
         var box = Build.Add<BoxScript>(b);
         box.hero = hero;
         box.boxName = boxName;
-        box.boxOpen = new AudioClip("boxOpen");
-        var loot = Gear(name + "Loot", parent, x, piece);
+        Build.FillAssets(box);
         loot.GetComponent<BoxCollider2D>().enabled = false;
-        box.item_1 = loot.gameObject;
+        box.item_1 = loot;
         Keep("box_", b);
         return box;
     }

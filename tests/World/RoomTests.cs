@@ -115,6 +115,51 @@ public class RoomTests
         Assert.Empty(Runtime.errors);
     }
 
+    // From scene 1 each way on leads to the next location: the hero comes out at its save point,
+    // and walking on he meets its first enemy waking. Each way on saves, the map of the location
+    // left with it, so that the teleport of the last location offers every location and takes
+    // the hero to the one chosen.
+    [Fact]
+    public void EachWayOnLeadsToTheNextLocationAndTheTeleportBack()
+    {
+        Location l = Game.Location();
+        for (int scene = Scenes.FirstLocation; scene < Scenes.LastLocation; scene++)
+        {
+            float x = l.wayOn.transform.position.x;
+            KeyCode on = x > 0 ? KeyCode.RightArrow : KeyCode.LeftArrow;
+            WorldKit.Put(l, x > 0 ? x - 4 : x + 4);
+            Input.SetKey(on, true);
+            Assert.True(Game.Until(() => Runtime.sceneIndex == scene + 1, 2));
+            Input.SetKey(on, false);
+            Program.Run(1);
+            l = Location.current;
+            Assert.Equal(5, l.hero.transform.position.x, 0);
+            var asleep = Runtime.Objects.Where(g => g.GetComponent<EnemyStats>() != null && !g.activeSelf).ToList();
+            Input.SetKey(KeyCode.RightArrow, true);
+            Assert.True(Game.Until(() => Read() || asleep.Any(g => g.activeSelf), 10), "an enemy of scene " + (scene + 1) + " wakes");
+            Input.SetKey(KeyCode.RightArrow, false);
+        }
+
+        WorldKit.Put(l, 15);
+        Assert.True(Program.Click("Teleports"));
+        for (int scene = Scenes.FirstLocation; scene <= Scenes.LastLocation; scene++)
+            Assert.True(Game.Shown("Location" + scene).GetComponent<Image>().enabled);
+        Assert.True(Program.Click("Location2"));
+        Assert.True(Game.Until(() => Runtime.sceneIndex == 2, 1));
+        Program.Run(1);
+        Assert.Equal(15, Location.current.hero.transform.position.x, 0);
+        Assert.Empty(Runtime.errors);
+    }
+
+    // A dialogue or a message on the way is read and closed, as a player would.
+    static bool Read()
+    {
+        GameObject close = Runtime.Objects.FirstOrDefault(g => g.activeInHierarchy && g.GetComponent<Button>() != null
+            && (g.name.EndsWith("DialogueClose") || g.name.EndsWith("MessageOk")));
+        if (close != null) Program.Click(close.name);
+        return false;
+    }
+
     [Fact]
     public void ActiveColliderSwitchesAPlatformOnWhileTheHeroIsNear()
     {
