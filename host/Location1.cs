@@ -36,6 +36,7 @@ public partial class Location
         SkillTrigger("KickDownSkill", -840, 1);
         KickDownPlatform("KickDownPlatform", "KickDown_1_1", -850);
 
+        SaveAt(-870);
         GameObject maneater = Boss(Enemies.Maneater, -980);
         Enemies.Waking(this, maneater); // as the regular enemies, it waits until the hero comes near
         Enemies.BossCall(this, maneater, Enemies.Ghoul(this, -940, 1), Enemies.Toxic(this, -930, 1));

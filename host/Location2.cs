@@ -32,8 +32,10 @@ public partial class Location
         SecretWall("CityWall", 980, LootBox("CitySecretBox", "CitySecretBox", level, 982, Pickup(StrongHealRune, 982, 0.5f)).gameObject);
         Enemy(Enemies.Exper, 1060);
         SkillTrigger("DoubleJump", 1110, 2);
+        SaveAt(1130);
         Boss(Enemies.Champ, 1240);
         LootBox("CityRuneBox", "CityRuneBox", level, 1380, Gear("FireHammerRune", level, 1380, runes[4]).gameObject);
+        SaveAt(1410);
         Boss(Enemies.Illusion, 1520);
         WayOn(1680);
     }

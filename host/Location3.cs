@@ -30,8 +30,10 @@ public partial class Location
         Keep("enemy_", golem);
         Enemy(Enemies.Giant, 880);
         // The bosses in their arenas, the rating request between them, and the way on.
+        SaveAt(970);
         Boss(Enemies.SwampMon, 1080);
         RateRequest("RateRequest3", 1200);
+        SaveAt(1215);
         Boss(Enemies.StoneGuards, 1320);
         WayOn(1460);
 

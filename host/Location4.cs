@@ -64,8 +64,11 @@ public partial class Location
         KickDownPlatform("KickDownPlatform", "kickDown_4_1", 680);
         Enemy(Enemies.EliteMage, 760);
         LootBox("RuneBox", "Box_4_1", level, 840, Gear("IceSpearRune", level, 840, runes[13]).gameObject);
+        SaveAt(890);
         Boss(Enemies.Crazy, 1000);
+        SaveAt(1140);
         Boss(Enemies.IceMonster, 1250);
+        SaveAt(1390);
         Boss(Enemies.Geldar, 1500);
         WayOn(1650);
     }

@@ -36,7 +36,9 @@ public partial class Location
         Build.Button("MoriatAfterClose", after, () => { after.SetActive(false); canv.ControlObject.SetActive(true); controller.contOn(true); });
 
         ArtagisScene(400);
+        SaveAt(455);
         Boss(Enemies.Artugis, 560);
+        SaveAt(662);
         Boss(Enemies.WildHunger, 760);
 
         HelpTrigger("HelpLevers", 875, "Рычаги сдвинут валун", "The levers move the boulder");
@@ -45,6 +47,7 @@ public partial class Location
         Pickup(StrongStaminaRune, 970, 0.5f);
 
         RuneExtractor();
+        SaveAt(990);
         MoriatRuneRoom(Boss(Enemies.MoriatRune, 1100));
     }
 

@@ -101,6 +101,12 @@ public partial class Location
         savePoint.numberOfMaps = savePoint.maps.Length;
         saveUI = Prompt("SaveUI", savePoint.gameObject);
         Build.Button("Save", saveUI.GetComponent<PromptClip>().contents, () => savePoint.save(true));
+        foreach (SavePoint s in saves)
+        {
+            Catalogue(s);
+            SavePoint sp = s;
+            Build.Button("Save", Prompt("SaveUI", s.gameObject).GetComponent<PromptClip>().contents, () => sp.save(true));
+        }
 
         // Each exit saves where the hero stands before it (point 2) and fades out on its own
         // black background, whose clip ends in locTrans().
@@ -285,6 +291,23 @@ public partial class Location
             teleport.JustOpenTeleport();
             teleportMenu.SetActive(true);
         });
+    }
+
+    // The save points on the way, beside the first one.
+    List<SavePoint> saves = new List<SavePoint>();
+
+    // A save point on the way (point 3 and on): the game saved there starts again there. MakeWorld
+    // gives it what the first one saves, and its prompt.
+    public SavePoint SaveAt(float x)
+    {
+        var go = Build.Obj("SavePoint" + (saves.Count + 3), level, x, 1);
+        Build.Box(go, 2, 3, true);
+        var sp = Build.Add<SavePoint>(go);
+        sp.pointNumber = saves.Count + 3;
+        sp.sceneNumber = scene;
+        sp.savePosition = Build.Obj(go.name + "Position", go, x, 1).transform;
+        saves.Add(sp);
+        return sp;
     }
 
     // The save point keeps a piece of the world in its first free slot of a kind (box_, lever_,
