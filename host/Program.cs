@@ -15,6 +15,7 @@ public static class Program
         TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
         Scenes.Register();
         Runtime.Load(Scenes.Menu);
+        Run(1); // the scene's scripts start before a player can see or click it
         Console.WriteLine("scene 0 loaded: main menu");
         string line;
         while (!Runtime.quitting && (line = input.ReadLine()) != null)
@@ -25,7 +26,9 @@ public static class Program
             string[] word = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             try
             {
+                int loads = Runtime.loads;
                 if (!Command(word)) break;
+                if (Runtime.loads != loads) Run(1); // a scene loaded starts before the next command
             }
             catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
             {
