@@ -28,9 +28,13 @@ public partial class Location
         Enemy(Enemies.Berserk, -360);
         Enemy(Enemies.Archer, -450);
         Enemy(Enemies.Citizen, -540);
-        LootBox("FireRuneBox", "Box_1_2", level, -580, Gear("FireSwordRune", level, -580, runes[0]).gameObject);
+        // the rune, and the powder that upgrades it with a shard (UpgRune)
+        LootBox("FireRuneBox", "Box_1_2", level, -580, Gear("FireSwordRune", level, -580, runes[0]).gameObject, Pickup(RunePowder, -580, 0.5f, 2));
         Gear("Dagger1", level, -600, equipment[2]);
         Gear("Helmet1", level, -610, equipment[5]);
+        // what a heal rune is made of (createScript), with a rune shard
+        Pickup(Herb, -620, 0.5f, 2);
+        Pickup(Bone, -630, 0.5f);
         Enemy(Enemies.Arachnid, -680);
         Enemies.GhoulInClip(this, -760);
         SkillTrigger("KickDownSkill", -840, 1);

@@ -34,7 +34,8 @@ public partial class Location
         SkillTrigger("DoubleJump", 1110, 2);
         SaveAt(1130);
         Boss(Enemies.Champ, 1240);
-        LootBox("CityRuneBox", "CityRuneBox", level, 1380, Gear("FireHammerRune", level, 1380, runes[4]).gameObject);
+        LootBox("CityRuneBox", "CityRuneBox", level, 1380, Gear("FireHammerRune", level, 1380, runes[4]).gameObject, Pickup(RunePowder, 1380, 0.5f, 4));
+        Pickup(RuneShard, 1390, 0.5f, 2);
         SaveAt(1410);
         Boss(Enemies.Illusion, 1520);
         WayOn(1680);

@@ -20,7 +20,8 @@ public partial class Location
         HighJumpMark(440, highJump.gameObject);
         Platform(470);
         Enemy(Enemies.LghSpirit, 540, 8);
-        LootBox("RuneBox", "Box_3_1", level, 610, Gear("LightningDaggerRune", level, 610, runes[10]).gameObject);
+        LootBox("RuneBox", "Box_3_1", level, 610, Gear("LightningDaggerRune", level, 610, runes[10]).gameObject, Pickup(RunePowder, 610, 0.5f, 6));
+        Pickup(RuneShard, 620, 0.5f, 3);
         Enemy(Enemies.SwampGuard, 680);
         // A fire mage and a fire golem that a fight zone sets on together; the save point keeps
         // the zone and the pages of its enemies.

@@ -222,9 +222,9 @@ public partial class Location
         return get;
     }
 
-    // A box that a strike opens (BoxScript), with something to pick up in it (a piece of
-    // equipment, a rune or an item) whose collider is off until then; the save point keeps it.
-    public BoxScript LootBox(string name, string boxName, GameObject parent, float x, GameObject loot)
+    // A box that a strike opens (BoxScript), with one or two things to pick up in it (a piece of
+    // equipment, a rune or items) whose colliders are off until then; the save point keeps it.
+    public BoxScript LootBox(string name, string boxName, GameObject parent, float x, GameObject loot, GameObject loot_2 = null)
     {
         var b = Build.Obj(name, parent, x, 0.5f);
         Build.Box(b, 1.5f, 1, true);
@@ -235,6 +235,8 @@ public partial class Location
         Build.FillAssets(box);
         loot.GetComponent<BoxCollider2D>().enabled = false;
         box.item_1 = loot;
+        if (loot_2 != null) loot_2.GetComponent<BoxCollider2D>().enabled = false;
+        box.item_2 = loot_2;
         Keep("box_", b);
         return box;
     }
