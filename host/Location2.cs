@@ -45,18 +45,13 @@ public partial class Location
     // wall's clip, which takes the wall out of the way (its collider off once the clip is through).
     public LeverScript Lever(string name, float x, float wallX)
     {
-        var o = Build.Obj(name, roomObjects, x, 1);
-        Build.Box(o, 1, 2, true);
-        Build.Add<Animator>(o);
-        var lever = Build.Add<LeverScript>(o);
-        lever.hero = hero;
+        var lever = Piece<LeverScript>(name, roomObjects, x);
         lever.leverName = name;
         lever.cycleTime = 0.3f;
         lever.wall = Build.Obj(name + "Wall", roomObjects, wallX, 10);
         Build.Add<Animator>(lever.wall).enabled = false;
         Enemies.AnimClip(lever.wall, "", Build.Box(lever.wall, 2, 24), 0, 1.3f);
-        Build.FillAssets(lever);
-        Keep("lever_", o);
+        Keep("lever_", lever.gameObject);
         return lever;
     }
 
@@ -64,16 +59,11 @@ public partial class Location
     // platform and the control off for 10 s); its clip shakes the camera as the platform goes.
     public stonesScript Stone(string name, float x)
     {
-        var o = Build.Obj(name, roomObjects, x, 1);
-        Build.Box(o, 1, 2, true);
-        Build.Add<Animator>(o);
-        var stone = Build.Add<stonesScript>(o);
-        stone.hero = hero;
+        var stone = Piece<stonesScript>(name, roomObjects, x);
         stone.stoneName = name;
         stone.stonePlatform = Build.Obj(name + "Platform", roomObjects, x, 6);
-        Build.FillAssets(stone);
-        Enemies.AnimClip(o, "Active", null, 0, 0, "LightShake", 3f, "StrongShake", 6f);
-        Keep("stone_", o);
+        Enemies.AnimClip(stone.gameObject, "Active", null, 0, 0, "LightShake", 3f, "StrongShake", 6f);
+        Keep("stone_", stone.gameObject);
         return stone;
     }
 
@@ -81,16 +71,11 @@ public partial class Location
     // drains it and lays bare the box at its bottom (ActiveBox), whose loot is then picked up.
     public BloodPool Pool(float x, GameObject loot)
     {
-        var o = Build.Obj("BloodPool", roomObjects, x, 1);
-        Build.Box(o, 4, 2, true);
-        Build.Add<Animator>(o);
-        var pool = Build.Add<BloodPool>(o);
-        pool.hero = hero;
+        var pool = Piece<BloodPool>("BloodPool", roomObjects, x, 1, 4, 2);
         pool.box = loot;
         loot.GetComponent<BoxCollider2D>().enabled = false;
-        Build.FillAssets(pool);
-        Enemies.AnimClip(o, "Open", null, 0, 0, "BLOODCYCLE", 0.3f, "BOXCYCLE", 1f, "ActiveBox", 1.5f);
-        savePoint.bloodPool = o;
+        Enemies.AnimClip(pool.gameObject, "Open", null, 0, 0, "BLOODCYCLE", 0.3f, "BOXCYCLE", 1f, "ActiveBox", 1.5f);
+        savePoint.bloodPool = pool.gameObject;
         return pool;
     }
 
@@ -98,16 +83,12 @@ public partial class Location
     // (TransToSecretRoom) with what it hides.
     public destroyedWall SecretWall(string name, float x, GameObject hidden)
     {
-        var o = Build.Obj(name, roomObjects, x, 1);
-        Build.Box(o, 1, 2, true);
-        Build.Add<Animator>(o).enabled = false;
-        var wall = Build.Add<destroyedWall>(o);
-        wall.hero = hero;
+        var wall = Piece<destroyedWall>(name, roomObjects, x);
+        wall.GetComponent<Animator>().enabled = false;
         wall.wallName = name;
         wall.TransToSecretRoom = Build.Obj(name + "Passage", roomObjects, x + 1, 1);
         hidden.transform.SetParent(wall.TransToSecretRoom.transform);
-        Build.FillAssets(wall);
-        Keep("DestrWall_", o);
+        Keep("DestrWall_", wall.gameObject);
         return wall;
     }
 }

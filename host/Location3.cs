@@ -41,16 +41,11 @@ public partial class Location
         // A wall of fire that the sword's first fire skill (its fireballs, SkillLevel 1) breaks.
         void FireWall(float x)
         {
-            var w = Build.Obj("FireWall", roomObjects, x, 1);
-            Build.Box(w, 1, 2, true);
-            Build.Add<Animator>(w);
-            var wall = Build.Add<ElementalWall>(w);
-            wall.hero = hero;
+            var wall = Piece<ElementalWall>("FireWall", roomObjects, x);
             wall.elemWallName = "FireWall_3_1";
             wall.WallType = ElementalWall.wallType.Fire;
             wall.levelWall = 1;
-            Build.FillAssets(wall);
-            Keep("ElementalWall_", w);
+            Keep("ElementalWall_", wall.gameObject);
         }
 
         // A mark of where to try the high jump, shown once the skill is learnt (its trigger gone).

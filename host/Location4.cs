@@ -11,17 +11,6 @@ public partial class Location
 {
     void Location4()
     {
-        // The ice zone: it hurts while the hero stands in it, until he has the frost resistance.
-        IceZone Ice(float x, float width)
-        {
-            var z = Build.Obj("IceZone", roomObjects, x, 1);
-            Build.Box(z, width, 4, true);
-            Build.Add<Animator>(z);
-            var zone = Build.Add<IceZone>(z);
-            Build.FillAssets(zone);
-            return zone;
-        }
-
         // The ice boulder, high on the slope: its fall (startDestr) takes the control and the
         // camera to it while its clip plays; the clip's events (SHAKESOUND, DESTRSOUND) are the
         // animator's part.
@@ -44,7 +33,8 @@ public partial class Location
         Gear("Boots1", level, 40, equipment[7]);
         Enemy(Enemies.IceCreature, 100);
         Enemy(Enemies.IceSpirit, 190, 8);
-        Ice(285, 30);
+        // the ice zone: it hurts while the hero stands in it, until he has the frost resistance
+        Piece<IceZone>("IceZone", roomObjects, 285, 1, 30, 4);
         SkillTrigger("FrostResistance", 310, 3);
         FightZone zone = Enemies.Zone(this, "IceFightZone", 390, Enemy(Enemies.IceDog, 410), Enemy(Enemies.IceFear, 425, 8));
         Keep("FightZone_", zone.gameObject);

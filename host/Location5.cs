@@ -119,19 +119,14 @@ public partial class Location
         Plot(b, "FinalBoulder");
         for (int i = 0; i < levers.Length; i++)
         {
-            GameObject go = Build.Obj("Lever_5_" + (i + 1), level, levers[i], 1);
-            Build.Box(go, 1, 2, true);
-            Build.Add<Animator>(go);
-            var lever = Build.Add<LeverScript>(go);
-            lever.hero = hero;
-            lever.leverName = go.name;
-            lever.wall = Build.Obj(go.name + "Wall", level, levers[i], 1);
+            var lever = Piece<LeverScript>("Lever_5_" + (i + 1), level, levers[i]);
+            lever.leverName = lever.name;
+            lever.wall = Build.Obj(lever.name + "Wall", level, levers[i], 1);
             Build.Add<Animator>(lever.wall).enabled = false;
             lever.finalBould = b;
             lever.enterActive = i == levers.Length - 1;
             lever.cycleTime = 0.12f;
-            Build.FillAssets(lever);
-            Keep("lever_", go);
+            Keep("lever_", lever.gameObject);
         }
     }
 

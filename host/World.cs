@@ -222,36 +222,40 @@ public partial class Location
         return get;
     }
 
+    // A piece of the world at (x, y): a trigger box, its Animator and its script, which is given
+    // the hero where it has that field and blank sounds.
+    public T Piece<T>(string name, GameObject parent, float x, float y = 1, float w = 1, float h = 2) where T : MonoBehaviour, new()
+    {
+        GameObject go = Build.Obj(name, parent, x, y);
+        Build.Box(go, w, h, true);
+        Build.Add<Animator>(go);
+        T piece = Build.Add<T>(go);
+        var field = typeof(T).GetField("hero");
+        if (field != null) field.SetValue(piece, hero);
+        Build.FillAssets(piece);
+        return piece;
+    }
+
     // A box that a strike opens (BoxScript), with one or two things to pick up in it (a piece of
     // equipment, a rune or items) whose colliders are off until then; the save point keeps it.
     public BoxScript LootBox(string name, string boxName, GameObject parent, float x, GameObject loot, GameObject loot_2 = null)
     {
-        var b = Build.Obj(name, parent, x, 0.5f);
-        Build.Box(b, 1.5f, 1, true);
-        Build.Add<Animator>(b);
-        var box = Build.Add<BoxScript>(b);
-        box.hero = hero;
+        var box = Piece<BoxScript>(name, parent, x, 0.5f, 1.5f, 1);
         box.boxName = boxName;
-        Build.FillAssets(box);
         loot.GetComponent<BoxCollider2D>().enabled = false;
         box.item_1 = loot;
         if (loot_2 != null) loot_2.GetComponent<BoxCollider2D>().enabled = false;
         box.item_2 = loot_2;
-        Keep("box_", b);
+        Keep("box_", box.gameObject);
         return box;
     }
 
     // A platform that breaks under the hero's kick down (its splash); the save point keeps it.
     public kickDownPlatform KickDownPlatform(string name, string kickDownName, float x)
     {
-        var go = Build.Obj(name, level, x, 1);
-        Build.Box(go, 2, 2, true);
-        Build.Add<Animator>(go);
-        var platform = Build.Add<kickDownPlatform>(go);
+        var platform = Piece<kickDownPlatform>(name, level, x, 1, 2, 2);
         platform.kickDownName = kickDownName;
-        platform.hero = hero;
-        Build.FillAssets(platform);
-        Keep("kickDown_", go);
+        Keep("kickDown_", platform.gameObject);
         return platform;
     }
 

@@ -168,7 +168,7 @@ public class RoomTests
         BoxCollider2D box = Build.Box(platform, 4, 0.5f);
         PolygonCollider2D polygon = Build.Add<PolygonCollider2D>(platform);
         box.enabled = polygon.enabled = false;
-        var zone = WorldKit.Piece<ActiveCollider>(l, "PlatformZone", -60, 1, 8, 4);
+        var zone = l.Piece<ActiveCollider>("PlatformZone", l.level, -60, 1, 8, 4);
         zone.obj = platform;
         zone.boxColl = zone.polygonColl = true;
         WorldKit.Put(l, -60);

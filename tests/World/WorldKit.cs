@@ -1,24 +1,11 @@
 using System;
 using UnityEngine;
 
-// The shared set-up for the world tests: the pieces of the persistent world placed in the
-// level of scene 1 (an object with a trigger, an Animator and the piece's script), the hero
-// put somewhere, a strike of the weapon, and the game started again from what was saved.
+// The shared set-up for the world tests (their pieces built by Location.Piece in the level of
+// scene 1): the hero put somewhere, a strike of the weapon, and the game started again from
+// what was saved.
 public static class WorldKit
 {
-    // A piece of the world at (x, y): a trigger box, an Animator, the script with its hero.
-    public static T Piece<T>(Location l, string name, float x, float y = 1, float w = 1, float h = 2) where T : MonoBehaviour, new()
-    {
-        GameObject go = Build.Obj(name, l.level, x, y);
-        Build.Box(go, w, h, true);
-        Build.Add<Animator>(go);
-        T piece = Build.Add<T>(go);
-        var hero = typeof(T).GetField("hero");
-        if (hero != null) hero.SetValue(piece, l.hero);
-        Build.FillAssets(piece);
-        return piece;
-    }
-
     // The hero standing at x, facing right.
     public static void Put(Location l, float x)
     {

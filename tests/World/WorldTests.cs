@@ -23,28 +23,28 @@ public class WorldTests
 
         public Pieces(Location l)
         {
-            box = WorldKit.Piece<BoxScript>(l, "Box", 2, 0.5f, 1.5f, 1);
+            box = l.Piece<BoxScript>("Box", l.level, 2, 0.5f, 1.5f, 1);
             box.boxName = "Box_T";
             loot = Build.Obj("Loot", l.level, 2, 0.5f);
             Build.Box(loot, 1, 1, true).enabled = false;
             box.item_1 = loot;
-            lever = WorldKit.Piece<LeverScript>(l, "Lever", 2);
+            lever = l.Piece<LeverScript>("Lever", l.level, 2);
             lever.leverName = "Lever_T";
             lever.cycleTime = 0.3f;
             leverWall = Build.Obj("LeverWall", l.level, 10, 1);
             Build.Add<Animator>(leverWall).enabled = false;
             lever.wall = leverWall;
-            wall = WorldKit.Piece<destroyedWall>(l, "Wall", 2);
+            wall = l.Piece<destroyedWall>("Wall", l.level, 2);
             wall.wallName = "Wall_T";
             wall.GetComponent<Animator>().enabled = false;
             passage = wall.TransToSecretRoom = Build.Obj("Passage", l.level, 3, 1);
-            stone = WorldKit.Piece<stonesScript>(l, "Stone", 2);
+            stone = l.Piece<stonesScript>("Stone", l.level, 2);
             stone.stoneName = "Stone_T";
             stone.stonePlatform = Build.Obj("StonePlatform", l.level, 2, 6);
-            fireWall = WorldKit.Piece<ElementalWall>(l, "FireWall", 6);
+            fireWall = l.Piece<ElementalWall>("FireWall", l.level, 6);
             fireWall.elemWallName = "FireWall_T";
             fireWall.levelWall = 2;
-            platform = WorldKit.Piece<kickDownPlatform>(l, "Platform", -3, 1, 2, 2);
+            platform = l.Piece<kickDownPlatform>("Platform", l.level, -3, 1, 2, 2);
             platform.kickDownName = "Platform_T";
             l.savePoint.box_10 = box.gameObject;
             l.savePoint.lever_1 = lever.gameObject;
@@ -119,7 +119,7 @@ public class WorldTests
     public void AnElementalWallOpensOnlyToItsElement(SpellDamage.DamageType type, int level, bool opens)
     {
         Location l = Game.Location();
-        var wall = WorldKit.Piece<ElementalWall>(l, "IceWall", 6);
+        var wall = l.Piece<ElementalWall>("IceWall", l.level, 6);
         wall.WallType = ElementalWall.wallType.Ice;
         wall.levelWall = 2;
         wall.elemWallName = "IceWall_T";
@@ -166,7 +166,7 @@ public class WorldTests
 
     static BloodPool Pool(Location l)
     {
-        var pool = WorldKit.Piece<BloodPool>(l, "BloodPool", 3, 1, 4, 2);
+        var pool = l.Piece<BloodPool>("BloodPool", l.level, 3, 1, 4, 2);
         pool.box = Build.Obj("PoolBox", l.level, 3, 3);
         Build.Box(pool.box, 1, 1, true).enabled = false;
         l.savePoint.bloodPool = pool.gameObject;
@@ -193,7 +193,7 @@ public class WorldTests
             s.savePoint.plot_10 = b;
             foreach (string name in new[] { "Lever_A", "Lever_B", "Lever_C" })
             {
-                third = WorldKit.Piece<LeverScript>(s, name, name == "Lever_C" ? 5 : -5);
+                third = s.Piece<LeverScript>(name, s.level, name == "Lever_C" ? 5 : -5);
                 third.leverName = name;
                 third.wall = Build.Obj(name + "Wall", s.level, 30, 1);
                 Build.Add<Animator>(third.wall).enabled = false;
@@ -222,7 +222,7 @@ public class WorldTests
     public void TheStoneMovesInACutscene()
     {
         Location l = Game.Location();
-        var stone = WorldKit.Piece<stonesScript>(l, "Stone", 2);
+        var stone = l.Piece<stonesScript>("Stone", l.level, 2);
         stone.stoneName = "Stone_T";
         stone.stonePlatform = Build.Obj("StonePlatform", l.level, 2, 6);
         WorldKit.Put(l, 0);
@@ -285,7 +285,7 @@ public class WorldTests
         if (resistant) PlayerPrefs.SetInt("HeroSkill_3", 1);
         PlayerPrefs.Save();
         IceZone zone = null;
-        Location l = WorldKit.Restart(s => zone = WorldKit.Piece<IceZone>(s, "IceZone", 10, 1, 6, 4));
+        Location l = WorldKit.Restart(s => zone = s.Piece<IceZone>("IceZone", s.level, 10, 1, 6, 4));
         WorldKit.Put(l, 10);
         Program.Wait(1.05f);
         Assert.Equal(resistant ? 100 : 97, l.stats.health, 1);
