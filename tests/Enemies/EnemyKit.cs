@@ -139,12 +139,16 @@ public static class EnemyKit
 
     // The room (as HeroStats.nextRoomObjects) that the enemy's death drops its trophy into: a fight
     // zone at the hero tells it as it sets the enemy on, for the kinds that FightZone knows; the
-    // others are told by hand (roomUpdate).
+    // others, a boss's clip that sets them on (bossesEnemyAg).
     public static void DropInto(Location l, GameObject e, GameObject room)
     {
         l.stats.nextRoomObjects = room;
         if (Array.IndexOf(new[] { "Ghoul", "Berserk", "Frostbitten", "IceCreature", "IceSpirit", "Toxic" }, e.name) >= 0)
-            Cont(e).GetType().GetMethod("roomUpdate").Invoke(Cont(e), null);
+        {
+            var call = Build.Add<bossesEnemyAg>(Build.Obj("DropCall", l.roomObjects));
+            call.enemy_1 = e;
+            call.animAgr();
+        }
         else
             Enemies.Zone(l, "DropZone", l.hero.transform.position.x, e);
         Program.Run(2);
