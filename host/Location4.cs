@@ -11,25 +11,6 @@ public partial class Location
 {
     void Location4()
     {
-        // The ice boulder, high on the slope: its fall (startDestr) takes the control and the
-        // camera to it while its clip plays; the clip's events (SHAKESOUND, DESTRSOUND) are the
-        // animator's part.
-        IceCreatureBouldDestroy Boulder(float x)
-        {
-            var b = Build.Obj("IceBoulder", roomObjects, x, 4);
-            var animator = Build.Add<Animator>(b);
-            animator.enabled = false;
-            var fall = Build.Add<IceCreatureBouldDestroy>(b);
-            fall.hero = hero;
-            fall.camPos = Build.Obj("IceBoulderCam", b, x, 4).transform;
-            Build.FillAssets(fall);
-            var clip = Build.Add<EnemyClip>(b);
-            clip.animator = animator;
-            clip.events = new[] { "SHAKESOUND", "DESTRSOUND" };
-            clip.at = new[] { 0.5f, 1.5f };
-            return fall;
-        }
-
         Gear("Boots1", level, 40, equipment[7]);
         Enemy(Enemies.IceCreature, 100);
         Enemy(Enemies.IceSpirit, 190, 8);
@@ -44,7 +25,7 @@ public partial class Location
         // so the talk's button ends it and starts the fall (the black back is made with the
         // world, after these pieces).
         DialogueTrigger("IceBoulderTalk", 580, "Гора дрожит!", "The mountain is shaking!");
-        IceCreatureBouldDestroy boulder = Boulder(610);
+        IceCreatureBouldDestroy boulder = IceBoulder(610);
         Runtime.Objects.First(g => g.name == "IceBoulderTalkDialogueClose").GetComponent<Button>().onClick.AddListener(() =>
         {
             boulder.blackBack = blackBack;
@@ -61,5 +42,24 @@ public partial class Location
         SaveAt(1390);
         Boss(Enemies.Geldar, 1500);
         WayOn(1650);
+    }
+
+    // The ice boulder, high on the slope: its fall (startDestr) takes the control and the
+    // camera to it while its clip plays; the clip's events (SHAKESOUND, DESTRSOUND) are the
+    // animator's part.
+    public IceCreatureBouldDestroy IceBoulder(float x)
+    {
+        var b = Build.Obj("IceBoulder", roomObjects, x, 4);
+        var animator = Build.Add<Animator>(b);
+        animator.enabled = false;
+        var fall = Build.Add<IceCreatureBouldDestroy>(b);
+        fall.hero = hero;
+        fall.camPos = Build.Obj("IceBoulderCam", b, x, 4).transform;
+        Build.FillAssets(fall);
+        var clip = Build.Add<EnemyClip>(b);
+        clip.animator = animator;
+        clip.events = new[] { "SHAKESOUND", "DESTRSOUND" };
+        clip.at = new[] { 0.5f, 1.5f };
+        return fall;
     }
 }

@@ -63,7 +63,7 @@ public partial class Location
     // Moriat's scene (moriatProlog): the hero is stopped, Moriat shows himself, the hero runs up
     // and they talk; Moriat runs off and the hero menu's New Game+ opens. Its plot is not kept:
     // the scene (and the offer) comes back at each start after the end.
-    GameObject MoriatScene(float x)
+    public GameObject MoriatScene(float x)
     {
         var t = Build.Obj("MoriatScene", roomObjects, x, 1);
         Build.Box(t, 40, 4, true);
@@ -87,7 +87,7 @@ public partial class Location
 
     // The scene of Moriat, Artagis and Leo (morArtLeo): the hero runs up, they talk, Artagis
     // strikes and goes, the hero runs on and Moriat runs off. Each answer plays the next step.
-    void ArtagisScene(float x)
+    public morArtLeo ArtagisScene(float x)
     {
         var t = Build.Obj("ArtagisScene", roomObjects, x, 1);
         Build.Box(t, 20, 4, true);
@@ -102,6 +102,7 @@ public partial class Location
         a.dialogue_2 = SceneDialogue("ArtagisDialogue2", "Стой.", "Stop.", () => { a.PUNCH(); a.TP(); a.DIALOG_3(); });
         a.dialogue_3 = SceneDialogue("ArtagisDialogue3", "Беги.", "Run.", () => { a.RUN_2(); a.END(); });
         a.dialogue_4 = Dialogue("ArtagisDialogue4", "Он ушёл.", "He is gone.");
+        return a;
     }
 
     // The final boulder across the way (FinalBoulder, its plot kept) and its three levers: two

@@ -295,18 +295,7 @@ public class CutsceneTests
         Location l = StoryScene.Fresh(x =>
         {
             x.ghoul.SetActive(false);
-            var t = Build.Obj("MoriatScene", x.roomObjects, 20, 1);
-            Build.Box(t, 40, 4, true);
-            m = Build.Add<moriatProlog>(t);
-            x.Plot(t, "MoriatScene");
-            m.hero = x.hero;
-            m.moriat = Build.Obj("Moriat", x.roomObjects, 30, 1);
-            Build.Add<Animator>(m.moriat);
-            m.camPos = Build.Obj("MoriatCamPos", t, 12, 3).transform;
-            m.dialogue_1 = x.Dialogue("MoriatDialogue1", "Ты опоздал.", "You are late.");
-            m.dialogue_2 = x.Dialogue("MoriatDialogue2", "Он ушёл.", "He is gone.");
-            m.nonNGbutton = x.nonNgButton;
-            m.NGbutton = x.ngButton;
+            m = x.MoriatScene(20).GetComponent<moriatProlog>();
         });
         Assert.False(l.controller.ControlOn);
         Assert.True(m.GetComponent<PlotObject>().isTrue);
@@ -337,19 +326,7 @@ public class CutsceneTests
         Location l = StoryScene.Fresh(x =>
         {
             x.ghoul.SetActive(false);
-            var t = Build.Obj("ArtagisScene", x.roomObjects, 10, 1);
-            Build.Box(t, 20, 4, true);
-            Build.Add<Animator>(t).enabled = false;
-            a = Build.Add<morArtLeo>(t);
-            x.Plot(t, "ArtagisScene");
-            a.hero = x.hero;
-            a.moriat = Build.Obj("Moriat", x.roomObjects, 14, 1);
-            a.Artagis = Build.Obj("Artagis", x.roomObjects, 16, 1);
-            a.camPos = Build.Obj("ArtagisCamPos", t, 12, 3).transform;
-            a.dialogue_1 = x.Dialogue("ArtagisDialogue1", "Артагис!", "Artagis!");
-            a.dialogue_2 = x.Dialogue("ArtagisDialogue2", "Стой.", "Stop.");
-            a.dialogue_3 = x.Dialogue("ArtagisDialogue3", "Беги.", "Run.");
-            a.dialogue_4 = x.Dialogue("ArtagisDialogue4", "Он ушёл.", "He is gone.");
+            a = x.ArtagisScene(10);
         });
         Animator hero = l.hero.GetComponent<Animator>(), own = a.GetComponent<Animator>();
         Assert.False(l.controller.ControlOn);

@@ -244,12 +244,9 @@ public class WorldTests
     public void TheIceBoulderFallsInACutscene()
     {
         Location l = Game.Location();
-        GameObject b = Build.Obj("IceBoulder", l.level, 40, 4);
-        Build.Add<Animator>(b).enabled = false;
-        var fall = Build.Add<IceCreatureBouldDestroy>(b);
-        fall.hero = l.hero;
+        IceCreatureBouldDestroy fall = l.IceBoulder(40);
+        GameObject b = fall.gameObject;
         fall.blackBack = l.blackBack;
-        fall.camPos = Build.Obj("IceBoulderCam", b, 40, 4).transform;
         Program.Run(1);
         fall.startDestr();
         Assert.False(l.controller.ControlOn);
