@@ -19,7 +19,7 @@ public partial class Location
         StrongHealRune = 5, StrongStaminaRune = 6, StrongDamageRune = 7, StrongArmourRune = 8, BurnSalve = 9,
         RuneShard = 10, RunePowder = 11, Herb = 12, Crystal = 13, Bone = 14, GhoulClaw = 15, GhoulFang = 16,
         SpiderSilk = 17, SlugSlime = 18, WolfFur = 19, GolemCore = 20, IceShard = 21, FireEssence = 22,
-        LightningEssence = 23, PoisonGland = 24, BloodVial = 25, IronOre = 26, OldCoin = 27;
+        LightningEssence = 23, PoisonGland = 24, BloodVial = 25, IronOre = 26, Extractor = 27;
 
     public GameObject[] upgRunes = new GameObject[16];
     public GameObject[] createRunes = new GameObject[10];
@@ -58,7 +58,7 @@ public partial class Location
         ("Poison gland", "Ядовитая железа", ItemScript.ItemType.Unused, 0, 0, 0, 0),
         ("Blood vial", "Флакон крови", ItemScript.ItemType.Unused, 0, 0, 0, 0),
         ("Iron ore", "Железная руда", ItemScript.ItemType.Unused, 0, 0, 0, 0),
-        ("Old coin", "Старая монета", ItemScript.ItemType.Unused, 0, 0, 0, 0),
+        ("Rune extractor", "Экстрактор рун", ItemScript.ItemType.Unused, 0, 0, 0, 0),
     };
 
     // What creating each consumable rune (items[0..9]) takes: item index and count, three for a
@@ -199,7 +199,8 @@ public partial class Location
                 e.SlotName = 1;
                 e.damage = 10 + new[] { 5, 7, 4, 6, 4 }[kind] * tier;
                 e.runes = kind == 4 ? 2 * tier : 0;
-                e.attackSpeed = 1;
+                // a blow about as quick as the fist's (6), the hammer's slowest
+                e.attackSpeed = new[] { 5, 4, 6, 5, 5 }[kind];
                 e.staminaCost = 10;
                 if (kind < 4)
                 {
@@ -384,6 +385,7 @@ public partial class Location
             case ItemScript.ItemType.antiBurning:
                 return ru ? "Тушит горение и защищает от него 20 с." : "Puts out burning and keeps it off for 20 s.";
             default:
+                if (row.en == "Rune extractor") return ru ? "Вытягивает руну из того, кто её носит." : "Draws a rune out of the one who bears it.";
                 return ru ? "Материал для рун." : "A material for runes.";
         }
     }

@@ -4,7 +4,7 @@ using UnityEngine;
 public static partial class Enemies
 {
     // The parts that every enemy kind shares: the body, EnemyStats with its bars and its page in
-    // the bestiary.
+    // the bestiary. Its key, which its death saves, is its own: its kind, scene and place.
     public static GameObject Body(Location l, string name, float x, float y, float health, float exp)
     {
         var e = Build.Obj(name, l.roomObjects, x, y);
@@ -18,7 +18,7 @@ public static partial class Enemies
         es.giveExp = exp;
         es.health_NG_Multiplier = 1;
         es.Exp_NG_Multiplier = 1;
-        es.enemyKey = name;
+        es.enemyKey = name + "_" + l.scene + "_" + x;
         es.DamagePosition = Build.Obj(name + "DamagePos", e, x, y + 1).transform;
         Bars(es, e, x, y);
         Bestiary(l, es, name);

@@ -55,13 +55,16 @@ public static partial class Enemies
         return m;
     }
 
-    // The trophies that the kind's death drops by chance: pick-ups (GetEquip) of two items.
+    // The trophies that the kind's death drops by chance: pick-ups (GetEquip) of two items, on a
+    // body that falls to the ground.
     public static void Trophies(Location l, MonoBehaviour cont, int item_1, int item_2, int chance)
     {
         for (int i = 1; i <= 2; i++)
         {
             var t = Build.Prefab(cont.gameObject.name + "Trophy" + i);
             Build.Box(t, 1, 1, true);
+            Build.Box(t, 1, 1);
+            Build.Add<Rigidbody2D>(t);
             Build.Add<GetEquip>(t);
             Set(cont, "trophyObject_" + i, t);
             Set(cont, "trophyScript_" + i, l.items[i == 1 ? item_1 : item_2]);

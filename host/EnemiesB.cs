@@ -548,7 +548,7 @@ public static partial class Enemies
         var ma = Build.Add<MoriatAgr>(agr);
         ma.hero = l.hero;
         ma.Moriat = e;
-        ma.extractorScript = l.items[6];
+        ma.extractorScript = l.items[Location.Extractor];
         ma.dialogueWithoutExt = Build.Ui<Image>("MoriatDialogue", l.canvas, false).gameObject;
         ma.dialogueWithExt = Build.Ui<Image>("MoriatDialogueExt", l.canvas, false).gameObject;
         foreach (GameObject d in new[] { ma.dialogueWithoutExt, ma.dialogueWithExt })

@@ -2,14 +2,15 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The fight zones. FightZone: a lattice across the way that shuts (its animator on, the ways on
-// trans_1 and trans_2 off) when the hero comes in and aggroes its enemies, and opens once each of
-// them is dead (their deaths tell it); saved at a save point, it stays open (off) after a load.
-// FirstFightZone: the game's first fight, played by its script: a ghoul runs in, the lattice
-// shuts behind the hero, a dialogue (its button gives the control back and sets the ghoul on),
-// and once the ghoul is dead a second ghoul and a toxic one come; when they are dead the lattice
-// opens for good. Beside them: a jump zone, the ghoul of a clip, the enemies that a boss's clip
-// sets on.
+// The fight zones. FightZone: a lattice across the way on each side that shuts (its animator on,
+// the ways on trans_1 and trans_2 off) when the hero comes in and aggroes its enemies, and opens
+// once each of them is dead (their deaths tell it); saved at a save point, it stays open (off)
+// after a load. FirstFightZone: the game's first fight, played by its script: the hero, come from
+// the east, is turned back east, where a ghoul runs in and the lattice shuts behind it, a dialogue
+// (its button gives the control back and sets the ghoul on), and once the ghoul is dead the
+// lattice opens for a second ghoul and a toxic one that run in from the west; when they are dead
+// the lattice opens for good. A closed lattice is solid. Beside them: a jump zone, the ghoul of a
+// clip, the enemies that a boss's clip sets on.
 public static partial class Enemies
 {
     public static FightZone Zone(Location l, string name, float x, params GameObject[] enemies)
@@ -24,7 +25,20 @@ public static partial class Enemies
         zone.trans_1 = Build.Obj(name + "Way1", l.roomObjects, x - 10, 1);
         zone.trans_2 = Build.Obj(name + "Way2", l.roomObjects, x + 40, 1);
         zone.latticeCycle = new AudioClip(name + "Lattice");
+        Lattice(z, null, x - 10, x + 50);
         return zone;
+    }
+
+    // The lattice's bars at the two sides of a fight, solid while its animator's clip has it
+    // shut: while the bool `closed` is on, or with none (FightZone) while the animator is on
+    // until "Open".
+    static void Lattice(GameObject lattice, string closed, params float[] sides)
+    {
+        var clip = Build.Add<LatticeClip>(lattice);
+        clip.animator = lattice.GetComponent<Animator>();
+        clip.closed = closed;
+        clip.bars = sides.Select(x => Build.Box(Build.Obj(lattice.name + "Bars", lattice, x, 10), 2, 24)).ToArray();
+        foreach (Collider2D bars in clip.bars) bars.enabled = false;
     }
 
     public static FirstFightZone FirstFight(Location l, float x)
@@ -34,13 +48,16 @@ public static partial class Enemies
         Build.Add<PlotObject>(z).plotName = "FirstFight";
         var f = Build.Add<FirstFightZone>(z);
         f.hero = l.hero;
-        f.ghoul_1 = Scripted(l, Ghoul(l, x - 18, 1));
-        f.ghoul_2 = Scripted(l, Ghoul(l, x - 25, 1));
-        f.toxic = Scripted(l, Toxic(l, x - 28, 1));
+        // the first ghoul runs 18 west, the second wave 22 east
+        f.ghoul_1 = Scripted(l, Ghoul(l, x + 22, 1));
+        f.ghoul_1.transform.rotation = Quaternion.Euler(0, 180, 0);
+        f.ghoul_2 = Scripted(l, Ghoul(l, x - 26, 1));
+        f.toxic = Scripted(l, Toxic(l, x - 30, 1));
         f.rightCamPos = Build.Obj("FirstFightCamRight", l.roomObjects, x + 10, 5).transform;
         f.leftCamPos = Build.Obj("FirstFightCamLeft", l.roomObjects, x - 20, 5).transform;
-        f.lattice = Build.Obj("FirstFightLattice", l.roomObjects, x - 2, 1);
+        f.lattice = Build.Obj("FirstFightLattice", l.roomObjects, x, 1);
         Build.Add<Animator>(f.lattice);
+        Lattice(f.lattice, "Closed", x - 12, x + 18);
         f.trans_1 = Build.Obj("FirstFightWay1", l.roomObjects, x - 40, 1);
         f.trans_2 = Build.Obj("FirstFightWay2", l.roomObjects, x + 40, 1);
         f.dialogue_1 = Build.Ui<Image>("FirstFightDialogue", l.canvas, false).gameObject;
@@ -127,5 +144,19 @@ public static partial class Enemies
         }
         e.SetActive(false);
         return e;
+    }
+}
+
+// The animator's part in a lattice: its clip shuts it, its bars solid, and opens it again.
+public class LatticeClip : MonoBehaviour
+{
+    public Animator animator;
+    public string closed;
+    public Collider2D[] bars;
+
+    void Update()
+    {
+        bool shut = closed != null ? animator.GetBool(closed) : animator.enabled && !animator.GetBool("Open");
+        foreach (Collider2D b in bars) b.enabled = shut;
     }
 }

@@ -71,8 +71,7 @@ public partial class Location
         stats.timeTextInMenu = Build.Text("MenuTime", canv.heroMenuObject);
         stats.killsTextInMenu = Build.Text("MenuKills", canv.heroMenuObject);
         stats.levelUpText = Prefab<Text>("LevelUpText");
-        stats.Level_2_Help = Build.Ui<Image>("Level2Help", canvas, false).gameObject;
-        Build.Button("Level2HelpOk", stats.Level_2_Help, () => { stats.Level_2_Help.SetActive(false); canv.ControlObject.SetActive(true); canv.time(1); });
+        stats.Level_2_Help = Message("Level2Help", "Новый уровень! Очки тратятся в меню героя (Esc)", "A new level! Spend its points in the hero menu (Esc)");
     }
 }
 

@@ -6,8 +6,8 @@ using UnityEngine.UI;
 // A location, built in code in the plainest form that lets the scripts run: the camera, the
 // hero, the game canvas with its panels, the catalogue of equipment, runes and items that
 // SavePoint and Equipment index, the room and the level with a save point, and what the
-// location holds. Scene 1, the first location, has one room with ground, a save point, a sword
-// to pick up, a ghoul with its aggro trigger, and a way out to the menu; the further locations
+// location holds. Scene 1, the first location, has one room with ground, a save point, a box
+// with a sword, a ghoul with its aggro trigger, and a way out to the menu; the further locations
 // (host/Locations.cs) are built on the same common parts.
 public partial class Location
 {
@@ -246,6 +246,7 @@ public partial class Location
         }
 
         sword = Gear("Sword", roomObjects, 8, equipment[0]);
+        LootBox("SwordBox", "Box_1_0", roomObjects, 8, sword.gameObject);
 
         ghoul = Enemies.Ghoul(this, 25, 1);
         savePoint.enemy_1 = ghoul;

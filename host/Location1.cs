@@ -2,8 +2,8 @@ using UnityEngine;
 
 // Scene 1: what it holds (see host/Locations.cs). The story's start: the prologue with its help
 // on the way west, the sword's help. West of the second room, on level ground: the first fight,
-// the regular enemies (a jump zone where the berserk chases the hero), a box with the sword's
-// fire rune, a dagger and a helmet, the ghoul of a clip, the kick-down skill and a platform that
+// the regular enemies (a jump zone where the berserk chases the hero), boxes with the sword's
+// fire rune, a dagger and a helmet, herbs and a bone, the ghoul of a clip, the kick-down skill and a platform that
 // breaks under it, and at the west end the Maneater, whose clip sets the enemies beside it on,
 // before the way on.
 public partial class Location
@@ -30,11 +30,9 @@ public partial class Location
         Enemy(Enemies.Citizen, -540);
         // the rune, and the powder that upgrades it with a shard (UpgRune)
         LootBox("FireRuneBox", "Box_1_2", level, -580, Gear("FireSwordRune", level, -580, runes[0]).gameObject, Pickup(RunePowder, -580, 0.5f, 2));
-        Gear("Dagger1", level, -600, equipment[2]);
-        Gear("Helmet1", level, -610, equipment[5]);
+        LootBox("GearBox", "Box_1_3", level, -600, Gear("Dagger1", level, -600, equipment[2]).gameObject, Gear("Helmet1", level, -600, equipment[5]).gameObject);
         // what a heal rune is made of (createScript), with a rune shard
-        Pickup(Herb, -620, 0.5f, 2);
-        Pickup(Bone, -630, 0.5f);
+        LootBox("HerbBox", "Box_1_4", level, -620, Pickup(Herb, -620, 0.5f, 2), Pickup(Bone, -620, 0.5f));
         Enemy(Enemies.Arachnid, -680);
         Enemies.GhoulInClip(this, -760);
         SkillTrigger("KickDownSkill", -840, 1);

@@ -1,17 +1,17 @@
 using UnityEngine;
 
-// Scene 2, the fated city (see host/Locations.cs): a talk on coming in and a spear, then the
+// Scene 2, the fated city (see host/Locations.cs): a talk on coming in and a spear in a box, then the
 // regular kinds one at a time with the world's pieces and hazards between them (a fire snake, a
 // lever that opens the wall across the way, a blade whose cut bleeds and the blood pool that the
 // hero's blood fills, a fight zone with a smasher and a fencer, a stone and its cut-scene,
-// armour, a cracked wall with a box in the passage behind it, the double jump); then the
+// armour in a box, a cracked wall with a box in the passage behind it, the double jump); then the
 // champion, the hammer's fire rune in a box, the illusion, and the way on.
 public partial class Location
 {
     void Location2()
     {
         DialogueTrigger("FatedCity", 40, "Город мёртв... но кто-то ждёт меня впереди.", "The city is dead... but someone waits for me ahead.");
-        Gear("Spear1", level, 70, equipment[3]);
+        LootBox("SpearBox", "Box_2_1", level, 70, Gear("Spear1", level, 70, equipment[3]).gameObject);
         Enemy(Enemies.Dissected, 140);
         Enemy(Enemies.Reaper, 230);
         Enemies.FireSnake(this, 320, 1);
@@ -27,7 +27,7 @@ public partial class Location
         var zone = Enemies.Zone(this, "CityFightZone", 680, Enemy(Enemies.Smasher, 705), Enemy(Enemies.Fencer, 715));
         Keep("FightZone_", zone.gameObject);
         Stone("CityStone", 800);
-        Gear("Armour1", level, 840, equipment[6]);
+        LootBox("ArmourBox", "Box_2_2", level, 840, Gear("Armour1", level, 840, equipment[6]).gameObject);
         Enemy(Enemies.WarGolem, 910);
         SecretWall("CityWall", 980, LootBox("CitySecretBox", "CitySecretBox", level, 982, Pickup(StrongHealRune, 982, 0.5f)).gameObject);
         Enemy(Enemies.Exper, 1060);
@@ -35,7 +35,7 @@ public partial class Location
         SaveAt(1130);
         Boss(Enemies.Champ, 1240);
         LootBox("CityRuneBox", "CityRuneBox", level, 1380, Gear("FireHammerRune", level, 1380, runes[4]).gameObject, Pickup(RunePowder, 1380, 0.5f, 4));
-        Pickup(RuneShard, 1390, 0.5f, 2);
+        LootBox("ShardBox", "Box_2_3", level, 1390, Pickup(RuneShard, 1390, 0.5f, 2));
         SaveAt(1410);
         Boss(Enemies.Illusion, 1520);
         WayOn(1680);

@@ -5,11 +5,11 @@ public partial class Location
 {
     void Location3()
     {
-        // A slug in its swamp; the way it runs to the hero crosses a jump zone. Then the first
-        // pistol to pick up, for the hornet that flies above.
+        // A slug in its swamp; the way it runs to the hero crosses a jump zone. Then a box with
+        // the first pistol, for the hornet that flies above.
         Enemy(Enemies.Slug, 90);
         Enemies.JumpZone(this, 82);
-        Gear("Pistol1", level, 150, equipment[4]);
+        LootBox("PistolBox", "Box_3_2", level, 150, Gear("Pistol1", level, 150, equipment[4]).gameObject);
         Enemy(Enemies.Hornet, 200, 6);
         // A wall of fire, and the help before it.
         HelpTrigger("HelpFireWall", 260, "Огненную стену разрушит огненное умение меча (1)", "A fire wall gives way to the sword's fire skill (1)");
@@ -21,7 +21,7 @@ public partial class Location
         Platform(470);
         Enemy(Enemies.LghSpirit, 540, 8);
         LootBox("RuneBox", "Box_3_1", level, 610, Gear("LightningDaggerRune", level, 610, runes[10]).gameObject, Pickup(RunePowder, 610, 0.5f, 6));
-        Pickup(RuneShard, 620, 0.5f, 3);
+        LootBox("ShardBox", "Box_3_3", level, 620, Pickup(RuneShard, 620, 0.5f, 3));
         Enemy(Enemies.SwampGuard, 680);
         // A fire mage and a fire golem that a fight zone sets on together; the save point keeps
         // the zone and the pages of its enemies.
@@ -38,13 +38,15 @@ public partial class Location
         Boss(Enemies.StoneGuards, 1320);
         WayOn(1460);
 
-        // A wall of fire that the sword's first fire skill (its fireballs, SkillLevel 1) breaks.
+        // A wall of fire that the sword's first fire skill (its fireballs, SkillLevel 1) breaks;
+        // it stops the way until its clip ("Destr") takes it down.
         void FireWall(float x)
         {
             var wall = Piece<ElementalWall>("FireWall", roomObjects, x);
             wall.elemWallName = "FireWall_3_1";
             wall.WallType = ElementalWall.wallType.Fire;
             wall.levelWall = 1;
+            Enemies.AnimClip(wall.gameObject, "Destr", Build.Box(Build.Obj("FireWallSolid", wall.gameObject, x, 10), 1, 24), 0, 0.5f);
             Keep("ElementalWall_", wall.gameObject);
         }
 

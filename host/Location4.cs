@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-// Scene 4, the stone mountains: what it holds (see host/Locations.cs). Going east: boots to
-// pick up, the ice kinds one at a time (on the ground first, then in the air), the ice zone and
+// Scene 4, the stone mountains: what it holds (see host/Locations.cs). Going east: boots in
+// a box, the ice kinds one at a time (on the ground first, then in the air), the ice zone and
 // the frost resistance just past it, a fight zone of an ice dog and an ice fear, the ice
 // boulder's fall, a platform that the kick down breaks, the elite mage and a box with the
 // spear's ice rune, then the bosses (the crazy one, the ice monster, Geldar) and the way on.
@@ -11,7 +11,7 @@ public partial class Location
 {
     void Location4()
     {
-        Gear("Boots1", level, 40, equipment[7]);
+        LootBox("BootsBox", "Box_4_2", level, 40, Gear("Boots1", level, 40, equipment[7]).gameObject);
         Enemy(Enemies.IceCreature, 100);
         Enemy(Enemies.IceSpirit, 190, 8);
         // the ice zone: it hurts while the hero stands in it, until he has the frost resistance

@@ -15,9 +15,6 @@ public partial class Location
     void Location5()
     {
         length = 1200;
-        var end = Build.Obj("EndWall", level, length, 10);
-        Build.Box(end, 2, 24);
-
         // Moriat's scene after the end (moriatProlog), switched on once the rune is dead.
         var plot = Build.Add<activePlotObjects>(Build.Obj("AfterTheEnd", level));
         plot.plotName = "MoriatRune";
@@ -27,8 +24,8 @@ public partial class Location
         var zone = Enemies.Zone(this, "EliteZone", 120, Enemy(Enemies.EliteWar, 140), Enemy(Enemies.EliteExec, 160));
         Keep("FightZone_", zone.gameObject);
 
-        // In New Game+ a strong heal rune lies before Moriat.
-        Build.Add<NGplusObj>(Pickup(StrongHealRune, 230, 0.5f)).NG_Number = 1;
+        // In New Game+ a box with a strong heal rune stands before Moriat.
+        Build.Add<NGplusObj>(LootBox("HealRuneBox", "Box_5_1", level, 230, Pickup(StrongHealRune, 230, 0.5f)).gameObject).NG_Number = 1;
 
         // Moriat's talk after his fall; its button gives the control back.
         GameObject moriat = Enemies.Moriat(this, 300);
@@ -43,8 +40,8 @@ public partial class Location
 
         HelpTrigger("HelpLevers", 875, "Рычаги сдвинут валун", "The levers move the boulder");
         FinalBoulder(940, 890, 905, 920);
-        // The rune extractor: the item that Moriat's talks look for (items[6]).
-        Pickup(StrongStaminaRune, 970, 0.5f);
+        // The rune extractor, in a box: the item that Moriat's talks look for.
+        LootBox("ExtractorBox", "Box_5_2", level, 970, Pickup(Extractor, 970, 0.5f));
 
         RuneExtractor();
         SaveAt(990);
@@ -166,7 +163,7 @@ public partial class Location
         m.Moriat.tag = "Enemy";
         Build.Box(m.Moriat, 1.5f, 2);
         MoriatAgr agr = Runtime.Objects.Select(g => g.GetComponent<MoriatAgr>()).First(a => a != null && a.MoriatRune == rune);
-        agr.extractorScript = items[StrongStaminaRune];
+        agr.extractorScript = items[Extractor];
         GameObject talk = agr.dialogueWithExt;
         Build.Button("MoriatExtract", talk, () => { talk.SetActive(false); agr.START(); });
         Build.Button("ToCliff", m.dialogue, () => { m.dialogue.SetActive(false); m.TOCLIFF(); });

@@ -2,9 +2,8 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The story's parts of scene 1: the bestiary opened from the hero menu (the enemies' pages of
-// host/EnemiesBestiary.cs, given their Russian names, and closed pages for the kinds of other
-// locations), New Game+ with its button, and the item indicator's text. Below them, the
+// The story's parts of scene 1: the bestiary opened from the hero menu (the pages of every kind,
+// host/EnemiesBestiary.cs, given their Russian names), New Game+ with its button, and the item indicator's text. Below them, the
 // builders of the story's pieces that a location (host/Location1.cs ...) or a case places: the
 // prologue, dialogues and their triggers, help messages, skills to learn, the rating request,
 // the help after the sword and the music after a boss. Dialogue and message texts are written in Russian with their English text beside
@@ -35,46 +34,37 @@ public partial class Location
         newGamePlus.trophy_1 = new GameObject[60];
         newGamePlus.trophy_2 = new GameObject[60];
         int k = 0;
-        foreach (GameObject o in Runtime.Objects)
+        foreach (string name in Enemies.Kinds)
         {
-            var es = o.GetComponent<EnemyStats>();
-            if (es == null || o.transform.parent != roomObjects.transform && o.transform.parent != level.transform || es.bestiaryButton == null) continue;
-            var page = es.bestiaryButton.GetComponent<EnemyBestiary>();
+            EnemyStats kind = Enemies.Page(this, name);
+            var page = kind.bestiaryButton.GetComponent<EnemyBestiary>();
             foreach (string[] n in RussianNames)
                 if (page.EngStateText == n[0]) page.stateText = n[1];
-            newGamePlus.EnemyButtons[k] = es.bestiaryButton.gameObject;
-            newGamePlus.trophy_1[k] = es.trophyText_1.gameObject;
-            newGamePlus.trophy_2[k] = es.trophyText_2.gameObject;
+            newGamePlus.EnemyButtons[k] = kind.bestiaryButton.gameObject;
+            newGamePlus.trophy_1[k] = kind.trophyText_1.gameObject;
+            newGamePlus.trophy_2[k] = kind.trophyText_2.gameObject;
             k++;
         }
-        // The pages of the kinds that live in other locations, still closed (kept out of sight).
-        var others = Build.Obj("OtherLocationsPages", bestiary);
+        // The trophy lines beyond the kinds' (kept out of sight).
+        var others = Build.Obj("OtherTrophies", bestiary);
         others.SetActive(false);
         for (int i = k; i < 60; i++)
         {
-            if (i < 40) newGamePlus.EnemyButtons[i] = Page(Build.Ui<Button>("Page" + i, others).gameObject, "Page" + i);
-            newGamePlus.trophy_1[i] = Page(Build.Text("Page" + i + "Trophy1", others).gameObject, "Page" + i + "Trophy1");
-            newGamePlus.trophy_2[i] = Page(Build.Text("Page" + i + "Trophy2", others).gameObject, "Page" + i + "Trophy2");
+            newGamePlus.trophy_1[i] = Blank(others, "Line" + i + "Trophy1");
+            newGamePlus.trophy_2[i] = Blank(others, "Line" + i + "Trophy2");
         }
 
         canv.itemIndicatorText = Build.Text("ItemIndicatorText", canv.itemIndicator.gameObject);
     }
 
-    static GameObject Page(GameObject o, string key)
+    static GameObject Blank(GameObject parent, string key)
     {
-        var page = Build.Add<EnemyBestiary>(o);
-        page.stateName = key;
-        page.stateText = page.EngStateText = "";
-        page.button = o.GetComponent<Button>() != null;
-        page.trophy = !page.button;
-        if (page.button)
-        {
-            o.GetComponent<Button>().interactable = false;
-            page.buttonText = Build.Text(key + "Text", o);
-            page.buttonText.text = "???";
-        }
-        else o.GetComponent<Text>().text = "???";
-        return o;
+        var line = Build.Add<EnemyBestiary>(Build.Text(key, parent).gameObject);
+        line.stateName = key;
+        line.stateText = line.EngStateText = "";
+        line.trophy = true;
+        line.GetComponent<Text>().text = "???";
+        return line.gameObject;
     }
 
     // A text written in Russian, with its English text beside.

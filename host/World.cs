@@ -82,14 +82,17 @@ public partial class Location
             var pitBottom = Build.Obj("PitBottom", level, -60, -33);
             pitBottom.tag = "Ground";
             Build.Box(pitBottom, 400, 2);
+            // the west end of the level, past the way on
+            Build.Box(Build.Obj("EndWall", level, length - 8, 10), 2, 24);
         }
         else
         {
-            // the ground from the wall at the start to the way on
+            // the ground from the wall at the start to the wall at the end, past the way on
             ground.transform.position = new Vector3(length / 2, -1, 0);
             ground.GetComponent<BoxCollider2D>().size = new Vector2(length + 40, 2);
             var wall = Build.Obj("StartWall", level, -12, 10);
             Build.Box(wall, 2, 24);
+            Build.Box(Build.Obj("EndWall", level, length + 8, 10), 2, 24);
         }
 
         MakeMap();
@@ -188,8 +191,8 @@ public partial class Location
         ms.playerPos = playerPos;
     }
 
-    // Left of the first room, behind a door: ground, a box with a hammer in it, the room's map
-    // zone and camera limit, and the second room's template (a ghoul that comes back).
+    // Left of the first room, behind a door: ground that ends in a wall at the pit's edge, a box
+    // with a hammer in it, the room's map zone and camera limit, and the second room's template.
     void MakeArea2()
     {
         area2 = Build.Obj("Area2", level, -200, 0);
@@ -201,12 +204,13 @@ public partial class Location
         box = LootBox("Box", "Box_1_1", area2, -200, Gear("BoxLoot", area2, -200, equipment[9]).gameObject);
         boxLoot = box.item_1.GetComponent<GetEquip>();
 
-        room2 = Build.Obj("Room2");
-        var objects2 = Build.Obj("Room2Objects", room2);
-        Build.Add<LinkToObjects>(room2).Obj_1 = objects2;
-        var ground2 = Build.Obj("Ground2", objects2, -200, -1);
+        var ground2 = Build.Obj("Ground2", area2, -200, -1);
         ground2.tag = "Ground";
         Build.Box(ground2, 40, 2);
+        Build.Box(Build.Obj("PitEdge", area2, -179, 10), 2, 24);
+
+        room2 = Build.Obj("Room2");
+        Build.Add<LinkToObjects>(room2).Obj_1 = Build.Obj("Room2Objects", room2);
         room2.SetActive(false);
     }
 
@@ -237,7 +241,8 @@ public partial class Location
     }
 
     // A box that a strike opens (BoxScript), with one or two things to pick up in it (a piece of
-    // equipment, a rune or items) whose colliders are off until then; the save point keeps it.
+    // equipment, a rune or items) whose colliders are off until then; the save point keeps it, so
+    // that what it holds is had once.
     public BoxScript LootBox(string name, string boxName, GameObject parent, float x, GameObject loot, GameObject loot_2 = null)
     {
         var box = Piece<BoxScript>(name, parent, x, 0.5f, 1.5f, 1);

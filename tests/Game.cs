@@ -42,6 +42,18 @@ public static class Game
         return done();
     }
 
+    // In scene 1, walks up to the box at 8, strikes it open and walks over the sword in it.
+    public static void TakeSword()
+    {
+        Transform hero = global::Location.current.hero.transform;
+        Input.SetKey(KeyCode.RightArrow, true);
+        Until(() => hero.position.x >= 5.5f, 2);
+        Input.SetKey(KeyCode.RightArrow, false);
+        Program.Press(KeyCode.G);
+        Program.Wait(0.7f);
+        Program.Hold(KeyCode.RightArrow, 0.2f);
+    }
+
     // The active object of that name.
     public static GameObject Shown(string name)
     {

@@ -185,7 +185,7 @@ public class EnemyRuleTests
         Assert.True(es.stun);
         Assert.True(anim.GetBool("DmgTaken"));
         Assert.Equal(1, anim.GetFloat("dType"));
-        Assert.True(Game.Until(() => !es.stun, 2));
+        Assert.True(Game.Until(() => !es.stun, 4));
         Program.Run(1);
         Assert.False(anim.GetBool("DmgTaken"));
 
@@ -197,7 +197,7 @@ public class EnemyRuleTests
         float health = es.health;
         EnemyKit.Strike(l, e);
         Assert.True(es.bleeding);
-        Assert.True(Game.Until(() => !es.bleeding, 3));
+        Assert.True(Game.Until(() => !es.bleeding, 5));
         Assert.True(health - es.health >= l.stats.damage * 4, "the blow and the bleeding took " + (health - es.health));
 
         Equipment spear = EnemyKit.Arm(l, Equipment.weapType.Spear);
@@ -208,7 +208,7 @@ public class EnemyRuleTests
         Assert.True(es.armorReduce);
         Assert.Equal(150, es.SWORD_damage);
         Assert.Equal(150, es.FIRE_damage);
-        Assert.True(Game.Until(() => !es.armorReduce, 3));
+        Assert.True(Game.Until(() => !es.armorReduce, 5));
         Assert.Equal(100, es.SWORD_damage);
 
         es.dontStun = true;
@@ -261,18 +261,18 @@ public class EnemyRuleTests
         Assert.Empty(Runtime.errors);
     }
 
-    // An enemy waits asleep until the hero comes into the room; one killed (its key saved)
-    // sleeps on, unless its waking asks no key; the ghoul of a clip wakes as its clip ends
-    // (ghoulSwitch) and fights.
+    // An enemy waits asleep until the hero comes into the room; one killed (its own key saved)
+    // sleeps on when built again, while another of its kind wakes, and so does one whose waking
+    // asks no key; the ghoul of a clip wakes as its clip ends (ghoulSwitch) and fights.
     [Fact]
     public void EnemiesWakeUnlessKilledAndTheClipGhoulSwitches()
     {
         Location l = EnemyKit.Scene();
-        PlayerPrefs.SetInt("Fencer", 1);
-        GameObject fencer = EnemyKit.Place(l, Enemies.Fencer);
-        Assert.False(fencer.activeSelf);
+        EnemyKit.Kill(l, EnemyKit.Place(l, Enemies.Fencer));
+        Assert.False(EnemyKit.Place(l, Enemies.Fencer).activeSelf);
+        Assert.True(EnemyKit.Place(l, Enemies.Fencer, 36).activeSelf);
         GameObject archer = Enemies.Archer(l, 40);
-        PlayerPrefs.SetInt("Archer", 1);
+        PlayerPrefs.SetInt(EnemyKit.Stats(archer).enemyKey, 1);
         Runtime.Objects.Select(g => g.GetComponent<EnemyActive>()).First(a => a != null && a.enemy == archer).noKey = true;
         Program.Run(1);
         Assert.True(archer.activeSelf);

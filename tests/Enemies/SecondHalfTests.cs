@@ -56,7 +56,7 @@ public class SecondHalfTests
         Assert.Equal(1, l.stats.kills);
         Assert.Equal(exp + es.giveExp, l.stats.exp);
         Assert.True(e.GetComponent<Animator>().GetBool("Dead"));
-        Assert.Equal(1, PlayerPrefs.GetInt(kind));
+        Assert.Equal(1, PlayerPrefs.GetInt(es.enemyKey));
         GetEquip trophy = Assert.Single(SecondHalfKit.Under<GetEquip>(room));
         Assert.Contains(trophy.itemScript, new[] { l.items[4], l.items[5] });
         Assert.True(es.bestiaryButton.interactable);

@@ -11,7 +11,7 @@ public class EquipmentTests
     public void SwordIsPickedUpPutOnSwitchedAwayAndKeptAfterASave()
     {
         Location l = Game.Location();
-        Program.Hold(KeyCode.RightArrow, 0.6f);
+        Game.TakeSword();
         Program.Wait(0.3f);
         Assert.Equal("Sword 1", Text("ItemIndicatorText"));
         OpenMenu();
@@ -371,7 +371,7 @@ public class EquipmentTests
         Game.Language(lang, () =>
         {
             Location l = Game.Location();
-            Program.Hold(KeyCode.RightArrow, 0.6f);
+            Game.TakeSword();
             Assert.Equal(sword, Text("ItemIndicatorText"));
             OpenMenu();
             Program.Click("Weapons");

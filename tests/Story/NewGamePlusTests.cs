@@ -16,7 +16,7 @@ public class NewGamePlusTests
         Location l = StoryScene.Load(x => x.SkillTrigger("SkillPlace", 3, 1));
         StoryScene.Walk(0.3f);
         Program.Click("SkillPlaceMessageOk");
-        StoryScene.Walk(0.4f);
+        Game.TakeSword();
         l.stats.level = 4;
         l.stats.kills = 9;
         l.savePoint.save(false);

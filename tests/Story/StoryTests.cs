@@ -180,7 +180,7 @@ public class StoryTriggerTests
         Game.Fresh();
         PlayerPrefs.DeleteKey("SwordHelp");
         getSwordHelp h = StoryScene.Load().swordHelp;
-        StoryScene.Walk(0.6f);
+        Game.TakeSword();
         Program.Wait(0.5f);
         Assert.True(h.message.activeSelf && !h.gameObject.activeSelf && h.GetComponent<PlotObject>().isTrue);
         Assert.Equal(0, Time.timeScale);
@@ -189,7 +189,7 @@ public class StoryTriggerTests
         PlayerPrefs.DeleteKey("SwordHelp");
         PlayerPrefs.SetInt("NG+", 2);
         h = StoryScene.Load().swordHelp;
-        StoryScene.Walk(0.6f);
+        Game.TakeSword();
         Program.Wait(0.5f);
         Assert.False(h.message.activeSelf);
         Assert.Equal(1, Time.timeScale);

@@ -30,7 +30,7 @@ public class SaveTests
         Assert.Empty(Runtime.errors);
     }
 
-    // The scene's ghoul (key "Ghoul") and a regular one (key "enem_5") are killed. Killed, an
+    // The scene's ghoul (a key of its own) and a regular one (key "enem_5") are killed. Killed, an
     // enemy's key is set and EnemyActive no longer wakes it; a save deletes the regular keys
     // enem_1..enem_100, and so does a save point that loads enemies when the scene starts.
     [Theory]
@@ -46,7 +46,7 @@ public class SaveTests
         l.ghoul.GetComponent<EnemyStats>().health = 0;
         regular.GetComponent<EnemyStats>().health = 0;
         Program.Run(2);
-        Assert.True(PlayerPrefs.HasKey("Ghoul") && PlayerPrefs.HasKey("enem_5"));
+        Assert.True(PlayerPrefs.HasKey(l.ghoul.GetComponent<EnemyStats>().enemyKey) && PlayerPrefs.HasKey("enem_5"));
         if (save) l.savePoint.save(false);
         else PlayerPrefs.Save();
 
