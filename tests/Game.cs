@@ -51,7 +51,10 @@ public static class Game
         Input.SetKey(KeyCode.RightArrow, false);
         Program.Press(KeyCode.G);
         Program.Wait(0.7f);
-        Program.Hold(KeyCode.RightArrow, 0.2f);
+        Input.SetKey(KeyCode.RightArrow, true);
+        Until(() => hero.position.x >= 8.5f, 1);
+        Input.SetKey(KeyCode.RightArrow, false);
+        Program.Run(1);
     }
 
     // The active object of that name.

@@ -166,8 +166,8 @@ public class BossRuleTests
         Assert.True(c.afterBossMusicTrigger == null);
     }
 
-    // A fight zone shuts the way when the hero comes in and sets its enemies on; each death
-    // tells it, the last one opens it; saved, it stays open.
+    // A fight zone shuts the way when the hero comes in (its lattice holds him in) and sets its
+    // enemies on; each death tells it, the last one opens it; saved, it stays open.
     [Fact]
     public void AFightZoneShutsTheWayUntilItsEnemiesAreDead()
     {
@@ -183,10 +183,14 @@ public class BossRuleTests
         Assert.All(slugs, s => Assert.True(s.GetComponent<SlugCont>().agr && s.GetComponent<SlugCont>().fightZone == zone.gameObject));
         Program.Wait(0.6f);
         Assert.Equal(4, AudioSource.played.Count(p => p.clip == zone.latticeCycle));
+        Program.Hold(KeyCode.LeftArrow, 1);
+        Assert.True(l.hero.transform.position.x > Fight.X - 10);
         EnemyKit.Kill(l, slugs[0]);
         Assert.False(zone.trans_1.activeSelf || zone.isTrue);
         EnemyKit.Kill(l, slugs[1]);
         Assert.True(zone.GetComponent<Animator>().GetBool("Open") && zone.trans_1.activeSelf && zone.trans_2.activeSelf);
+        Program.Hold(KeyCode.LeftArrow, 1);
+        Assert.True(l.hero.transform.position.x < Fight.X - 10);
         l.savePoint.FightZone_1 = zone.gameObject;
         l = EnemyKit.SaveAndReload(l);
         zone = Enemies.Zone(l, "SlugZone", Fight.X);

@@ -9,8 +9,9 @@ public class SecondHalfTests
     // Each kind, in frames: it aggroes when the hero walks into its trigger and comes on; its
     // attack hurts the hero; the hero's sword hurts the kinds that stand within its reach;
     // killed, it gives its exp and a kill, drops a trophy (a sure chance here) into the room that
-    // it was told of (by a fight zone), opens its bestiary page, and is saved dead: started again, it
-    // stays away and the save point that loads its enemies (loadEnemies) opens its page. (The
+    // it was told of (by a fight zone), which falls within the hero's reach, opens its bestiary
+    // page, and is saved dead: started again, it stays away and the save point that loads its
+    // enemies (loadEnemies) opens its page. (The
     // seed is for the spirit, whose first attacks are left to chance: one that brings its aimed
     // one.)
     [Theory]
@@ -59,6 +60,7 @@ public class SecondHalfTests
         Assert.Equal(1, PlayerPrefs.GetInt(es.enemyKey));
         GetEquip trophy = Assert.Single(SecondHalfKit.Under<GetEquip>(room));
         Assert.Contains(trophy.itemScript, new[] { l.items[4], l.items[5] });
+        Assert.True(Game.Until(() => trophy.transform.position.y < 2.5f, 2));
         Assert.True(es.bestiaryButton.interactable);
 
         l.savePoint.enemy_2 = e;

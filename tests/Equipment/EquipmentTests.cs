@@ -8,7 +8,7 @@ using static EquipmentKit;
 public class EquipmentTests
 {
     [Fact]
-    public void SwordIsPickedUpPutOnSwitchedAwayAndKeptAfterASave()
+    public void SwordIsPickedUpOncePutOnSwitchedAwayAndKeptAfterASave()
     {
         Location l = Game.Location();
         Game.TakeSword();
@@ -38,6 +38,8 @@ public class EquipmentTests
         Assert.Equal(HeroController.AttackType.Sword, m.controller.type);
         Assert.Equal(30, m.stats.damage);
         Assert.True(Piece(m.equipment[0]).ButtonInEnquipment.interactable);
+        Game.TakeSword();
+        Assert.Equal(30, m.stats.damage);
         Assert.Empty(Runtime.errors);
     }
 

@@ -13,6 +13,7 @@ public class NewGamePlusTests
         PlayerPrefs.SetInt("Music", 1);
         PlayerPrefs.SetInt("Diff", 3);
         PlayerPrefs.SetInt("BestiaryGhoul", 1);
+        PlayerPrefs.SetInt("BestiaryIceCreature", 1);
         Location l = StoryScene.Load(x => x.SkillTrigger("SkillPlace", 3, 1));
         StoryScene.Walk(0.3f);
         Program.Click("SkillPlaceMessageOk");
@@ -32,7 +33,7 @@ public class NewGamePlusTests
         Assert.Equal(4, ng.stats.level);
         Assert.Equal(9, ng.stats.kills);
         Assert.True(ng.equipment[0].GetComponent<Equipment>().isOpen);
-        Assert.True(PlayerPrefs.HasKey("BestiaryGhoul"));
+        Assert.True(PlayerPrefs.HasKey("BestiaryGhoul") && PlayerPrefs.HasKey("BestiaryIceCreature"));
         Assert.False(PlayerPrefs.HasKey("SkillPlace") || PlayerPrefs.HasKey("HeroSkill_1") || PlayerPrefs.HasKey("Prolog") || PlayerPrefs.HasKey("pointNumber"));
         Assert.False(ng.controller.kickDownSkill);
         Assert.Equal(0, ng.hero.transform.position.x, 1);

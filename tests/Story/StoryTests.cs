@@ -70,10 +70,12 @@ public class PrologueTests
 
 public class NewGameTests
 {
-    // A new game from the menu: the prologue's dialogue, then west along the help that it shows
-    // into the first fight, where the first ghoul runs in and, after the dialogue's button, fights.
+    // A new game from the menu: the prologue's dialogue, the sword taken and put on, then west
+    // along the help that it shows into the first fight, where the first ghoul runs in from the
+    // east and, after the dialogue's button, fights. The shut lattice keeps the hero in; the
+    // fight ends with its three enemies dead, on the ground, and the lattice open.
     [Fact]
-    public void ANewGameWalksIntoTheFirstFight()
+    public void ANewGameWalksIntoTheFirstFightAndWinsIt()
     {
         Game.Fresh(false);
         Game.Load(Scenes.Menu);
@@ -84,6 +86,11 @@ public class NewGameTests
         Location l = Location.current;
         FirstFightZone z = l.firstFight;
         Assert.True(Program.Click("Dialog1Close"));
+        Game.TakeSword();
+        Assert.True(Game.Until(() => Game.Shown("SwordHelpMessage") != null, 1));
+        Assert.True(Program.Click("SwordHelpMessageOk"));
+        Program.Press(KeyCode.Escape);
+        foreach (string button in new[] { "Weapons", "Sword1", "PutOn1", "Continue" }) Assert.True(Program.Click(button));
         foreach (string help in new[] { "HelpMove", "HelpJump", "HelpRoll", "HelpMenu" })
         {
             Input.SetKey(KeyCode.LeftArrow, true);
@@ -96,6 +103,24 @@ public class NewGameTests
         Assert.True(Game.Until(() => z.dialogue_1.activeSelf, 5));
         Assert.True(Program.Click("FirstFightGo"));
         Assert.True(z.ghoul_1.GetComponent<GhoulCont>().agr && l.controller.ControlOn);
+        Assert.True(z.ghoul_1.transform.position.x > l.hero.transform.position.x);
+        float x = l.hero.transform.position.x;
+        Program.Hold(KeyCode.RightArrow, 2);
+        Assert.InRange(l.hero.transform.position.x, x, x + 20);
+
+        GameObject[] three = { z.ghoul_1, z.ghoul_2, z.toxic };
+        for (int i = 0; i < 200 && Array.Exists(three, e => e.GetComponent<EnemyStats>().health > 0); i++)
+        {
+            GameObject e = Array.Find(three, g => g.activeSelf && g.GetComponent<EnemyStats>().health > 0) ?? z.ghoul_1;
+            KeyCode way = e.transform.position.x > l.hero.transform.position.x ? KeyCode.RightArrow : KeyCode.LeftArrow;
+            Input.SetKey(way, true);
+            Game.Until(() => Math.Abs(e.transform.position.x - l.hero.transform.position.x) < 2.5f, 1);
+            Input.SetKey(way, false);
+            Program.Press(KeyCode.G);
+            Program.Wait(0.3f);
+        }
+        Assert.All(three, e => Assert.True(e.GetComponent<EnemyStats>().health <= 0 && e.transform.position.y > 0));
+        Assert.True(z.trans_1.activeSelf && !z.lattice.GetComponent<Animator>().GetBool("Closed"));
         Assert.Empty(Runtime.errors);
     }
 }

@@ -132,6 +132,26 @@ public class WorldTests
         Assert.Equal(opens, PlayerPrefs.HasKey("IceWall_T"));
     }
 
+    // Scene 3's fire wall stops the hero until the sword's fire skill breaks it and its clip
+    // takes it down.
+    [Fact]
+    public void TheFireWallStopsTheWayUntilTheFireSkillBreaksIt()
+    {
+        Game.Fresh();
+        PlayerPrefs.SetInt("HelpFireWall", 1);
+        Game.Load(3);
+        Location l = Location.current;
+        Program.Run(1);
+        l.hero.transform.position = new Vector3(264, 1, 0);
+        Program.Hold(KeyCode.RightArrow, 1);
+        Assert.True(l.hero.transform.position.x < 270);
+        Spell(l, 266, SpellDamage.DamageType.Fire, 1);
+        Program.Wait(1);
+        Program.Hold(KeyCode.RightArrow, 1);
+        Assert.True(l.hero.transform.position.x > 271);
+        Assert.Empty(Runtime.errors);
+    }
+
     // The pool fills while the bleeding hero stands in it; what it holds is saved until it is
     // full, then that it opened, and an opened pool is gone when the game starts again.
     [Fact]
