@@ -3,9 +3,9 @@ using UnityEngine;
 // Scene 1: what it holds (see host/Locations.cs). The story's start: the prologue with its help
 // on the way west, the sword's help. West of the second room, on level ground: the first fight,
 // the regular enemies (a jump zone where the berserk chases the hero), boxes with the sword's
-// fire rune, a dagger and a helmet, herbs and a bone, the ghoul of a clip, the kick-down skill and a platform that
-// breaks under it, and at the west end the Maneater, whose clip sets the enemies beside it on,
-// before the way on.
+// fire rune, a dagger and a helmet, herbs and a bone, the ghoul of a clip, the kick-down skill
+// and a platform that breaks under it, and at the west end the Maneater, whose clip sets the
+// enemies beside it on, before the way on.
 public partial class Location
 {
     public Prolog prolog;

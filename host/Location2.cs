@@ -1,11 +1,11 @@
 using UnityEngine;
 
-// Scene 2, the fated city (see host/Locations.cs): a talk on coming in and a spear in a box, then the
-// regular kinds one at a time with the world's pieces and hazards between them (a fire snake, a
-// lever that opens the wall across the way, a blade whose cut bleeds and the blood pool that the
-// hero's blood fills, a fight zone with a smasher and a fencer, a stone and its cut-scene,
-// armour in a box, a cracked wall with a box in the passage behind it, the double jump); then the
-// champion, the hammer's fire rune in a box, the illusion, and the way on.
+// Scene 2, the fated city (see host/Locations.cs): a talk on coming in and a spear in a box,
+// then the regular kinds one at a time with the world's pieces and hazards between them (a fire
+// snake, a lever that opens the wall across the way, a blade whose cut bleeds and the blood pool
+// that the hero's blood fills, a fight zone with a smasher and a fencer, a stone and its
+// cut-scene, armour in a box, a cracked wall with a box in the passage behind it, the double
+// jump); then the champion, the hammer's fire rune in a box, the illusion, and the way on.
 public partial class Location
 {
     void Location2()

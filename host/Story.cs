@@ -3,7 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // The story's parts of scene 1: the bestiary opened from the hero menu (the pages of every kind,
-// host/EnemiesBestiary.cs, given their Russian names), New Game+ with its button, and the item indicator's text. Below them, the
+// host/EnemiesBestiary.cs, given their Russian names), New Game+ with its button, and the item
+// indicator's text. Below them, the
 // builders of the story's pieces that a location (host/Location1.cs ...) or a case places: the
 // prologue, dialogues and their triggers, help messages, skills to learn, the rating request,
 // the help after the sword and the music after a boss. Dialogue and message texts are written in Russian with their English text beside
