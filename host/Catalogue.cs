@@ -421,20 +421,7 @@ public partial class Location
     // it, and a moment later (BoxScript switches their colliders on) they can be picked up.
     void MakeItemBox()
     {
-        itemBox = Build.Obj("ItemBox", roomObjects, -4, 0.5f);
-        Build.Box(itemBox, 1.5f, 1, true);
-        Build.Add<Animator>(itemBox);
-        var box = Build.Add<BoxScript>(itemBox);
-        box.hero = hero;
-        box.boxName = "ItemBox";
-        box.item_1 = Pickup(HealRune, -4, 0.5f);
-        box.item_2 = Pickup(RuneShard, -4, 0.5f, 2);
-        box.item_1.GetComponent<BoxCollider2D>().enabled = false;
-        box.item_2.GetComponent<BoxCollider2D>().enabled = false;
-        Build.FillAssets(box);
-        Build.FillAssets(box.item_1.GetComponent<GetEquip>());
-        Build.FillAssets(box.item_2.GetComponent<GetEquip>());
-        Keep("box_", itemBox);
+        itemBox = LootBox("ItemBox", "ItemBox", roomObjects, -4, Pickup(HealRune, -4, 0.5f), Pickup(RuneShard, -4, 0.5f, 2)).gameObject;
     }
 
     // Something to pick up in the room (GetEquip): an item of the catalogue, number of it.

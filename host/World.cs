@@ -82,8 +82,6 @@ public partial class Location
             var pitBottom = Build.Obj("PitBottom", level, -60, -33);
             pitBottom.tag = "Ground";
             Build.Box(pitBottom, 400, 2);
-            // the west end of the level, past the way on
-            Build.Box(Build.Obj("EndWall", level, length - 8, 10), 2, 24);
         }
         else
         {
@@ -92,8 +90,9 @@ public partial class Location
             ground.GetComponent<BoxCollider2D>().size = new Vector2(length + 40, 2);
             var wall = Build.Obj("StartWall", level, -12, 10);
             Build.Box(wall, 2, 24);
-            Build.Box(Build.Obj("EndWall", level, length + 8, 10), 2, 24);
         }
+        // the end of the level, just past the way on
+        Build.Box(Build.Obj("EndWall", level, length + 8 * System.Math.Sign(length), 10), 2, 24);
 
         MakeMap();
         if (scene == Scenes.FirstLocation) MakeArea2();
