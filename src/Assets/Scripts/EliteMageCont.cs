@@ -99,7 +99,7 @@ public class EliteMageCont : MonoBehaviour
             }
         }
 
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);
