@@ -162,9 +162,10 @@ public static partial class Enemies
         var e = Body(l, "EliteWar", x, y, 300, 150);
         var c = Build.Add<EliteWarCont>(e);
         Pace(c, 8);
-        // Attack 1's wave rolls along the ground (decoy carries its fire power); WAVE turns it
-        // half round about y whichever way the warrior faces.
-        c.wave = Missile("EliteWarWave", 20, 25, 2, 3, 1.5f);
+        // Attack 1's wave rolls along the ground (decoy carries its fire power); it runs back
+        // along its right, and WAVE turns it half round from the warrior, so it rolls the way the
+        // warrior faces.
+        c.wave = Missile("EliteWarWave", 20, -25, 2, 3, 1.5f);
         Build.Add<decoy>(c.wave);
         c.waveSpawn = Point(e, "WaveSpawn", 1.5f, 0);
         c.lookAtObj = Point(e, "LookAt", 0, 0.5f);

@@ -228,6 +228,7 @@ public class EliteWarCont : MonoBehaviour
                 }
                 if (attackTimer >= 1.25f && OnGround)
                 {
+                    GetComponent<Animator>().SetBool("Attack_3", false);
                     attackTimer = 0;
                     attack_3 = false;
                     int r = Random.Range(1, 101);
@@ -606,7 +607,7 @@ public class EliteWarCont : MonoBehaviour
 
     public void WAVE()
     {
-        GameObject skill = Instantiate(wave, waveSpawn.position, new Quaternion(0, (transform.rotation.y + 180), 0, 0), room.transform.parent);
+        GameObject skill = Instantiate(wave, waveSpawn.position, Quaternion.Euler(0, transform.eulerAngles.y + 180, 0), room.transform.parent);
         skill.GetComponent<EnemyDamage>().hero = enStats.hero;
         skill.GetComponent<decoy>().FirePower = GetComponent<EnemyStats>().percentToHeroDamage;
     }
