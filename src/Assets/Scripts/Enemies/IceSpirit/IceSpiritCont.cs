@@ -210,10 +210,10 @@ public class IceSpiritCont : MonoBehaviour
                 r = true;
             }
             else
-            { h = false; }
-            if(heightToHero < -14f || heightToHero > -16f)
+            { r = false; }
+            if(heightToHero < -16f || heightToHero > -14f)
             {
-                r = true;
+                h = true;
             }
             else
             { h = false; }
