@@ -141,7 +141,7 @@ public class FireMageCont : MonoBehaviour
         }
 
 
-        if (stun)
+        if (stun && oneDead == false)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);
