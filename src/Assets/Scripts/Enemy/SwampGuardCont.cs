@@ -184,6 +184,8 @@ public class SwampGuardCont : MonoBehaviour
             
             cooldown = false;
             cooldownTimer = 0f;
+            backJump = false;
+            GetComponent<Animator>().SetBool("BackJump", false);
 
             runBack = false;
             
@@ -752,6 +754,8 @@ public class SwampGuardCont : MonoBehaviour
             attackTimer = 0f;
 
             runBack = false;
+            backJump = false;
+            GetComponent<Animator>().SetBool("BackJump", false);
 
             cooldown = false;
             cooldownTimer = cooldownDuration / 2.5f;
