@@ -97,7 +97,7 @@ public class WerewolfCont : MonoBehaviour
             stun = true;
         }
 
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer = dmgTakenTimer + Time.deltaTime;
             if(dmgTakenTimer >= dmgTakenDuration)
@@ -118,7 +118,7 @@ public class WerewolfCont : MonoBehaviour
             }
         }
 
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);
