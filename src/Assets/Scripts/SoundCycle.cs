@@ -17,6 +17,7 @@ public bool oneSound;
 		}
 		if (oneSound == true)
 		{
+			hero.GetComponent<HeroController> ().play (sound);
 			GetComponent<SoundCycle>().enabled = false;
 		}
 	}
