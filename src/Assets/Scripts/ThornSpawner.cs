@@ -7,6 +7,7 @@ public GameObject thorn;
 public float speed;
 public float thornSpawnCycle;
 private float timer;
+private float lifeTimer;
 public GameObject bossRoomParent;
 public AudioClip thornSpawn;
 
@@ -25,6 +26,7 @@ public float TimeLimit;
 	void Update()
 	{
 		timer += Time.deltaTime;
+		lifeTimer += Time.deltaTime;
 		if(timer >= thornSpawnCycle)
 		{
 			Instantiate(thorn, transform.position, thorn.transform.rotation, bossRoomParent.transform.parent);
@@ -38,7 +40,7 @@ public float TimeLimit;
 			Destroy(gameObject);
 		}
 
-		if(limitTime == true &&  timer >= TimeLimit)
+		if(limitTime == true &&  lifeTimer >= TimeLimit)
 		{
 			Destroy(gameObject);
 		}
