@@ -237,11 +237,11 @@ public class lghSpiritCont : MonoBehaviour
 				r = true;
 			}
 			else
-				h = false;
+				r = false;
 
-			if (heightToHero < -14f || heightToHero > -16f)
+			if (heightToHero < -16f || heightToHero > -14f)
 			{
-				r = true;
+				h = true;
 			}
 			else
 				h = false;
