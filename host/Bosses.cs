@@ -344,8 +344,8 @@ public static partial class Enemies
         var root = e.transform.parent.gameObject;
         g.GolemMage = Boss.Animated(Build.Obj("GolemMage", root, x, 8));
         // The mage can be hit: its EnemyStats takes from the golem's health (the golem is its
-        // CommonEnemy) and, in attack 3, adds to the blows that break the healing. Its name over
-        // it, translated (EnglishText), is what EnemyStats knows the golem's part by.
+        // CommonEnemy) and, in attack 3, adds to the blows that break the healing. Its name shows
+        // over it, translated (EnglishText).
         Build.Box(g.GolemMage, 1.5f, 2, true);
         var ms = Build.Add<EnemyStats>(g.GolemMage);
         ms.hero = l.hero;

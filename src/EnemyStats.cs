@@ -1202,7 +1202,7 @@ public class EnemyStats : MonoBehaviour {
                 GetComponent<WarGolemCont>().AGR();
                 GetComponent<WarGolemCont>().DMG(DM);
             }
-            if (GetComponent<EnglishText>()) {
+            if (CommonEnemy != null && CommonEnemy.GetComponent<StoneGuardsCont>()) {
                 GetComponent<EnemyStats>().CommonEnemy.GetComponent<StoneGuardsCont>().attack_3_stagger(DM);
             }
             if (GetComponent<FencerCont>()) {
