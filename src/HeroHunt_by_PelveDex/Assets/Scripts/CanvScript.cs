@@ -108,6 +108,7 @@ public class CanvScript : MonoBehaviour {
 			}
 		}
 
+		if (InMainMenu) { return; }
 		if (Input.GetKeyDown (KeyCode.Keypad6) || Input.GetKeyDown (KeyCode.JoystickButton7) || Input.GetKeyDown (KeyCode.Escape)) {
 			openMenu();
 		}
