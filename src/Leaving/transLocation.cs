@@ -20,7 +20,7 @@ public class transLocation : MonoBehaviour {
 
 	void Update () {
 		if (trans) {
-			timer += Time.deltaTime;
+			timer += Time.unscaledDeltaTime;
 			if (timer > 0.75f) {
 				locTrans ();
 			}
