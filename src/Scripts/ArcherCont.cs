@@ -88,7 +88,7 @@ public class ArcherCont : MonoBehaviour
 
         #region Stun
         
-            if (enStats.stun && !stun) 
+            if (enStats.stun && !stun && !oneDead) 
             {
                 enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
                 if (OnGround) 
@@ -98,7 +98,7 @@ public class ArcherCont : MonoBehaviour
                 stun = true;
             }
 
-            if (dmgTaken) 
+            if (dmgTaken && !oneDead) 
             {
                 dmgTakenTimer += Time.deltaTime;
 
@@ -121,7 +121,7 @@ public class ArcherCont : MonoBehaviour
                 }
             }
 
-            if (stun)
+            if (stun && !oneDead)
             {
                 GetComponent<Animator>().SetBool("Idle", false);
                 GetComponent<Animator>().SetBool("Run", false);
