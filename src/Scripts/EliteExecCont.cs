@@ -104,6 +104,7 @@ public class EliteExecCont : MonoBehaviour
             attack_3 = false;
             at_3_1 = false;
             at_1_1 = false;
+            at_1_Move = false;
             attackTimer = 0;
             cooldown = false;
             cooldownTimer = 0;
