@@ -82,7 +82,7 @@ public AudioClip deadSound;
         dead();
         }
     
-    if (enStats.stun == true && stun == false)
+    if (enStats.stun == true && stun == false && oneDead == false)
         {
         enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
         if (OnGround == true)
@@ -93,7 +93,7 @@ public AudioClip deadSound;
         }
 
 
-    if (dmgTaken == true)
+    if (dmgTaken == true && oneDead == false)
         {
         dmgTakenTimer = dmgTakenTimer + Time.deltaTime;
 
@@ -119,7 +119,7 @@ public AudioClip deadSound;
         
         }
 
-    if (stun == true)
+    if (stun == true && oneDead == false)
         {
         this.GetComponent<Animator>().SetBool("Idle", false);
         this.GetComponent<Animator>().SetBool("Run", false);
