@@ -1060,6 +1060,7 @@ public class GeldarCont : MonoBehaviour
 
     private void stopAttack()
     {
+        backRun = false;
         attack_1 = false;
         attack_2 = false;
         attack_3 = false;
