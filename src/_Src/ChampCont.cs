@@ -23,6 +23,7 @@ public class ChampCont : MonoBehaviour
     bool at_2;
     bool at_3;
     bool at_4;
+    bool at_5;
     bool roll;
     public GameObject rollTrail;
     bool jump;
@@ -598,9 +599,10 @@ public class ChampCont : MonoBehaviour
                         rot();
                         GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
                         at_4 = true;
+                        at_5 = false;
                     }
 
-                    if (attackTimer >= 2.12f && !at_2)
+                    if (attackTimer >= 2.12f && !at_5)
                     {
                         if (!rotateLeft)
                         {
@@ -611,7 +613,7 @@ public class ChampCont : MonoBehaviour
                             GetComponent<Rigidbody2D>().velocity = new Vector2(-45f, 0f);
                         }
                         enStats.hero.GetComponent<HeroController>().play(whoosh);
-                        at_2 = true;
+                        at_5 = true;
                     }
 
                     if (attackTimer >= 2.26f && !at_3)
