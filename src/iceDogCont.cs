@@ -114,7 +114,7 @@ public class iceDogCont : MonoBehaviour
             stun = true;
         }
 
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer += Time.deltaTime;
 
@@ -154,7 +154,7 @@ public class iceDogCont : MonoBehaviour
             }
         }
 
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);
@@ -166,6 +166,7 @@ public class iceDogCont : MonoBehaviour
             GetComponent<Animator>().SetFloat("dType", 1f);
 
             attack_1 = false;
+            backJump = false;
             attack_2 = false;
             attackTimer = 0f;
             at_1 = false;
@@ -763,6 +764,7 @@ public class iceDogCont : MonoBehaviour
             GetComponent<Animator>().SetFloat("dType", 0f);
 
             attack_1 = false;
+            backJump = false;
             attack_2 = false;
             attackTimer = 0f;
             at_1 = false;
