@@ -101,7 +101,7 @@ public class HornetCon : MonoBehaviour
             dead();
         }
 
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             stun = true;
@@ -127,7 +127,7 @@ public class HornetCon : MonoBehaviour
         }
         #endregion
         #region СТАН
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Attack_1", false);

@@ -101,7 +101,7 @@ public class WarGolemCont : MonoBehaviour
             dead();
         }
 
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
 
@@ -115,7 +115,7 @@ public class WarGolemCont : MonoBehaviour
         }
 
 
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer += Time.deltaTime;
 
@@ -156,7 +156,7 @@ public class WarGolemCont : MonoBehaviour
 
         }
 
-        if (stun)// Stun is Here
+        if (stun && !oneDead)// Stun is Here
         {
             GetComponent<Animator>().SetBool("Idle", false);
 

@@ -210,7 +210,7 @@ public class MoriatRuneCont : MonoBehaviour
                 BRdead();
             }
         }
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround)
@@ -230,7 +230,7 @@ public class MoriatRuneCont : MonoBehaviour
                 cooldown = true;
             }
         }
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);

@@ -79,7 +79,7 @@ public class EliteExecCont : MonoBehaviour
         {
             dead();
         }
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(stunSound);
             if (OnGround)//сбрасываем скорость
@@ -88,7 +88,7 @@ public class EliteExecCont : MonoBehaviour
             }
             stun = true;
         }
-        if (stun)
+        if (stun && !oneDead)
         {
             //выключаем все анимации
             GetComponent<Animator>().SetBool("Idle", false);

@@ -155,7 +155,7 @@ public class ChampCont : MonoBehaviour
         }
 
         #region DmgTaken
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer += Time.deltaTime;
 

@@ -101,7 +101,7 @@ public class FencerCont : MonoBehaviour
         {
             dead();
         }
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround)
@@ -110,7 +110,7 @@ public class FencerCont : MonoBehaviour
             }
             stun = true;
         }
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer += Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)
@@ -131,7 +131,7 @@ public class FencerCont : MonoBehaviour
 
             }
         }
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);

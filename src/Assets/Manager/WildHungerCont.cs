@@ -117,7 +117,7 @@ public class WildHungerCont : MonoBehaviour
             }
         }
 
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround)
@@ -129,7 +129,7 @@ public class WildHungerCont : MonoBehaviour
         }
 
 
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer += Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)
@@ -151,7 +151,7 @@ public class WildHungerCont : MonoBehaviour
             }
         }
 
-        if (stun)
+        if (stun && !oneDead)
         {
             //Даем анимацию стана
             gameObject.GetComponent<Animator>().SetBool("Idle", false);

@@ -125,7 +125,7 @@ public class CrazyCont : MonoBehaviour
             stun = true;
         }
 
-        if (dmgTaken == true)
+        if (dmgTaken == true && oneDead == false)
         {
             dmgTakenTimer += Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)

@@ -82,7 +82,7 @@ public class EliteMageCont : MonoBehaviour
             stun = true;
         }
 
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer = dmgTakenTimer + Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)

@@ -105,7 +105,7 @@ public class EliteWarCont : MonoBehaviour
         }
 
         //--STUN--
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround || OnWater)
@@ -113,7 +113,7 @@ public class EliteWarCont : MonoBehaviour
             stun = true;
         }
 
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer = dmgTakenTimer + Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)
@@ -130,7 +130,7 @@ public class EliteWarCont : MonoBehaviour
             }
         }
 
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);

@@ -80,7 +80,7 @@ public class FireGolemCont : MonoBehaviour
         {
             dead();
         }
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround)
@@ -101,7 +101,7 @@ public class FireGolemCont : MonoBehaviour
                 cooldown = true;
             }
         }
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);

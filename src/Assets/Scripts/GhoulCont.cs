@@ -75,7 +75,7 @@ public class GhoulCont : MonoBehaviour
             dead();
         }
 
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
 
@@ -99,7 +99,7 @@ public class GhoulCont : MonoBehaviour
             }
         }
 
-        if (stun)
+        if (stun && !oneDead)
                 {
                     GetComponent<Animator>().SetBool("Idle", false);
                     GetComponent<Animator>().SetBool("Run", false);

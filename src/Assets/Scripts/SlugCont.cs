@@ -81,7 +81,7 @@ public class SlugCont : MonoBehaviour
 		#endregion
 
 		#region Получение урона
-		if (enStats.stun == true && stun == false)
+		if (enStats.stun == true && stun == false && oneDead == false)
 		{
 			enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
 			if (OnGround == true)
@@ -107,7 +107,7 @@ public class SlugCont : MonoBehaviour
 			}
 		}
 
-		if (stun == true)
+		if (stun == true && oneDead == false)
 		{
 			GetComponent<Animator>().SetBool("Idle", false);
 			GetComponent<Animator>().SetBool("Run", false);

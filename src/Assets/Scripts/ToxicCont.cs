@@ -83,7 +83,7 @@ public class ToxicCont : MonoBehaviour
             dead();
         }
 
-        if (enStats.stun && stun == false)
+        if (enStats.stun && stun == false && oneDead == false)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround == true)
@@ -95,7 +95,7 @@ public class ToxicCont : MonoBehaviour
 
 
         //РАНЕН
-        if (dmgTaken == true)
+        if (dmgTaken == true && oneDead == false)
         {
             dmgTakenTimer += Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)
@@ -115,7 +115,7 @@ public class ToxicCont : MonoBehaviour
             }
         }
 
-        if (stun == true) //удар
+        if (stun == true && oneDead == false) //удар
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);

@@ -80,7 +80,7 @@ public class lghSpiritCont : MonoBehaviour
 		#endregion
 
 		#region stun
-		if (enStats.stun && !stun)
+		if (enStats.stun && !stun && !oneDead)
 		{
 			enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
 			stun = true;
@@ -109,7 +109,7 @@ public class lghSpiritCont : MonoBehaviour
 		#endregion
 
 		#region Stun
-		if (stun)
+		if (stun && !oneDead)
 		{
 			GetComponent<Animator>().SetBool("Idle", false);
 			GetComponent<Animator>().SetBool("Attack_1", false);

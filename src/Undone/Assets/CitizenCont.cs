@@ -94,7 +94,7 @@ public class CitizenCont : MonoBehaviour
         }
 
 
-        if (enStats.stun == true && stun == false)
+        if (enStats.stun == true && stun == false && oneDead == false)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
 
@@ -106,7 +106,7 @@ public class CitizenCont : MonoBehaviour
             stun = true;
         }
 
-        if (dmgTaken == true)
+        if (dmgTaken == true && oneDead == false)
         {
             dmgTakenTimer += Time.deltaTime;
 
@@ -134,7 +134,7 @@ public class CitizenCont : MonoBehaviour
             }
         }
 
-        if (stun == true)
+        if (stun == true && oneDead == false)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);

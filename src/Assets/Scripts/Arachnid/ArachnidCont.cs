@@ -83,7 +83,7 @@ public class ArachnidCont : MonoBehaviour
         {
             dead();
         }
-        if(enStats.stun && !stun)
+        if(enStats.stun && !stun && oneDead ==false)
         {
         enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);          
             stun = true;
@@ -102,7 +102,7 @@ public class ArachnidCont : MonoBehaviour
                 cooldown = true;
             }           
         }
-        if(stun)
+        if(stun && oneDead ==false)
         {
             GetComponent<Animator>().SetBool("Idle",false);
             GetComponent<Animator>().SetBool("Run",false);

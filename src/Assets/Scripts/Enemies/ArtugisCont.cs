@@ -154,7 +154,7 @@ public class ArtugisCont : MonoBehaviour
             stun = true;
         }
 
-        if (dmgTaken == true)
+        if (dmgTaken == true && oneDead == false)
         {
             dmgTakenTimer = dmgTakenTimer + Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)

@@ -115,7 +115,7 @@ public class SwampGuardCont : MonoBehaviour
             dead();
         }
         //наносим контроль
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround)
@@ -125,7 +125,7 @@ public class SwampGuardCont : MonoBehaviour
             stun = true;
         }
         //получили урон
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer = dmgTakenTimer + Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)
@@ -162,7 +162,7 @@ public class SwampGuardCont : MonoBehaviour
             }
         }
         //контроль
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);

@@ -88,7 +88,7 @@ public class IceCreatureCont : MonoBehaviour
             dead();
         }
 
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             
@@ -111,7 +111,7 @@ public class IceCreatureCont : MonoBehaviour
                 cooldown = true;
             }
         }
-        if (stun)
+        if (stun && !oneDead)
         {
             
             GetComponent<Animator>().SetBool("Idle", false);

@@ -120,7 +120,7 @@ public class MoriatCont : MonoBehaviour
         {
             dead();
         }
-        if (enStats.stun == true && stun == false)
+        if (enStats.stun == true && stun == false && oneDead == false)
         {
             int rand = Random.Range(1, 4);
             if (rand == 1)
@@ -150,7 +150,7 @@ public class MoriatCont : MonoBehaviour
                 cooldown = true;
             }
         }
-        if (stun == true)
+        if (stun == true && oneDead == false)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);

@@ -100,7 +100,7 @@ public class BerserkCont : MonoBehaviour
         {
             dead();
         }
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround)
@@ -109,7 +109,7 @@ public class BerserkCont : MonoBehaviour
             }
             stun = true;
         }
-        if (dmgTaken)
+        if (dmgTaken && !oneDead)
         {
             dmgTakenTimer = dmgTakenTimer + Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)
@@ -132,7 +132,7 @@ public class BerserkCont : MonoBehaviour
         }
 
 
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);

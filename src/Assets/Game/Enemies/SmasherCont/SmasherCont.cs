@@ -88,7 +88,7 @@ public class SmasherCont : MonoBehaviour {
             }
         }
 
-        if (enStats.stun && !stun) {
+        if (enStats.stun && !stun && !oneDead) {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround) {
                 GetComponent<Rigidbody2D>().velocity = new Vector2(0.0f, 0.0f);
@@ -96,7 +96,7 @@ public class SmasherCont : MonoBehaviour {
             stun = true;
         }
 
-        if (dmgTaken){
+        if (dmgTaken && !oneDead){
             dmgTakenTimer += Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration) {
                 dmgTakenTimer = 0;
@@ -120,7 +120,7 @@ public class SmasherCont : MonoBehaviour {
             }
         }
 
-        if (stun) {
+        if (stun && !oneDead) {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);
             GetComponent<Animator>().SetBool("Attack_1", false);

@@ -81,7 +81,7 @@ public class IceSpiritCont : MonoBehaviour
         {
             dead();
         }
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
 
@@ -105,7 +105,7 @@ public class IceSpiritCont : MonoBehaviour
                 cooldown = true;
             }
         }
-        if (stun)//стан
+        if (stun && !oneDead)//стан
         {
             //анимация
             GetComponent<Animator>().SetBool("Idle", false);

@@ -104,7 +104,7 @@ public class FireMageCont : MonoBehaviour
             stun = true;
         }
 
-        if (dmgTaken == true)
+        if (dmgTaken == true && oneDead == false)
         {
             dmgTakenTimer += Time.deltaTime;
             if (dmgTakenTimer >= dmgTakenDuration)

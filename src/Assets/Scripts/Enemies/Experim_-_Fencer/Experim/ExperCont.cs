@@ -77,7 +77,7 @@ public class ExperCont : MonoBehaviour
             dead();
         }
 
-        if (enStats.stun && !stun)
+        if (enStats.stun && !stun && !oneDead)
         {
             enStats.hero.GetComponent<HeroController>().play(dmgTakenSound);
             if (OnGround)
@@ -100,7 +100,7 @@ public class ExperCont : MonoBehaviour
             }
         }
 
-        if (stun)
+        if (stun && !oneDead)
         {
             GetComponent<Animator>().SetBool("Idle", false);
             GetComponent<Animator>().SetBool("Run", false);
