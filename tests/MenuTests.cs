@@ -45,6 +45,7 @@ public class HostTests
     {
         Game.Fresh();
         Game.Load(Scenes.Menu);
+        Program.Press(KeyCode.H); // the menu has no hero whose equipment set switches
         Assert.True(Program.Click("Normal"));
         Assert.True(Program.Click("Continue"));
         Program.Wait(0.5f);

@@ -166,6 +166,11 @@ public class SecondHalfTests
         Assert.True(a.GetBool("DmgTaken"));
         Assert.Equal(0, a.GetFloat("dType"));
         Assert.True(Game.Until(() => !a.GetBool("DmgTaken"), 2));
+
+        // Killed while stunned, it lies dead: the stun no longer makes the corpse reel.
+        EnemyKit.Stats(e).debuff(0, 0.6f, 1);
+        EnemyKit.Kill(l, e);
+        Assert.False(Game.Until(() => a.GetBool("DmgTaken"), 1.5f));
         Assert.Empty(Runtime.errors);
     }
 
