@@ -60,12 +60,12 @@ public class EliteExecCont : MonoBehaviour
     {
         enStats = GetComponent<EnemyStats>();
         room = enStats.hero.GetComponent<HeroStats>().nextRoomObjects.GetComponent<LinkToObjects>().Obj_1;
-        if (PlayerPrefs.GetInt("Diff") == 1) //если высокая сложность, скорость перезарядки казнителя увеличивается 
+        if (PlayerPrefs.GetInt("Diff") == 1) //если низкая сложность, скорость перезарядки казнителя уменьшается 
         {
             MinCooldownDuration = MinCooldownDuration / 100 * 130;
             MaxCooldownDuration = MaxCooldownDuration / 100 * 130;
         }
-        if (PlayerPrefs.GetInt("Diff") == 3) //если низкая сложность, скорость перезарядки уменьшается 
+        if (PlayerPrefs.GetInt("Diff") == 3) //если высокая сложность, скорость перезарядки увеличивается 
         {
             MinCooldownDuration = MinCooldownDuration / 100 * 50;
             MaxCooldownDuration = MaxCooldownDuration / 100 * 50;

@@ -65,6 +65,25 @@ public class FirstHalfTests
         Assert.True(EnemyKit.Stats(e).bestiaryButton.interactable);
         Assert.Empty(Runtime.errors);
     }
+
+    // The elite warrior's run back that ends with the hero above its reach: it waits (cooldown)
+    // and starts no attack beside it.
+    [Fact]
+    public void EliteWarRunBackEndsInWaitingWhenTheHeroIsOutOfReach()
+    {
+        Location l = EnemyKit.Scene();
+        GameObject e = Place(l, "EliteWar");
+        var c = e.GetComponent<EliteWarCont>();
+        Assert.True(EnemyKit.WalkIn(l, e));
+        l.hero.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Static;
+        l.hero.transform.position = new Vector3(e.transform.position.x - 10, e.transform.position.y + 12, 0);
+        c.cooldown = c.attack_1 = c.attack_2 = c.attack_3 = false;
+        c.runBack = true;
+        Assert.True(Game.Until(() => !c.runBack, 3));
+        Assert.True(c.cooldown);
+        Assert.False(c.attack_1 || c.attack_2 || c.attack_3);
+        Assert.Empty(Runtime.errors);
+    }
 }
 
 public class EnemyRuleTests

@@ -317,9 +317,6 @@ public class EliteWarCont : MonoBehaviour
                     }
                     else
                     {
-                        int r = Random.Range(1, 3);
-                        if (r == 1) attack_1 = true;
-                        if (r == 2) attack_2 = true;
                         cooldown = true;
                     }
 
